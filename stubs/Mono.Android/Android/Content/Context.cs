@@ -16,5 +16,19 @@ namespace Android.Content
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
+
+		/// <summary>The system services this stand-in has; the framework adds its own in SystemService.</summary>
+		public virtual Java.Lang.Object GetSystemService (string name)
+		{
+			if (name == ConnectivityService)
+				return new Android.Net.ConnectivityManager ();
+			Java.Lang.Object service = null;
+			SystemService (name, ref service);
+			if (service == null)
+				throw new Java.Lang.Exception ("No system service " + name);
+			return service;
+		}
+
+		partial void SystemService (string name, ref Java.Lang.Object service);
 	}
 }
