@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Web;
 using System.Json;
-using System.Json.Extend;
 
 namespace TorleVex.Model
 {
