@@ -26,7 +26,7 @@ namespace TorleVex
             Dictionary<string, string> requestParams = new Dictionary<string, string>();
             requestParams.Add("page", page.ToString());
 
-            JsonValue jsonObj = api.RequestJsonApi("dranorio.app.hots", null, false, false, false, false, 0);
+            JsonValue jsonObj = api.RequestJsonApi("dranorio.app.hots", requestParams, false, false, false, false, 0);
             List<hotnews> hotNewsList = jsonObj == null ? new List<hotnews>() : jsonObj.ToHotnewsList();
 
             return hotNewsList;
@@ -90,8 +90,8 @@ namespace TorleVex
                         {"uname",userName}
                     };
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.allpush", requestParams, false, true, true, false, 0);
-            List<newsPush> newsPushList = jsonObj.ContainsKey("appinfo") && jsonObj["appinfo"].ContainsKey("info") ? new List<newsPush>() : jsonObj.ToNewsPushList();
-            _newspaperPushList = jsonObj.ContainsKey("userinfo") && jsonObj["userinfo"].ContainsKey("RecordList") ? new List<newspaperPush>() : jsonObj.ToNewspaperPushList();
+            List<newsPush> newsPushList = jsonObj.ContainsKey("appinfo") && jsonObj["appinfo"].ContainsKey("info") ? jsonObj["appinfo"]["info"].ToNewsPushList() : new List<newsPush>();
+            _newspaperPushList = jsonObj.ContainsKey("userinfo") && jsonObj["userinfo"].ContainsKey("RecordList") ? jsonObj["userinfo"]["RecordList"].ToNewspaperPushList() : new List<newspaperPush>();
             return newsPushList;
         }
         #endregion 获取参数

@@ -185,16 +185,12 @@ namespace TorleVex
             {
                 if (requestParams != null)
                 {
-                    cacheKey = doMethod + string.Join("&", requestParams.Select(c => c.Key + "=" + c.Value));
+                    cacheKey = MD5Hash(doMethod + string.Join("&", requestParams.Select(c => c.Key + "=" + c.Value))) + "_canclearcache_";
                 }
 
                 if (cacheTime != 0)
                 {
                     result = WebHelper.GetCacheByKey(cacheKey, isCache, cacheTime);
-                }
-                else
-                {
-                    result = WebHelper.GetCacheByKey(cacheKey, false, 0);
                 }
 
                 if (string.IsNullOrEmpty(result))
@@ -206,6 +202,11 @@ namespace TorleVex
                         {
                             WebHelper.SetCacheByKey(cacheKey, result);
                         }
+                    }
+                    else if (cacheTime == 0)
+                    {
+                        //无缓存时间：请求不到时取缓存
+                        result = WebHelper.GetCacheByKey(cacheKey, false, 0);
                     }
                 }
             }

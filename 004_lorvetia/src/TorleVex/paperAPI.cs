@@ -104,7 +104,7 @@ namespace TorleVex
         public List<page> GetPageList(string newspaperId, DateTime? date = null, int page = 1, int perpage = 10)
         {
             Dictionary<string, string> ps = new Dictionary<string, string>();
-            ps.Add("ppid", newspaperId.ToString());
+            ps.Add("ppid", newspaperId);
             ps.Add("date", date == null ? string.Empty : ((DateTime)date).ToString("yyyy-MM-dd"));
             ps.Add("page", page.ToString());
             ps.Add("perpage", perpage.ToString());
@@ -118,7 +118,7 @@ namespace TorleVex
         public List<article> GetArticleList(string newspaperId, DateTime? date = null, int page = 1, int perpage = 3)
         {
             Dictionary<string, string> ps = new Dictionary<string, string>();
-            ps.Add("ppid", newspaperId.ToString());
+            ps.Add("ppid", newspaperId);
             ps.Add("date", date == null ? string.Empty : ((DateTime)date).ToString("yyyy-MM-dd"));
             ps.Add("page", page.ToString());
             ps.Add("perpage", perpage.ToString());
@@ -126,7 +126,7 @@ namespace TorleVex
             var pages = json.ContainsKey("PageList") ? json["PageList"].ToPageList("NewsList", "PageTitle", "PageId") : new List<page>();
 
             var modelArticleList = new List<article>();
-            bool isFirstPage = true;
+            bool isFirstPage = page == 1;
 
             // Each page becomes a header entry followed by its articles, so the flat list keeps
             // the page grouping for display.
@@ -141,9 +141,8 @@ namespace TorleVex
                     ArticleKeyWord = _modelPage.PageNo,
                     Title = _modelPage.Title
                 });
-                // Only the articles of the first page returned are tagged "firstpage"; when page
-                // is above 1 the first page of that batch is still tagged, since the flag is local
-                // to the call.
+                // Only the articles of the paper's first page are tagged "firstpage"; a later
+                // batch (page above 1) tags none.
                 if (isFirstPage)
                 {
                     _modelPage.ArticleList.ForEach(_itemArt => { _itemArt.HotPoint = "firstpage"; });

@@ -19,7 +19,7 @@ namespace TorleVex
         /// </summary>
         private loginUser UpdateToDB(JsonValue _jsonObj, bool updateDb)
         {
-            loginUser _loginUser = _jsonObj.ContainsKey("session_token") && !string.IsNullOrEmpty(_jsonObj["session_token"].ToString())
+            loginUser _loginUser = _jsonObj.ContainsKey("session_token") && !string.IsNullOrEmpty(ExtensionJson2Model.GetValue(_jsonObj, "session_token"))
                 ? ExtensionJson2Model.ToLoginUser(_jsonObj, "session_token")
                 : new loginUser() { errno = "-1", errmsg = "Api Fail : Login" };
             // The local save happens only on request and only after a token is obtained. The
@@ -210,9 +210,9 @@ namespace TorleVex
         {
             Dictionary<string, string> args = new Dictionary<string, string>(){
                 {"uid",userId},
-                {"avatar",Encoding.UTF8.GetString(photoByte)}
+                {"avatar",Convert.ToBase64String(photoByte)}
             };
-            JsonValue jsonObj = api.RequestJsonApi("wodubao.user.register", args, false, true,false);
+            JsonValue jsonObj = api.RequestJsonApi("wodubao.user.modifyava", args, false, true,false);
             bool result = jsonObj.ContainsKey("result") && ExtensionJson2Model.GetValue(jsonObj, "result") == "1";
             return result;
         }
@@ -452,7 +452,7 @@ namespace TorleVex
             int result = 0;
             if (jsonObj.ContainsKey("result"))
             {
-                result = Convert.ToInt32(jsonObj["result"].ToString());
+                result = Convert.ToInt32(ExtensionJson2Model.GetValue(jsonObj, "result"));
             }
             return result;
         }
