@@ -124,9 +124,17 @@ namespace lorvetia {
 			
 			public const int article_s_h = 2130837511;
 			
+			public const int article_share = 2130837796;
+			
+			public const int article_sharew = 2130837797;
+			
 			public const int article_sound = 2130837512;
 			
 			public const int article_t = 2130837513;
+			
+			public const int article_type = 2130837798;
+			
+			public const int article_typew = 2130837799;
 			
 			public const int article_x = 2130837514;
 			
@@ -135,6 +143,8 @@ namespace lorvetia {
 			public const int bg_index_tc_1 = 2130837516;
 			
 			public const int BK123 = 2130837517;
+			
+			public const int border = 2130837800;
 			
 			public const int border_nav_h_1 = 2130837518;
 			
@@ -145,6 +155,10 @@ namespace lorvetia {
 			public const int btn_addnewspaper_1 = 2130837521;
 			
 			public const int btn_back_1 = 2130837522;
+			
+			public const int btn_bandalist = 2130837801;
+			
+			public const int btn_bandapic = 2130837802;
 			
 			public const int btn_bj_1 = 2130837523;
 			
@@ -212,6 +226,8 @@ namespace lorvetia {
 			
 			public const int btn_zx = 2130837555;
 			
+			public const int button_bmquery = 2130837803;
+			
 			public const int Chicken = 2130837556;
 			
 			public const int class_bg = 2130837557;
@@ -254,11 +270,25 @@ namespace lorvetia {
 			
 			public const int dh_bg = 2130837576;
 			
+			public const int dz2 = 2130837804;
+			
+			public const int dz2w = 2130837805;
+			
+			public const int dz3 = 2130837806;
+			
+			public const int dz3w = 2130837807;
+			
+			public const int dz5 = 2130837808;
+			
+			public const int dz5w = 2130837809;
+			
 			public const int EditView = 2130837577;
 			
 			public const int EditView_focused = 2130837578;
 			
 			public const int EditView_normal = 2130837579;
+			
+			public const int evening = 2130837810;
 			
 			public const int font_l_1 = 2130837580;
 			
@@ -272,7 +302,21 @@ namespace lorvetia {
 			
 			public const int font_s_h_1 = 2130837585;
 			
+			public const int fun1 = 2130837811;
+			
+			public const int fun2 = 2130837812;
+			
+			public const int fun3 = 2130837813;
+			
 			public const int fx_bg = 2130837586;
+			
+			public const int home0 = 2130837814;
+			
+			public const int home3 = 2130837815;
+			
+			public const int home_ziliao_1 = 2130837816;
+			
+			public const int homebg_120 = 2130837817;
 			
 			public const int IB1 = 2130837587;
 			
@@ -288,15 +332,41 @@ namespace lorvetia {
 			
 			public const int IB7 = 2130837593;
 			
+			public const int ibutton_saveok = 2130837818;
+			
+			public const int ic_cat1 = 2130837819;
+			
+			public const int ic_cat10 = 2130837820;
+			
+			public const int ic_cat11 = 2130837821;
+			
+			public const int ic_cat2 = 2130837822;
+			
+			public const int ic_cat4 = 2130837823;
+			
+			public const int ic_cat6 = 2130837824;
+			
+			public const int ic_cat7 = 2130837825;
+			
+			public const int ic_cat8 = 2130837826;
+			
+			public const int ic_cat9 = 2130837827;
+			
+			public const int ic_launcher = 2130837828;
+			
 			public const int ic_pulltorefresh_arrow = 2130837594;
 			
 			public const int Icon = 2130837595;
+			
+			public const int icon = 2130837829;
 			
 			public const int icon_arrow_d = 2130837596;
 			
 			public const int icon_arrow_r = 2130837597;
 			
 			public const int icon_arrow_r2 = 2130837598;
+			
+			public const int icon_df = 2130837830;
 			
 			public const int icon_jb_1 = 2130837599;
 			
@@ -360,6 +430,22 @@ namespace lorvetia {
 			
 			public const int index_txt_bg = 2130837629;
 			
+			public const int item_normal = 2130837831;
+			
+			public const int item_pressed = 2130837832;
+			
+			public const int leftmenu_camera = 2130837833;
+			
+			public const int leftmenu_camera_focus = 2130837834;
+			
+			public const int leftmenu_news = 2130837835;
+			
+			public const int leftmenu_paperlist = 2130837836;
+			
+			public const int leftmenu_shop = 2130837837;
+			
+			public const int leftmenu_shop_focus = 2130837838;
+			
 			public const int line_480 = 2130837630;
 			
 			public const int list_bg = 2130837631;
@@ -390,6 +476,12 @@ namespace lorvetia {
 			
 			public const int logo_1 = 2130837644;
 			
+			public const int me2 = 2130837839;
+			
+			public const int me3 = 2130837840;
+			
+			public const int morning = 2130837841;
+			
 			public const int nav_bz = 2130837645;
 			
 			public const int nav_bz_h = 2130837646;
@@ -414,7 +506,21 @@ namespace lorvetia {
 			
 			public const int on = 2130837656;
 			
+			public const int orderbox1 = 2130837842;
+			
+			public const int orderbox2 = 2130837843;
+			
+			public const int pages1 = 2130837844;
+			
+			public const int pages2 = 2130837845;
+			
+			public const int pages3 = 2130837846;
+			
+			public const int pages4 = 2130837847;
+			
 			public const int photo1 = 2130837657;
+			
+			public const int photo_actived = 2130837848;
 			
 			public const int photo_catch_button = 2130837658;
 			
@@ -442,7 +548,17 @@ namespace lorvetia {
 			
 			public const int set_txt_bg = 2130837670;
 			
+			public const int shape_button = 2130837849;
+			
+			public const int shoucang = 2130837850;
+			
+			public const int shoucangw = 2130837851;
+			
 			public const int sina = 2130837671;
+			
+			public const int sound_startw = 2130837852;
+			
+			public const int sound_stopw = 2130837853;
 			
 			public const int splash = 2130837672;
 			
@@ -680,6 +796,14 @@ namespace lorvetia {
 			
 			public const int umeng_socialize_x_button = 2130837789;
 			
+			public const int userinstall_close = 2130837854;
+			
+			public const int userinstall_open = 2130837855;
+			
+			public const int userldy5_ = 2130837856;
+			
+			public const int userlxx4 = 2130837857;
+			
 			public const int weixin = 2130837790;
 			
 			public const int dranorio108 = 2130837791;
@@ -689,6 +813,10 @@ namespace lorvetia {
 			public const int wxpyq = 2130837793;
 			
 			public const int wxzf_pay = 2130837794;
+			
+			public const int yejian2 = 2130837858;
+			
+			public const int yejian2w = 2130837859;
 			
 			public const int zwb_logo = 2130837795;
 		}
@@ -704,11 +832,31 @@ namespace lorvetia {
 			private Id() {
 			}
 			
+			public const int BtnBack = 2130969035;
+			
+			public const int BtnJumpto_Image = 2130969036;
+			
+			public const int BtnSetting = 2130969037;
+			
+			public const int Btn_UserInfoUpdate = 2130969038;
+			
+			public const int Btn_UserPwdUpdate = 2130969039;
+			
+			public const int Car = 2130969040;
+			
 			public const int Cb_Check = 2130968638;
+			
+			public const int CompetitiveSports = 2130969041;
 			
 			public const int Content_Title = 2130968791;
 			
 			public const int DY_count = 2130968994;
+			
+			public const int DayNews = 2130969042;
+			
+			public const int Digital = 2130969043;
+			
+			public const int Entertainment = 2130969044;
 			
 			public const int Et_Phone = 2130968636;
 			
@@ -717,6 +865,10 @@ namespace lorvetia {
 			public const int FFll = 2130968579;
 			
 			public const int FL_informationCount = 2130968812;
+			
+			public const int Feedback = 2130969045;
+			
+			public const int Financial = 2130969046;
 			
 			public const int Fl_1 = 2130968677;
 			
@@ -802,11 +954,29 @@ namespace lorvetia {
 			
 			public const int IB_9 = 2130968705;
 			
+			public const int IV_newspaper_datePicker = 2130969047;
+			
+			public const int Ic_news = 2130969048;
+			
+			public const int Ic_star1 = 2130969049;
+			
+			public const int Ic_star2 = 2130969050;
+			
+			public const int Ic_star3 = 2130969051;
+			
+			public const int Ic_star4 = 2130969052;
+			
+			public const int Ic_star5 = 2130969053;
+			
 			public const int Image = 2130969020;
+			
+			public const int Img_view_jpg = 2130969054;
 			
 			public const int InformationCount = 2130968814;
 			
 			public const int InformationTime = 2130968815;
+			
+			public const int IntellectualDaily = 2130969055;
 			
 			public const int Iv = 2130968978;
 			
@@ -836,11 +1006,33 @@ namespace lorvetia {
 			
 			public const int Iv_reg = 2130968646;
 			
+			public const int Iv_sub = 2130969056;
+			
+			public const int LL_1 = 2130969057;
+			
+			public const int LL_2 = 2130969058;
+			
+			public const int LL_3 = 2130969059;
+			
+			public const int LL_4_1 = 2130969060;
+			
+			public const int LL_4_2 = 2130969061;
+			
+			public const int LL_News = 2130969062;
+			
+			public const int LL_NewsPaper = 2130969063;
+			
+			public const int LL_Photo = 2130969064;
+			
+			public const int LL_all = 2130969065;
+			
 			public const int LL_cjjr = 2130968605;
 			
 			public const int LL_dssh = 2130968601;
 			
 			public const int LL_dyph = 2130968615;
+			
+			public const int LL_head = 2130969066;
 			
 			public const int LL_hybk = 2130968613;
 			
@@ -872,13 +1064,19 @@ namespace lorvetia {
 			
 			public const int Ll_XX = 2130968986;
 			
+			public const int Ll_dy = 2130969067;
+			
 			public const int Ll_dy_Iv = 2130968990;
 			
 			public const int Ll_dy_Txt = 2130968991;
 			
 			public const int Ll_inform = 2130968813;
 			
+			public const int Ll_sc = 2130969068;
+			
 			public const int Ll_sc_Txt = 2130968984;
+			
+			public const int Ll_xx = 2130969069;
 			
 			public const int Ll_xx_Iv = 2130968987;
 			
@@ -887,6 +1085,8 @@ namespace lorvetia {
 			public const int Lv = 2130968827;
 			
 			public const int Lv_Message = 2130968992;
+			
+			public const int Lv_user = 2130969070;
 			
 			public const int MEPaper_Title = 2130968622;
 			
@@ -900,9 +1100,13 @@ namespace lorvetia {
 			
 			public const int My_Title = 2130968618;
 			
+			public const int NewsPaperTopPage = 2130969071;
+			
 			public const int PPPaper_Title = 2130968628;
 			
 			public const int Page_Title = 2130968619;
+			
+			public const int PapelTopPage = 2130969072;
 			
 			public const int PaperListView = 2130968792;
 			
@@ -914,6 +1118,8 @@ namespace lorvetia {
 			
 			public const int Rl_Reg = 2130968642;
 			
+			public const int Rl_Regist = 2130969073;
+			
 			public const int SC_addtime = 2130969030;
 			
 			public const int SC_articletitle = 2130969027;
@@ -923,6 +1129,10 @@ namespace lorvetia {
 			public const int SC_newspapername = 2130969029;
 			
 			public const int SC_papername = 2130969028;
+			
+			public const int SettingTitle = 2130969074;
+			
+			public const int SubListTitle = 2130969075;
 			
 			public const int SubList_Title = 2130968835;
 			
@@ -942,6 +1152,8 @@ namespace lorvetia {
 			
 			public const int Tl2 = 2130969015;
 			
+			public const int TopSale = 2130969076;
+			
 			public const int Tv_BK = 2130968840;
 			
 			public const int Tv_BK_Click = 2130968841;
@@ -951,6 +1163,8 @@ namespace lorvetia {
 			public const int Tv_BM_Click = 2130968839;
 			
 			public const int Tv_KT = 2130968993;
+			
+			public const int Tv_KTb = 2130969077;
 			
 			public const int Tv_Tit = 2130968634;
 			
@@ -967,6 +1181,10 @@ namespace lorvetia {
 			public const int Tv_dyph = 2130968616;
 			
 			public const int Tv_hybk = 2130968614;
+			
+			public const int Tv_lastissue = 2130969078;
+			
+			public const int Tv_name = 2130969079;
 			
 			public const int Tv_shjk = 2130968604;
 			
@@ -1000,6 +1218,12 @@ namespace lorvetia {
 			
 			public const int Update_zipcode = 2130969007;
 			
+			public const int User_Name = 2130969080;
+			
+			public const int addtime = 2130969081;
+			
+			public const int all = 2130969082;
+			
 			public const int article_Left = 2130968580;
 			
 			public const int article_ShareTo = 2130968583;
@@ -1026,15 +1250,45 @@ namespace lorvetia {
 			
 			public const int article_install = 2130968592;
 			
+			public const int article_replay = 2130969083;
+			
 			public const int article_share = 2130968596;
+			
+			public const int article_shareSina = 2130969084;
+			
+			public const int article_sharefriend = 2130969085;
+			
+			public const int article_shareweixin = 2130969086;
+			
+			public const int article_skinchange = 2130969087;
 			
 			public const int article_sound = 2130968595;
 			
 			public const int article_type = 2130968597;
 			
+			public const int articlefontset = 2130969088;
+			
+			public const int articlem_shareTweibo = 2130969089;
+			
+			public const int articletitle = 2130969090;
+			
+			public const int ask_no = 2130969091;
+			
+			public const int ask_yes = 2130969092;
+			
+			public const int back = 2130969093;
+			
+			public const int back_icon = 2130969094;
+			
+			public const int back_image = 2130969095;
+			
 			public const int bt_load = 2130968631;
 			
 			public const int bt_subscribe = 2130968761;
+			
+			public const int btnBack = 2130969096;
+			
+			public const int btnSearch = 2130969097;
 			
 			public const int btn_FeedB = 2130969001;
 			
@@ -1047,6 +1301,8 @@ namespace lorvetia {
 			public const int btn_no = 2130968658;
 			
 			public const int btn_ok = 2130968657;
+			
+			public const int btn_pay = 2130969098;
 			
 			public const int btn_payfalse = 2130968806;
 			
@@ -1062,11 +1318,29 @@ namespace lorvetia {
 			
 			public const int btn_updatepwd = 2130969026;
 			
+			public const int btnident = 2130969099;
+			
+			public const int btnsearch = 2130969100;
+			
+			public const int button1 = 2130969101;
+			
 			public const int catch_photo = 2130968808;
+			
+			public const int cleanupcatch = 2130969102;
 			
 			public const int confirmpwd = 2130968645;
 			
+			public const int content = 2130969103;
+			
+			public const int datetime_submit = 2130969104;
+			
+			public const int datetimelayout = 2130969105;
+			
 			public const int delete_markView = 2130968789;
+			
+			public const int device_remove = 2130969106;
+			
+			public const int dingyue_again = 2130969107;
 			
 			public const int dingyue_linear_1 = 2130968845;
 			
@@ -1092,9 +1366,19 @@ namespace lorvetia {
 			
 			public const int dingyue_textview_time = 2130968859;
 			
+			public const int dranorio_paper = 2130969108;
+			
+			public const int et_content = 2130969109;
+			
+			public const int family_name = 2130969110;
+			
+			public const int fb_anniu = 2130969111;
+			
 			public const int fb_content = 2130968998;
 			
 			public const int fd_lxfs = 2130969000;
+			
+			public const int foot_text = 2130969112;
 			
 			public const int frame_01 = 2130968773;
 			
@@ -1108,6 +1392,8 @@ namespace lorvetia {
 			
 			public const int fullscreen = 2130968577;
 			
+			public const int givescore = 2130969113;
+			
 			public const int gridimg = 2130968833;
 			
 			public const int gridtext = 2130968834;
@@ -1120,6 +1406,10 @@ namespace lorvetia {
 			
 			public const int horizon = 2130968582;
 			
+			public const int horizontalPager1 = 2130969114;
+			
+			public const int ibuttonss = 2130969115;
+			
 			public const int image_ph_01 = 2130968774;
 			
 			public const int image_ph_02 = 2130968776;
@@ -1129,6 +1419,8 @@ namespace lorvetia {
 			public const int image_ph_04 = 2130968780;
 			
 			public const int image_ph_05 = 2130968782;
+			
+			public const int img = 2130969116;
 			
 			public const int img_Sublogo = 2130968772;
 			
@@ -1168,21 +1460,69 @@ namespace lorvetia {
 			
 			public const int information_Title = 2130968811;
 			
+			public const int item_catalog = 2130969117;
+			
+			public const int item_title = 2130969118;
+			
+			public const int ivListIcon = 2130969119;
+			
+			public const int iv_News = 2130969120;
+			
+			public const int iv_NewsPaper = 2130969121;
+			
+			public const int iv_Photo = 2130969122;
+			
+			public const int iv_RenrenTide = 2130969123;
+			
 			public const int iv_add_bj = 2130968763;
 			
 			public const int iv_article_install = 2130968593;
 			
 			public const int iv_main_left_login = 2130968670;
 			
+			public const int iv_menu_list = 2130969124;
+			
 			public const int iv_page_date = 2130968765;
 			
 			public const int iv_page_tm = 2130968764;
+			
+			public const int iv_search = 2130969125;
 			
 			public const int iv_wx_pay = 2130968803;
 			
 			public const int layout = 2130968751;
 			
+			public const int leftmenu_Shopping = 2130969126;
+			
+			public const int leftmenu_button = 2130969127;
+			
+			public const int leftmenu_camera = 2130969128;
+			
+			public const int leftmenu_camera_txt = 2130969129;
+			
+			public const int leftmenu_news = 2130969130;
+			
+			public const int leftmenu_news_img = 2130969131;
+			
+			public const int leftmenu_news_text = 2130969132;
+			
+			public const int leftmenu_paperlist = 2130969133;
+			
+			public const int leftmenu_paperlist_img = 2130969134;
+			
+			public const int leftmenu_paperlist_paperlist = 2130969135;
+			
+			public const int leftmenu_photo_img = 2130969136;
+			
+			public const int leftmenu_shoping_img = 2130969137;
+			
+			public const int leftmenu_shoping_text = 2130969138;
+			
+			public const int leftpicture = 2130969139;
+			
 			public const int linearText = 2130968758;
+			
+			public const int linearlayout = 2130969140;
 			
 			public const int list = 2130968755;
 			
@@ -1194,15 +1534,39 @@ namespace lorvetia {
 			
 			public const int ll_pay = 2130968804;
 			
+			public const int llayout = 2130969141;
+			
+			public const int loadMoreButton = 2130969142;
+			
+			public const int loadMoreProgressBar = 2130969143;
+			
+			public const int loading_btn = 2130969144;
+			
+			public const int loading_progbar = 2130969145;
+			
 			public const int lv_SC = 2130968822;
 			
 			public const int lv_message = 2130968823;
+			
+			public const int lv_paper = 2130969146;
 			
 			public const int lxfs = 2130968999;
 			
 			public const int margin = 2130968576;
 			
+			public const int myScroller = 2130969147;
+			
 			public const int myViewGroup = 2130968766;
+			
+			public const int my_icon = 2130969148;
+			
+			public const int name = 2130969149;
+			
+			public const int newsBackImg = 2130969150;
+			
+			public const int newsSubTitle = 2130969151;
+			
+			public const int newsTitle = 2130969152;
 			
 			public const int newsWebView = 2130969033;
 			
@@ -1210,19 +1574,35 @@ namespace lorvetia {
 			
 			public const int news_imagetext = 2130968624;
 			
+			public const int news_list = 2130969153;
+			
+			public const int newspaperName = 2130969154;
+			
 			public const int newspaper_datetime = 2130968770;
+			
+			public const int newspaper_datetime_picker = 2130969155;
 			
 			public const int newspaperdatetime = 2130968769;
 			
 			public const int newspaperlist = 2130968768;
 			
+			public const int pagename = 2130969156;
+			
 			public const int papelist = 2130968842;
 			
+			public const int papername = 2130969157;
+			
 			public const int pgb_load = 2130968632;
+			
+			public const int phone = 2130969158;
+			
+			public const int phonenumber = 2130969159;
 			
 			public const int photo_imagebutton = 2130968629;
 			
 			public const int photo_imagetext = 2130968630;
+			
+			public const int progressBar1 = 2130969160;
 			
 			public const int progress_bar_parent = 2130968930;
 			
@@ -1238,6 +1618,14 @@ namespace lorvetia {
 			
 			public const int pwd = 2130968644;
 			
+			public const int radio_1 = 2130969161;
+			
+			public const int radio_2 = 2130969162;
+			
+			public const int radio_3 = 2130969163;
+			
+			public const int radio_4 = 2130969164;
+			
 			public const int radio_by_1 = 2130968853;
 			
 			public const int radio_by_2 = 2130968857;
@@ -1245,6 +1633,16 @@ namespace lorvetia {
 			public const int radio_db_1 = 2130968847;
 			
 			public const int radio_db_2 = 2130968850;
+			
+			public const int registir_ok_password_editText = 2130969165;
+			
+			public const int registir_password_editText = 2130969166;
+			
+			public const int registir_phone_editText = 2130969167;
+			
+			public const int registir_user_name_editText = 2130969168;
+			
+			public const int return_index = 2130969169;
 			
 			public const int row_gnjs = 2130969016;
 			
@@ -1260,7 +1658,11 @@ namespace lorvetia {
 			
 			public const int searchET = 2130968794;
 			
+			public const int searchLinearLayout = 2130969170;
+			
 			public const int searchP = 2130968825;
+			
+			public const int search_icon = 2130969171;
 			
 			public const int search_photo = 2130968809;
 			
@@ -1291,6 +1693,14 @@ namespace lorvetia {
 			public const int subscribe_phone = 2130968844;
 			
 			public const int table = 2130968790;
+			
+			public const int tablelayout = 2130969172;
+			
+			public const int tablerow_fanke = 2130969173;
+			
+			public const int tablerow_help = 2130969174;
+			
+			public const int tablerow_setmessage = 2130969175;
 			
 			public const int textPaperIntruduce = 2130968760;
 			
@@ -1342,15 +1752,53 @@ namespace lorvetia {
 			
 			public const int title = 2130968882;
 			
+			public const int title_center = 2130969176;
+			
+			public const int title_left = 2130969177;
+			
+			public const int to_parent_list = 2130969178;
+			
+			public const int tr_main_left_config = 2130969179;
+			
 			public const int tr_main_left_jb = 2130968672;
 			
 			public const int tr_main_left_login = 2130968669;
+			
+			public const int tr_main_left_message = 2130969180;
 			
 			public const int tr_main_left_setting = 2130968674;
 			
 			public const int tr_main_left_xx = 2130968673;
 			
+			public const int tr_mian_left_collect = 2130969181;
+			
+			public const int true_show = 2130969182;
+			
 			public const int tv = 2130968750;
+			
+			public const int tvCar = 2130969183;
+			
+			public const int tvCompetitiveSports = 2130969184;
+			
+			public const int tvDigital = 2130969185;
+			
+			public const int tvEntertainment = 2130969186;
+			
+			public const int tvFinancial = 2130969187;
+			
+			public const int tvIntellectualDaily = 2130969188;
+			
+			public const int tvNation = 2130969189;
+			
+			public const int tvTopSaleCout = 2130969190;
+			
+			public const int tv_News = 2130969191;
+			
+			public const int tv_NewsPaper = 2130969192;
+			
+			public const int tv_Photo = 2130969193;
+			
+			public const int tv_RenrenTide = 2130969194;
 			
 			public const int tv_bj = 2130968652;
 			
@@ -1362,11 +1810,15 @@ namespace lorvetia {
 			
 			public const int tv_bz = 2130968650;
 			
+			public const int tv_cache_size = 2130969195;
+			
 			public const int tv_content = 2130968656;
 			
 			public const int tv_item_index = 2130968795;
 			
 			public const int tv_main_left_login = 2130968671;
+			
+			public const int tv_message = 2130969196;
 			
 			public const int tv_orderid = 2130968800;
 			
@@ -1378,9 +1830,21 @@ namespace lorvetia {
 			
 			public const int tv_price = 2130968801;
 			
+			public const int tv_show = 2130969197;
+			
 			public const int tv_size = 2130969011;
 			
 			public const int tv_title = 2130968821;
+			
+			public const int tv_ver_bj = 2130969198;
+			
+			public const int tv_ver_bz = 2130969199;
+			
+			public const int tv_ver_paper = 2130969200;
+			
+			public const int tvlist = 2130969201;
+			
+			public const int tvtitle = 2130969202;
 			
 			public const int umeng_socialize_action_comment_im = 2130968864;
 			
@@ -1608,6 +2072,12 @@ namespace lorvetia {
 			
 			public const int user_6 = 2130968668;
 			
+			public const int user_img = 2130969203;
+			
+			public const int viewC = 2130969204;
+			
+			public const int viewC2 = 2130969205;
+			
 			public const int viewImage = 2130968807;
 			
 			public const int viewNews_Title = 2130969031;
@@ -1619,6 +2089,8 @@ namespace lorvetia {
 			public const int webViewNews_Title = 2130969034;
 			
 			public const int widget28 = 2130968756;
+			
+			public const int xieyi = 2130969206;
 			
 			public const int yjfk = 2130968997;
 		}
@@ -1634,21 +2106,41 @@ namespace lorvetia {
 			private Layout() {
 			}
 			
+			public const int AllPaperListPage = 2130903119;
+			
 			public const int ArticleDetail = 2130903040;
 			
 			public const int ArticlePop = 2130903041;
 			
+			public const int CategroyList = 2130903120;
+			
 			public const int GridView = 2130903042;
+			
+			public const int header = 2130903121;
+			
+			public const int index_android = 2130903122;
 			
 			public const int LeftMenu = 2130903043;
 			
+			public const int leftmenu = 2130903123;
+			
 			public const int list = 2130903044;
+			
+			public const int listitemSub = 2130903124;
 			
 			public const int loading = 2130903045;
 			
+			public const int loading_layout = 2130903125;
+			
 			public const int loadingauto = 2130903046;
 			
+			public const int LoadingBar = 2130903126;
+			
+			public const int login = 2130903127;
+			
 			public const int LoginRegActivity = 2130903047;
+			
+			public const int lv_loading_foot = 2130903128;
 			
 			public const int MainActivity = 2130903048;
 			
@@ -1666,17 +2158,41 @@ namespace lorvetia {
 			
 			public const int MEPaperListItem = 2130903055;
 			
+			public const int MygridView_item = 2130903129;
+			
+			public const int MyListItemMarks = 2130903130;
+			
+			public const int MyListItemMessage = 2130903131;
+			
+			public const int MyListItemSubPaper = 2130903132;
+			
+			public const int news = 2130903133;
+			
 			public const int NewsActivity = 2130903056;
 			
 			public const int NewspaperListItem = 2130903057;
+			
+			public const int page = 2130903134;
 			
 			public const int PageActivity = 2130903058;
 			
 			public const int PageList1Item = 2130903059;
 			
+			public const int PageListItem = 2130903135;
+			
+			public const int PageNewsListItem = 2130903136;
+			
+			public const int paper_listview = 2130903137;
+			
 			public const int PaperFile = 2130903060;
 			
 			public const int PaperFileItem = 2130903061;
+			
+			public const int PaperFileLayout = 2130903138;
+			
+			public const int PaperList = 2130903139;
+			
+			public const int PaperList_index = 2130903140;
 			
 			public const int PaperListActivity = 2130903062;
 			
@@ -1688,9 +2204,17 @@ namespace lorvetia {
 			
 			public const int Pay = 2130903066;
 			
+			public const int PayLayout = 2130903141;
+			
 			public const int PhotoActivity = 2130903067;
 			
+			public const int photolayout = 2130903142;
+			
+			public const int popup_window = 2130903143;
+			
 			public const int ProgramInformation = 2130903068;
+			
+			public const int progressbarlayout = 2130903144;
 			
 			public const int pull_to_refresh_header = 2130903069;
 			
@@ -1703,6 +2227,8 @@ namespace lorvetia {
 			public const int Separator = 2130903073;
 			
 			public const int shadow = 2130903074;
+			
+			public const int SlideMenu = 2130903145;
 			
 			public const int slidingmenumain = 2130903075;
 			
@@ -1718,7 +2244,13 @@ namespace lorvetia {
 			
 			public const int SubListItems = 2130903081;
 			
+			public const int SubNewPaper = 2130903146;
+			
 			public const int SubscribeActivity = 2130903082;
+			
+			public const int subscribelayout = 2130903147;
+			
+			public const int TListItemSub = 2130903148;
 			
 			public const int umeng_socialize_actionbar = 2130903083;
 			
@@ -1772,17 +2304,27 @@ namespace lorvetia {
 			
 			public const int umeng_socialize_ucenter_platform_item = 2130903108;
 			
+			public const int user = 2130903149;
+			
+			public const int user_feedback = 2130903150;
+			
 			public const int UserActivity = 2130903109;
 			
 			public const int UserDYListItem = 2130903110;
 			
 			public const int UserFeedback = 2130903111;
 			
+			public const int UserInfoUpdater = 2130903151;
+			
 			public const int UserInfoUpdaterActivity = 2130903112;
+			
+			public const int UserInstall = 2130903152;
 			
 			public const int UserInstallActivity = 2130903113;
 			
 			public const int UserMessageListItem = 2130903114;
+			
+			public const int UserPwdUpdater = 2130903153;
 			
 			public const int UserPwdUpdaterActivity = 2130903115;
 			
@@ -1790,7 +2332,13 @@ namespace lorvetia {
 			
 			public const int ViewNewsActivity = 2130903117;
 			
+			public const int ViewNewsLayout = 2130903154;
+			
 			public const int WebViewActivity = 2130903118;
+			
+			public const int WebViewLayout = 2130903155;
+			
+			public const int wodu_artshow = 2130903156;
 		}
 		
 		/// <summary>
