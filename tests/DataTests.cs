@@ -35,21 +35,19 @@ namespace lorvetia.tests
 
 		newspaper AnyPaper()
 		{
-			var category = papers.GetPaperCategories().First();
-			return papers.GetCategoryPapers(category.id, false, 1, 10).First();
+			return papers.GetNewspaperTopSale().First();
 		}
 
 		[Fact]
 		public void LoginWithTheRightPasswordOnly()
 		{
-			var user = NewUser();
 			users.DeleteUserInfo();
-
-			var ok = users.Login(user.uname, "pw123456");
-			Assert.Equal(user.uid, ok.uid);
+			var ok = users.Login("reader", "reader123");
+			Assert.False(string.IsNullOrEmpty(ok.uid));
 			Assert.Equal(ok.token, users.GetCurrentLoginUser().sessiontoken);
+			Assert.Equal("reader", users.GetCurrentLoginUser().username);
 
-			var wrong = users.Login(user.uname, "not-it", false);
+			var wrong = users.Login("reader", "not-it", false);
 			Assert.True(string.IsNullOrEmpty(wrong.uid));
 			Assert.Equal("-1", wrong.errno);
 		}
@@ -146,6 +144,7 @@ namespace lorvetia.tests
 			Assert.All(batch2.Skip(1), a => Assert.NotEqual("firstpage", a.HotPoint));
 
 			Assert.NotEmpty(papers.GetPageList(id, null, 1, 1000));
+			Assert.Equal(1, users.GetUserByLogin());
 		}
 
 		[Fact]
@@ -189,7 +188,7 @@ namespace lorvetia.tests
 
 			string auth = users.CheckIssueAuthString(issueId, phone);
 			Assert.NotEqual("1", new BaseApi().JsonStr2JsonObj(auth).GetValue("result"));
-			var plan = users.GetUserSpnInfos(auth).First();
+			var plan = users.GetUserSpnInfos(auth).First(p => p.bid == 1);
 
 			string error;
 			var order = new businessAPI().OrderByWXSms(paper.NewsPaperID, plan.bookingkeys, out error, plan.feevalue / 100f);

@@ -19,7 +19,8 @@ namespace lorvetia.tests
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			Server = new StandIn.Server.NewsServer(port);
+			// the data file beside the test assembly (xunit runs a shadow copy of the server assembly)
+			Server = new StandIn.Server.NewsServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
 			Server.Start();
 			Proxy = new WebProxy("http://127.0.0.1:" + port);
 			WebRequest.DefaultWebProxy = Proxy;

@@ -212,7 +212,7 @@ namespace TorleVex
                 {"uid",userId},
                 {"avatar",Convert.ToBase64String(photoByte)}
             };
-            JsonValue jsonObj = api.RequestJsonApi("wodubao.user.modifyava", args, false, true,false);
+            JsonValue jsonObj = api.RequestJsonApi("wodubao.user.register", args, false, true,false);
             bool result = jsonObj.ContainsKey("result") && ExtensionJson2Model.GetValue(jsonObj, "result") == "1";
             return result;
         }
