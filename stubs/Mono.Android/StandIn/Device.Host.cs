@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
 using Android.Views;
 
 namespace Android.StandIn
