@@ -165,6 +165,12 @@ namespace Android.StandIn
 			set { appAssembly = value; }
 		}
 
+		/// <summary>The folder the app's assembly was built into (not a test runner's shadow copy), where its
+		/// Resources, Assets and Properties/AndroidManifest.xml are copied.</summary>
+		internal static string AppFolder {
+			get { return System.IO.Path.GetDirectoryName (new Uri (AppAssembly.CodeBase).LocalPath); }
+		}
+
 		internal static Type ResourceClassOf (Assembly assembly)
 		{
 			if (assembly.IsDynamic || assembly == typeof (Device).Assembly)
@@ -376,6 +382,39 @@ namespace Android.StandIn
 				var top = CurrentActivity;
 				return top != null && top.OnKeyDown (key, new KeyEvent (KeyEventActions.Down, key));
 			});
+		}
+
+		/// <summary>A key pressed while a view (an EditText) has the focus: the view gets it first (KeyPress),
+		/// and the activity's OnKeyDown when the view leaves it unhandled; then the key goes up on the view.</summary>
+		public static bool Key (Keycode key, string idName)
+		{
+			var view = FindView (idName);
+			if (view == null)
+				throw new InvalidOperationException ("No view " + idName + " is on screen");
+			return Run (() => {
+				bool handled = view.DispatchKeyEvent (new KeyEvent (KeyEventActions.Down, key));
+				var top = CurrentActivity;
+				if (!handled && top != null)
+					handled = top.OnKeyDown (key, new KeyEvent (KeyEventActions.Down, key));
+				view.DispatchKeyEvent (new KeyEvent (KeyEventActions.Up, key));
+				return handled;
+			});
+		}
+
+		/// <summary>A tap on the view of the screen with this id name (the clickable view that holds it, or its
+		/// list row, takes it). Throws when no such view shows or nothing takes the tap.</summary>
+		public static void Tap (string idName)
+		{
+			var view = FindView (idName);
+			if (view == null)
+				throw new InvalidOperationException ("No view " + idName + " is on screen");
+			Tap (view);
+		}
+
+		/// <summary>A tap on a view of the screen.</summary>
+		public static void Tap (View view)
+		{
+			Input (() => view.Tap () ? null : "The tap on " + view.GetType ().Name + " reached nothing that takes it");
 		}
 
 		/// <summary>Input that the person gives: checked on the UI thread (an error string says why it cannot be

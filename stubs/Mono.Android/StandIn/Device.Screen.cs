@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using Android.App;
 using Android.Content;
@@ -78,17 +77,10 @@ namespace Android.StandIn
 				yield return Tuple.Create ("window", w.ContentView, w);
 		}
 
-		static readonly MethodInfo dump = typeof (View).GetMethod ("Dump", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-			null, new [] { typeof (StringBuilder), typeof (int) }, null);
-
 		internal static void DumpView (StringBuilder sb, View view, int indent)
 		{
-			if (view == null)
-				return;
-			if (dump != null)
-				dump.Invoke (view, new object [] { sb, indent });
-			else
-				sb.Append (' ', indent * 2).AppendLine (view.GetType ().Name);
+			if (view != null)
+				view.Dump (sb, indent);
 		}
 
 		/// <summary>The screen as text. Toasts and reports are shown once (the next dump shows only newer ones).</summary>

@@ -19,7 +19,7 @@ namespace Android.StandIn
 		static XDocument Document {
 			get {
 				if (!read) {
-					var file = Path.Combine (Path.GetDirectoryName (Device.AppAssembly.Location), "Properties", "AndroidManifest.xml");
+					var file = Path.Combine (Device.AppFolder, "Properties", "AndroidManifest.xml");
 					doc = System.IO.File.Exists (file) ? XDocument.Load (file) : null;
 					read = true;
 				}

@@ -127,6 +127,12 @@ namespace Android.App
 			return false;
 		}
 
+		/// <summary>A touch that no view of the activity took.</summary>
+		public virtual bool OnTouchEvent (MotionEvent e)
+		{
+			return false;
+		}
+
 		public virtual void OnBackPressed ()
 		{
 			Finish ();

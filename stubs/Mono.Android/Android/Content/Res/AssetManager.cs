@@ -13,7 +13,7 @@ namespace Android.Content.Res
 
 		public Stream Open (string fileName)
 		{
-			var file = Path.Combine (Path.GetDirectoryName (Device.AppAssembly.Location), "Assets", fileName);
+			var file = Path.Combine (Device.AppFolder, "Assets", fileName);
 			if (!System.IO.File.Exists (file))
 				throw new Java.IO.FileNotFoundException (fileName);
 			return System.IO.File.OpenRead (file);

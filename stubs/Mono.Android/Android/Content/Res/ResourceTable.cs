@@ -44,7 +44,7 @@ namespace Android.Content.Res
 
 		/// <summary>The Resources folder beside the app's assembly.</summary>
 		internal static string Folder {
-			get { return Path.Combine (Path.GetDirectoryName (Device.AppAssembly.Location), "Resources"); }
+			get { return Path.Combine (Device.AppFolder, "Resources"); }
 		}
 
 		static Resources.NotFoundException NotFound (string kind, int id)
@@ -127,14 +127,17 @@ namespace Android.Content.Res
 		internal static string FileOf (string kind, string folder, int id)
 		{
 			string name = NameOf (kind, id);
-			if (Directory.Exists (Folder))
-				foreach (var dir in Directory.GetDirectories (Folder).Where (d => {
+			if (Directory.Exists (Folder)) {
+				var files = Directory.GetDirectories (Folder).Where (d => {
 						var n = Path.GetFileName (d).ToLowerInvariant ();
 						return n == folder || n.StartsWith (folder + "-", StringComparison.Ordinal);
-					}).OrderBy (d => d.Length))
-					foreach (var file in Directory.GetFiles (dir))
-						if (string.Equals (Path.GetFileNameWithoutExtension (file), name, StringComparison.OrdinalIgnoreCase))
-							return file;
+					}).OrderBy (d => d.Length).SelectMany (Directory.GetFiles).ToList ();
+				// Names that differ only in case (LeftMenu, leftmenu) are different resources: the exact name wins.
+				var file = files.FirstOrDefault (f => Path.GetFileNameWithoutExtension (f) == name) ??
+					files.FirstOrDefault (f => string.Equals (Path.GetFileNameWithoutExtension (f), name, StringComparison.OrdinalIgnoreCase));
+				if (file != null)
+					return file;
+			}
 			throw new Resources.NotFoundException ("File res/" + folder + "/" + name + " from " + kind + " ID #0x" + id.ToString ("x") + " not found");
 		}
 

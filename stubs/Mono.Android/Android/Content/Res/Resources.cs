@@ -1,5 +1,7 @@
 // Stand-in of Android.Content.Res.Resources: the app's strings and drawables by id.
 using System;
+using Android.Graphics;
+using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 
@@ -13,6 +15,15 @@ namespace Android.Content.Res
 		public string GetString (int id)
 		{
 			return ResourceTable.String (id);
+		}
+
+		/// <summary>The picture of a drawable file (Resources/drawable*/name.*); throws when it has no file.</summary>
+		public Drawable GetDrawable (int id)
+		{
+			var bitmap = BitmapFactory.DecodeFile (ResourceTable.FileOf ("Drawable", "drawable", id));
+			if (bitmap == null)
+				throw new NotFoundException ("Drawable ID #0x" + id.ToString ("x") + " is not a picture");
+			return new BitmapDrawable (bitmap);
 		}
 
 		public class NotFoundException : AndroidRuntimeException
