@@ -13,6 +13,8 @@ namespace Android.Views
 		{
 			if (Visibility != ViewStates.Visible)
 				return;
+			if (parent == null)
+				LayoutRoot ();
 			sb.Append (' ', indent * 2).Append (GetType ().Name);
 			string name = Id == -1 ? null : ResourceNames.NameOf ("Id", Id);
 			if (name != null)
@@ -46,7 +48,7 @@ namespace Android.Views
 		internal bool Tap ()
 		{
 			for (View v = this; v != null; v = v.parent)
-				if (v.Visibility != ViewStates.Visible)
+				if (v.Visibility != ViewStates.Visible || !v.InParentWindow ())
 					return false;
 			for (View v = this; v != null; v = v.parent) {
 				if (v.Clickable)

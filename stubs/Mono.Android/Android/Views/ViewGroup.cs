@@ -128,7 +128,31 @@ namespace Android.Views
 		internal override void DumpChildren (System.Text.StringBuilder sb, int indent)
 		{
 			foreach (var c in Children)
-				c.Dump (sb, indent);
+				if (c.InParentWindow ())
+					c.Dump (sb, indent);
+		}
+
+		/// <summary>Each child takes its own size at the group's corner.</summary>
+		protected override void OnLayout (bool changed, int l, int t, int r, int b)
+		{
+			foreach (var c in Children) {
+				int w = c.Width, h = c.Height;
+				c.Measure (w | 0x40000000, h | 0x40000000);
+				c.Layout (0, 0, w, h);
+			}
+		}
+
+		/// <summary>The group sees each touch first and may take the gesture from its children; the device aims
+		/// its touches at the view it means, so the touch then goes to this view.</summary>
+		public virtual bool OnInterceptTouchEvent (MotionEvent ev)
+		{
+			return false;
+		}
+
+		public override bool DispatchTouchEvent (MotionEvent e)
+		{
+			OnInterceptTouchEvent (e);
+			return base.DispatchTouchEvent (e);
 		}
 
 		[Register ("android/view/ViewGroup$LayoutParams", DoNotGenerateAcw=true)]

@@ -117,10 +117,7 @@ namespace Android.Webkit
 			lock (interfaces)
 				if (!interfaces.TryGetValue (interfaceName, out target))
 					throw new InvalidOperationException ("ReferenceError: " + interfaceName + " is not defined");
-			var m = target.GetType ().GetMethods ().FirstOrDefault (x => {
-				var export = x.GetCustomAttribute<Java.Interop.ExportAttribute> ();
-				return export != null && (export.Name ?? x.Name) == method && x.GetParameters ().Length == args.Length;
-			});
+			var m = target.GetType ().GetMethods ().FirstOrDefault (x => ExportedName (x) == method && x.GetParameters ().Length == args.Length);
 			if (m == null)
 				throw new InvalidOperationException ("TypeError: " + interfaceName + "." + method + " is not a function");
 			var values = m.GetParameters ().Select ((p, i) => args [i] == null || p.ParameterType == typeof (string)
@@ -138,6 +135,13 @@ namespace Android.Webkit
 			if (error != null)
 				throw error;
 			return true;
+		}
+
+		/// <summary>The name under which Java.Interop.ExportAttribute exports the method, or null.</summary>
+		static string ExportedName (MethodInfo m)
+		{
+			var export = m.GetCustomAttributes (false).FirstOrDefault (a => a.GetType ().FullName == "Java.Interop.ExportAttribute");
+			return export == null ? null : (string) export.GetType ().GetProperty ("Name").GetValue (export) ?? m.Name;
 		}
 
 		internal override void DumpDetails (StringBuilder sb)

@@ -1,6 +1,7 @@
 // Stand-in of Android.Widget.AbsListView: builds one child per row by calling the adapter's GetView for every
 // position (headers first, footers last), passing a row of the same view type from the last build as convertView,
-// and builds them again on NotifyDataSetChanged.
+// and builds them again on NotifyDataSetChanged. A drag scrolls the rows; the scroll listener hears where the
+// shown window is.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -78,7 +79,82 @@ namespace Android.Widget
 				}
 				foreach (var f in Footers)
 					AddChild (f, -1);
+				first = Math.Max (0, Math.Min (first, ChildCount - 1));
 			}
+			Scrolled ();
+		}
+
+		int first;
+		float lastY;
+		IOnScrollListener scrollListener;
+
+		[Register ("android/widget/AbsListView$OnScrollListener", DoNotGenerateAcw=true)]
+		public interface IOnScrollListener : IJavaObject
+		{
+			void OnScroll (AbsListView view, int firstVisibleItem, int visibleItemCount, int totalItemCount);
+			void OnScrollStateChanged (AbsListView view, ScrollState scrollState);
+		}
+
+		public void SetOnScrollListener (IOnScrollListener l)
+		{
+			scrollListener = l;
+			Scrolled ();
+		}
+
+		/// <summary>The row (headers included) at the top of the shown window.</summary>
+		public int FirstVisiblePosition {
+			get { return first; }
+		}
+
+		/// <summary>How many rows from the first fit in the list's height (at least one).</summary>
+		internal int VisibleCount {
+			get {
+				var rows = Children;
+				int height = Height, used = 0, n = 0;
+				for (int i = first; i < rows.Length && (n == 0 || used < height); i++, n++)
+					used += rows [i].WrappedSize (false);
+				return n;
+			}
+		}
+
+		internal void ScrollToRow (int position)
+		{
+			first = Math.Max (0, Math.Min (position, ChildCount - 1));
+			Scrolled ();
+		}
+
+		void Scrolled ()
+		{
+			if (scrollListener != null)
+				scrollListener.OnScroll (this, first, VisibleCount, ChildCount);
+		}
+
+		/// <summary>A drag moves the rows with the finger, a row per row height; lifting the finger leaves the
+		/// list idle.</summary>
+		public override bool OnTouchEvent (MotionEvent e)
+		{
+			switch (e.Action) {
+			case MotionEventActions.Down:
+				lastY = e.GetY ();
+				break;
+			case MotionEventActions.Move:
+				var rows = Children;
+				int row = first < rows.Length ? Math.Max (1, rows [first].WrappedSize (false)) : 40;
+				int by = (int) ((lastY - e.GetY ()) / row);
+				if (by != 0) {
+					if (scrollListener != null)
+						scrollListener.OnScrollStateChanged (this, ScrollState.TouchScroll);
+					lastY -= by * row;
+					ScrollToRow (first + by);
+				}
+				break;
+			case MotionEventActions.Up:
+			case MotionEventActions.Cancel:
+				if (scrollListener != null)
+					scrollListener.OnScrollStateChanged (this, ScrollState.Idle);
+				break;
+			}
+			return true;
 		}
 
 		internal override long RowId (int position, out bool enabled)

@@ -14,7 +14,6 @@ namespace Android.Widget
 	{
 		readonly List<View> headers = new List<View> ();
 		readonly List<View> footers = new List<View> ();
-		int selection;
 
 		public ListView (Context context) : base (context)
 		{
@@ -51,7 +50,7 @@ namespace Android.Widget
 		/// <summary>Scrolls so the row at that position is the first shown.</summary>
 		public void SetSelectionFromTop (int position, int y)
 		{
-			selection = position;
+			ScrollToRow (position);
 		}
 
 		internal override bool Stacks (bool across)
@@ -62,8 +61,8 @@ namespace Android.Widget
 		internal override void DumpDetails (StringBuilder sb)
 		{
 			sb.Append (" rows=").Append (ChildCount);
-			if (selection > 0)
-				sb.Append (" top=").Append (selection);
+			if (FirstVisiblePosition > 0)
+				sb.Append (" top=").Append (FirstVisiblePosition);
 		}
 	}
 }
