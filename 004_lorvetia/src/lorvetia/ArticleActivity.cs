@@ -21,18 +21,12 @@ namespace lorvetia {
 
 	using Com.Umeng.Analytics;
 	using Com.Iflytek.Speech;
-	using Com.Sina.Weibo.Sdk.Auth;
 	using Com.Umeng.Socialize.Bean;
-	using Com.Umeng.Socialize.Utils;
-	using Com.Umeng.Socialize.Database;
 	using Com.Umeng.Socialize.Controller;
-	using Com.Umeng.Socialize.Common;
 	using Com.Umeng.Socialize.Controller.Listener;
 	using Com.Tencent.MM.Sdk.Openapi;
-	using Com.Tencent.MM.Sdk.Constants;
 	using Com.Tencent.MM.Sdk.Modelmsg;
 	using Com.Tencent.MM.Sdk.Modelbase;
-    using cn.jpush.android.api;	
 
 	using TorleVex;
 	using TorleVex.Model;
@@ -272,7 +266,7 @@ namespace lorvetia {
 				}
 
 				if (pushmessage == "push") {
-					Intent returnIndex = new Intent(this, typeof(MainActivity));
+					Intent returnIndex = new Intent(this, typeof(Main1Activity));
 					StartActivity (returnIndex);
 				}
 				this.Finish ();
@@ -291,7 +285,7 @@ namespace lorvetia {
 				}
 
 				if (pushmessage == "push") {
-					Intent returnIndex = new Intent(this, typeof(MainActivity));
+					Intent returnIndex = new Intent(this, typeof(Main1Activity));
 					StartActivity (returnIndex);
 				}
 				this.Finish ();

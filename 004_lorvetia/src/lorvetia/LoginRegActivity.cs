@@ -7,8 +7,6 @@ using Android.Widget;
 using Android.OS;
 using Android.Views.Animations;
 using Android.Content.PM;
-using TorleVex.Utils;
-using UmengSNSLib;
 using Com.Tencent.MM.Sdk.Modelbase;
 using Com.Tencent.MM.Sdk.Modelmsg;
 using Com.Tencent.MM.Sdk.Openapi;

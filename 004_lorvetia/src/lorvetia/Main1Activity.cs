@@ -15,10 +15,8 @@ using TorleVex.Model;
 using TorleVex.Data;
 using Android.Content.PM;
 using Android.Media;
-using slidingMenu;
 using System.Json;
 using System.Xml.Linq;
-using TorleVex.JavaBean;
 using Android.Telephony;
 namespace lorvetia
 {

@@ -11,7 +11,6 @@ using Com.Slidingmenu.Lib;
 using Com.Slidingmenu.Lib.App;
 using lorvetia.adapter;
 using TorleVex;
-using SlidingMenuJava;
 using System.Threading;
 using System.Json;
 namespace lorvetia

@@ -13,7 +13,6 @@ using Android.Widget;
 using Com.Slidingmenu.Lib;
 using Com.Slidingmenu.Lib.App;
 using Java.IO;
-using SlidingMenuJava;
 using System.IO;
 using TorleVex;
 using File = Java.IO.File;

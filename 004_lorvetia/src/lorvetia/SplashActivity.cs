@@ -1,7 +1,6 @@
 using System;
 using System.Json;
 using System.CodeDom;
-using System.Json.Extend;
 using System.Xml.Serialization;
 using System.Text;
 using System.Runtime.Serialization.Json;
@@ -66,7 +65,7 @@ namespace lorvetia
 				StateMsgPrefEdit.Commit();
 			}
 			if(StateMsg!="off")
-			   PushManager.StartWork(ApplicationContext,PushConstants.LOGIN_TYPE_API_KEY,Utils.GetMetaValue(this,"api_key"));
+			   PushManager.StartWork(ApplicationContext,PushConstants.LoginTypeApiKey,Utils.GetMetaValue(this,"api_key"));
 		    else
 			   PushManager.StopWork(this);
 

@@ -10,7 +10,6 @@ using Android.Widget;
 using TorleVex;
 using TorleVex.Data;
 using TorleVex.Model;
-using TorleVex.customEvent;
 using Android.Telephony;
 using Android.Content.PM;
 using Android.Graphics;

@@ -1,7 +1,6 @@
 using System;
 using System.Json;
 using System.Threading;
-using System.Json.Extend;
 using System.IO;
 
 using TorleVex;
@@ -20,7 +19,6 @@ using Android.Widget;
 using Android.Runtime;
 
 
-using Com.Teleca.Robert.Webviewtutorial;
 
 
 namespace lorvetia

@@ -6,16 +6,10 @@ using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using lorvetia.activity.common;
 using System.Json;
 using Android.Text.Method;
-using WodubaoModel.SearchModel;
 using TorleVex;
-using WodubaoModel;
-using lorvetia.activity.PaperList;
 
-using lorvetia.common;
-using lorvetia.activity.Reader;
 using System.Security.Cryptography;
 
 namespace lorvetia.activity
