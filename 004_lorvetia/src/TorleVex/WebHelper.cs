@@ -66,7 +66,7 @@ namespace TorleVex
 
         public static string UrlEncode(string text)
         {
-            return string.IsNullOrEmpty(text) ? string.Empty : Uri.EscapeDataString(text);
+            return string.IsNullOrEmpty(text) ? string.Empty : System.Uri.EscapeDataString(text);
         }
 
         #endregion
