@@ -14,7 +14,6 @@ using TorleVex;
 using TorleVex.Model;
 using TorleVex.Data;
 using Android.Content.PM;
-using Android.Media;
 using System.Json;
 using System.Xml.Linq;
 using Android.Telephony;

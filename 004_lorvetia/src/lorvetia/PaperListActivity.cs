@@ -13,7 +13,6 @@ using Com.Slidingmenu.Lib.App;
 using Android.Views.InputMethods;
 using Android.Graphics.Drawables;
 using Android.Text;
-using Android.Text.Style;
 using Slider = Com.Slidingmenu.Lib;
 
 namespace lorvetia
