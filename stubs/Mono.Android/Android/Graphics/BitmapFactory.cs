@@ -41,6 +41,13 @@ namespace Android.Graphics
 			return File.Exists (pathName) ? Decode (File.ReadAllBytes (pathName), null, Path.GetFileNameWithoutExtension (pathName)) : null;
 		}
 
+		/// <summary>The app's picture of that id; null for a drawable that is not a picture (XML).</summary>
+		public static Bitmap DecodeResource (Android.Content.Res.Resources res, int id)
+		{
+			var picture = res.GetDrawable (id) as Android.Graphics.Drawables.BitmapDrawable;
+			return picture == null ? null : picture.Bitmap;
+		}
+
 		internal static Bitmap Decode (byte[] bytes, Options opts, string name)
 		{
 			int width, height;

@@ -1,6 +1,7 @@
 // Part of the Android.Views.View stand-in: the screen dump (one line per visible view) and the device's tap.
 using System;
 using System.Text;
+using Android.Content.Res;
 using Android.Widget;
 
 namespace Android.Views
@@ -16,7 +17,7 @@ namespace Android.Views
 			if (parent == null)
 				LayoutRoot ();
 			sb.Append (' ', indent * 2).Append (GetType ().Name);
-			string name = Id == -1 ? null : ResourceNames.NameOf ("Id", Id);
+			string name = Id == -1 ? null : ResourceTable.IdName (Id);
 			if (name != null)
 				sb.Append (" #").Append (name);
 			DumpDetails (sb);
@@ -37,10 +38,10 @@ namespace Android.Views
 		{
 		}
 
-		/// <summary>Quotes a text on one line.</summary>
+		/// <summary>Quotes a text on one line, its runs of white space made one space.</summary>
 		internal static string Quote (string text)
 		{
-			return "\"" + (text ?? "").Replace ("\r", "").Replace ("\n", "\\n") + "\"";
+			return "\"" + System.Text.RegularExpressions.Regex.Replace (text ?? "", @"\s+", " ").Trim () + "\"";
 		}
 
 		/// <summary>The device's finger: a tap lands on the nearest clickable view from this one outwards, or on

@@ -2,9 +2,12 @@
 // (View.Dump.cs) and touch/key input (View.Input.cs) are in sibling files.
 using System;
 using Android.Content;
+using Android.Content.Res;
+using Android.OS;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Runtime;
+using Android.StandIn;
 using Android.Util;
 
 namespace Android.Views
@@ -13,9 +16,6 @@ namespace Android.Views
 	public partial class View : Java.Lang.Object
 	{
 		internal const string AndroidNs = "http://schemas.android.com/apk/res/android";
-
-		/// <summary>The screen of the stand-in phone, in pixels: a root view is this size.</summary>
-		internal const int ScreenWidth = 480, ScreenHeight = 800;
 
 		public View (Context context)
 		{
@@ -28,8 +28,8 @@ namespace Android.Views
 			if (attrs == null)
 				return;
 			string id = attrs.GetAttributeValue (AndroidNs, "id");
-			if (id != null && ResourceNames.IdOf (id) != 0)
-				Id = ResourceNames.IdOf (id);
+			if (id != null && ResourceTable.Reference (id) != 0)
+				Id = ResourceTable.Reference (id);
 			switch (attrs.GetAttributeValue (AndroidNs, "visibility")) {
 			case "invisible": Visibility = ViewStates.Invisible; break;
 			case "gone": Visibility = ViewStates.Gone; break;
@@ -123,7 +123,23 @@ namespace Android.Views
 
 		public void SetBackgroundResource (int resid)
 		{
-			Background = resid == 0 ? null : Drawable.FromResource (Context, resid);
+			Background = resid == 0 ? null : Context.Resources.GetDrawable (resid);
+		}
+
+		/// <summary>The token of the window the view is in: its root view's.</summary>
+		public IBinder WindowToken {
+			get {
+				View root = this;
+				while (root.parent != null)
+					root = root.parent;
+				return root.windowToken ?? (root.windowToken = new Token ());
+			}
+		}
+
+		Token windowToken;
+
+		sealed class Token : Java.Lang.Object, IBinder
+		{
 		}
 
 		public int PaddingLeft { get; private set; }
@@ -155,7 +171,7 @@ namespace Android.Views
 			if (size >= 0)
 				return size;
 			if (parent == null && (size == ViewGroup.LayoutParams.MatchParent || LayoutParameters == null))
-				return across ? ScreenWidth : ScreenHeight;
+				return across ? Device.ScreenWidth : Device.ScreenHeight;
 			if (size == ViewGroup.LayoutParams.MatchParent)
 				return parent.Measure (across) - (across ? parent.PaddingLeft + parent.PaddingRight : parent.PaddingTop + parent.PaddingBottom);
 			return WrappedSize (across);

@@ -140,8 +140,8 @@ namespace Android.Webkit
 		/// <summary>The name under which Java.Interop.ExportAttribute exports the method, or null.</summary>
 		static string ExportedName (MethodInfo m)
 		{
-			var export = m.GetCustomAttributes (false).FirstOrDefault (a => a.GetType ().FullName == "Java.Interop.ExportAttribute");
-			return export == null ? null : (string) export.GetType ().GetProperty ("Name").GetValue (export) ?? m.Name;
+			var export = m.GetCustomAttribute<Java.Interop.ExportAttribute> ();
+			return export == null ? null : export.Name ?? m.Name;
 		}
 
 		internal override void DumpDetails (StringBuilder sb)

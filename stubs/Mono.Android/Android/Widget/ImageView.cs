@@ -2,6 +2,7 @@
 using System;
 using System.Text;
 using Android.Content;
+using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Runtime;
@@ -20,15 +21,15 @@ namespace Android.Widget
 		public ImageView (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 			string src = attrs == null ? null : attrs.GetAttributeValue (AndroidNs, "src");
-			if (src != null && src.StartsWith ("@drawable/"))
-				SetImageResource (ResourceNames.ValueOf ("Drawable", src));
+			if (src != null)
+				SetImageResource (ResourceTable.Reference (src));
 		}
 
 		public Drawable Drawable { get; private set; }
 
 		public void SetImageResource (int resId)
 		{
-			Drawable = resId == 0 ? null : Drawable.FromResource (Context, resId);
+			Drawable = resId == 0 ? null : Context.Resources.GetDrawable (resId);
 		}
 
 		public virtual void SetImageDrawable (Drawable drawable)

@@ -36,7 +36,7 @@ namespace Android.Widget
 		/// <summary>A text attribute: the literal, or the app's string for "@string/name".</summary>
 		internal static string TextAttribute (Context context, IAttributeSet attrs, string name)
 		{
-			return attrs.GetAttributeValue (AndroidNs, name);
+			return ResourceTable.Text (attrs.GetAttributeValue (AndroidNs, name));
 		}
 
 		public enum BufferType
@@ -76,7 +76,8 @@ namespace Android.Widget
 
 		internal override void DumpDetails (StringBuilder sb)
 		{
-			sb.Append (' ').Append (Quote (Text));
+			if (Text.Length > 0 || this is EditText)
+				sb.Append (' ').Append (Quote (Text));
 			if (Text.Length == 0 && !string.IsNullOrEmpty (Hint))
 				sb.Append (" hint=").Append (Quote (Hint));
 			if (colorSet)

@@ -11,14 +11,6 @@ namespace Android.Graphics.Drawables
 		/// <summary>How the screen dump shows it.</summary>
 		internal abstract string Describe ();
 
-		/// <summary>The app's drawable of that number: a picture named after its Resource.Drawable entry.</summary>
-		internal static Drawable FromResource (Context context, int resid)
-		{
-			string name = Android.Views.ResourceNames.NameOf ("Drawable", resid);
-			if (name == null)
-				throw new ArgumentException ("Resource ID #0x" + resid.ToString ("x"));
-			return new BitmapDrawable (new Bitmap (1, 1, null, name));
-		}
 	}
 
 	[Register ("android/graphics/drawable/BitmapDrawable", DoNotGenerateAcw=true)]
