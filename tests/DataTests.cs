@@ -184,7 +184,7 @@ namespace lorvetia.tests
 			var paper = AnyPaper();
 			var page = papers.GetPaperInfo(paper.NewsPaperID);
 			string issueId = page.ArticleList[0].ArticleID.Substring(0, 11);
-			string phone = WebHelper.GetUserPhoneNumber(null, users.GetCurrentLoginUser());
+			string phone = WebHelper.GetUserPhoneNumber(new Android.Content.Context(), users.GetCurrentLoginUser());
 
 			string auth = users.CheckIssueAuthString(issueId, phone);
 			Assert.NotEqual("1", new BaseApi().JsonStr2JsonObj(auth).GetValue("result"));
@@ -213,6 +213,27 @@ namespace lorvetia.tests
 			app.SaveVersion(version);
 			Assert.Equal(version.version, app.GetCurrentVersion().version);
 			Assert.Equal(version.url, app.GetVersion(version.version).url);
+		}
+
+		[Fact]
+		public void PhoneNumberIsTheUsersThenTheSimsThenTheName()
+		{
+			var context = new Android.Content.Context();
+			var user = new UserInfo { username = "reader", telphone = "13800138000" };
+			Android.StandIn.Device.PhoneNumber = "+8613900139000";
+			try
+			{
+				Assert.Equal("13800138000", WebHelper.GetUserPhoneNumber(context, user));
+				user.telphone = null;
+				Assert.Equal("13900139000", WebHelper.GetUserPhoneNumber(context, user));
+				Android.StandIn.Device.PhoneNumber = null;
+				Assert.Equal("reader", WebHelper.GetUserPhoneNumber(context, user));
+				Assert.Equal("", WebHelper.GetUserPhoneNumber(context, null));
+			}
+			finally
+			{
+				Android.StandIn.Device.PhoneNumber = null;
+			}
 		}
 
 		[Fact]

@@ -6,6 +6,7 @@ using System.Net;
 using System.Text;
 using Android.Content;
 using Android.Net;
+using Android.Telephony;
 using TorleVex.Data;
 
 namespace TorleVex
@@ -129,15 +130,23 @@ namespace TorleVex
         }
 
         /// <summary>
-        /// 用户的手机号；没有时为用户名，没有用户时为空字符串
+        /// 用户的手机号；没有时为本机号码，再没有时为用户名（都没有时为空字符串）
         /// </summary>
         public static string GetUserPhoneNumber(Context context, UserInfo userInfo)
         {
-            if (userInfo == null)
-                return string.Empty;
-            if (!string.IsNullOrEmpty(userInfo.telphone))
+            if (userInfo != null && !string.IsNullOrEmpty(userInfo.telphone))
                 return userInfo.telphone;
-            return userInfo.username ?? string.Empty;
+            string phoneno = null;
+            try
+            {//未插入SIM卡时会报错
+                phoneno = ((TelephonyManager)context.GetSystemService(Context.TelephonyService)).Line1Number.Replace("+86", string.Empty);
+            }
+            catch (Exception)
+            {
+            }
+            if (!string.IsNullOrEmpty(phoneno))
+                return phoneno;
+            return userInfo == null ? string.Empty : userInfo.username ?? string.Empty;
         }
 
         #endregion
