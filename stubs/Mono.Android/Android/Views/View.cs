@@ -153,7 +153,7 @@ namespace Android.Views
 		}
 
 		/// <summary>Sizes follow the layout parameters: a fixed size, the parent's for match_parent (a root fills
-		/// the screen), the content's for wrap_content.</summary>
+		/// the screen), the content's for wrap_content, at most the parent's.</summary>
 		public int Width {
 			get { return Measure (true); }
 		}
@@ -172,9 +172,9 @@ namespace Android.Views
 				return size;
 			if (parent == null && (size == ViewGroup.LayoutParams.MatchParent || LayoutParameters == null))
 				return across ? Device.ScreenWidth : Device.ScreenHeight;
-			if (size == ViewGroup.LayoutParams.MatchParent)
-				return parent.Measure (across) - (across ? parent.PaddingLeft + parent.PaddingRight : parent.PaddingTop + parent.PaddingBottom);
-			return WrappedSize (across);
+			int room = parent == null ? int.MaxValue
+				: parent.Measure (across) - (across ? parent.PaddingLeft + parent.PaddingRight : parent.PaddingTop + parent.PaddingBottom);
+			return size == ViewGroup.LayoutParams.MatchParent ? room : Math.Min (WrappedSize (across), room);
 		}
 
 		/// <summary>The size inside a wrap_content parent: match_parent there wraps the content too.</summary>

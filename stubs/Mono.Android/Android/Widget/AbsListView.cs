@@ -79,9 +79,8 @@ namespace Android.Widget
 				}
 				foreach (var f in Footers)
 					AddChild (f, -1);
-				first = Math.Max (0, Math.Min (first, ChildCount - 1));
 			}
-			Scrolled ();
+			ScrollToRow (first);
 		}
 
 		int first;
@@ -117,9 +116,14 @@ namespace Android.Widget
 			}
 		}
 
+		/// <summary>Scrolls so the row is at the top, as far as the last row can come up to the bottom.</summary>
 		internal void ScrollToRow (int position)
 		{
-			first = Math.Max (0, Math.Min (position, ChildCount - 1));
+			var rows = Children;
+			int last = rows.Length, room = Height;
+			while (last > 0 && room - rows [last - 1].WrappedSize (false) >= 0)
+				room -= rows [--last].WrappedSize (false);
+			first = Math.Max (0, Math.Min (position, last));
 			Scrolled ();
 		}
 
