@@ -56,7 +56,7 @@ namespace Android.Views
 					return v.Enabled && v.PerformClick ();
 				var list = v.parent as AdapterView;
 				if (list != null)
-					return list.TapRow (v);
+					return list.Enabled && list.TapRow (v);
 			}
 			return false;
 		}
@@ -67,7 +67,7 @@ namespace Android.Views
 			for (View v = this; v != null; v = v.parent) {
 				var list = v.parent as AdapterView;
 				if (list != null)
-					return v.Visibility == ViewStates.Visible && list.LongPressRow (v);
+					return v.Visibility == ViewStates.Visible && list.Enabled && list.LongPressRow (v);
 			}
 			return false;
 		}
