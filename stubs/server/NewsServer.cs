@@ -16,7 +16,7 @@ using System.Text;
 
 namespace StandIn.Server
 {
-	public sealed class NewsServer : IDisposable
+	public sealed partial class NewsServer : IDisposable
 	{
 		// The protocol's keys, as the client (TorleVex.BaseApi) has them.
 		const string ApiKey = "YOUR_API_KEY", SignKey = "YOUR_SIGN_KEY", PasswordKey = "YOUR_PASSWORD_KEY";

@@ -174,9 +174,8 @@ namespace lorvetia.activity
 
             Ll_dy.Click += (param0, param1) =>
             {
-                // Set before the request; if the list is empty the adapter is not replaced and the
-                // list keeps showing the previous tab's rows, yet clicks go to the subscription
-                // adapter.
+                // Set before the request; the subscription adapter replaces the list even when it is
+                // empty, so clicks never reach the previous tab's rows.
                 LvSet = 2;
                 List<newspaperPush> nPush = userapi.GetUserNewspaperList(userinfo.userid, userinfo.username);
                 Ll_sc_Txt.SetTextColor(textcolor);
@@ -196,9 +195,9 @@ namespace lorvetia.activity
                     DY_count.Text = "尊敬的用户：你已经订阅了" + nPush.Count + "份报纸";
                     img_user_one.Visibility = ViewStates.Gone;
                     Tv_KT.Visibility = ViewStates.Visible;
-                    DYAdater = new UserDYListAdater(this, nPush);
-                    Lv_User.Adapter = DYAdater;
                 }
+                DYAdater = new UserDYListAdater(this, nPush);
+                Lv_User.Adapter = DYAdater;
             };
 
             TextView Tv_KTb = FindViewById<TextView>(Resource.Id.Tv_KTb);

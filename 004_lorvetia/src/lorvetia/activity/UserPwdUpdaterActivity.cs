@@ -89,7 +89,7 @@ namespace lorvetia.activity
             }
 
             // With no stored user, the tap opens the login screen instead of sending anything.
-            if (userinfo != null)
+            if (userinfo != null && !string.IsNullOrEmpty(userinfo.userid))
             {
                 if (Update_newpwd.Text == Update_confirmpwd.Text)  //验证两次密码是否一样
                 {
@@ -138,11 +138,10 @@ namespace lorvetia.activity
         //键盘回车键按下事件
         public void OnSearchKeypress(object sender, View.KeyEventArgs e)
         {
-            // Enter submits only while the confirm box is focusable; every other key in that box
-            // is left unhandled by this branch.
-            if (Update_confirmpwd.Focusable)
+            // Enter submits while the confirm box is focusable; every other key is left unhandled.
+            if (e.KeyCode == Keycode.Enter)
             {
-                if (e.KeyCode == Keycode.Enter)
+                if (Update_confirmpwd.Focusable)
                 {
                     //提交修改
                     btn_updatepwd.PerformClick();

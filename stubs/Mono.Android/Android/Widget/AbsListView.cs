@@ -1,7 +1,7 @@
 // Stand-in of Android.Widget.AbsListView: builds one child per row by calling the adapter's GetView for every
-// position (headers first, footers last), passing a row of the same view type from the last build as convertView,
-// and builds them again on NotifyDataSetChanged. A drag scrolls the rows; the scroll listener hears where the
-// shown window is.
+// position (headers first, footers last), passing a row of the same view type from the last build of the same
+// adapter as convertView (a new adapter recycles no rows), and builds them again on NotifyDataSetChanged. A drag
+// scrolls the rows; the scroll listener hears where the shown window is.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -34,6 +34,8 @@ namespace Android.Widget
 				if (old != null)
 					old.Changed -= Build;
 				adapter = value;
+				lock (building)
+					rowTypes.Clear ();
 				var now = adapter as BaseAdapter;
 				if (now != null)
 					now.Changed += Build;
