@@ -62,7 +62,7 @@ namespace lorvetia
 			price = float.Parse(Intent.GetStringExtra("price"));
             newspapername =Intent.GetStringExtra("newspapername");
             newspaperid =Intent.GetStringExtra("newspaperid");
-			uInfo = uAPI.GetCurrentLoginUser();
+			uInfo = uAPI.GetCurrentLoginUser() ?? new TorleVex.Data.UserInfo();
                         
             if (uInfo.userid==null)
             {

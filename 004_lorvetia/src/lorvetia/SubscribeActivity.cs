@@ -98,7 +98,7 @@ namespace lorvetia
             SetContentView(Resource.Layout.subscribelayout);
             ImageView back = FindViewById<ImageView>(Resource.Id.back);
             subscribePhone = FindViewById<EditText>(Resource.Id.phonenumber);
-            uInfo = uAPI.GetCurrentLoginUser();
+            uInfo = uAPI.GetCurrentLoginUser() ?? new UserInfo();
 
             // A missing user id means no valid login. The dialog cannot be cancelled, so the only
             // way on is to the login screen.

@@ -46,7 +46,7 @@ namespace lorvetia.adapter
 
 			private bool CheckLocalAuth(string issueid) 
 			{
-				ISharedPreferences setInfo = context. GetSharedPreferences("WoDuBaoSetFontColor", FileCreationMode.Private);
+				ISharedPreferences setInfo = context. GetSharedPreferences("DranoRioSetFontColor", FileCreationMode.Private);
 				string issueKey = bApi.MD5Hash ("fontcolor_" + issueid.Substring (8, 3));
 				ISharedPreferencesEditor editor = setInfo.Edit ();
 				string returnCode = setInfo.GetString (issueKey, string.Empty);
@@ -65,7 +65,7 @@ namespace lorvetia.adapter
 			private bool isCanReadArticle = false;
 			private void CheckIssueAuth(string issueid, UserInfo uInfo)
 			{
-				ISharedPreferences setInfo = context. GetSharedPreferences("WoDuBaoSetFontColor", FileCreationMode.Private);
+				ISharedPreferences setInfo = context. GetSharedPreferences("DranoRioSetFontColor", FileCreationMode.Private);
 				string isFontColorSet = setInfo.GetString("fontcolor", string.Empty);
 				if (isFontColorSet.IndexOf(issueid) >= 0 || CheckLocalAuth(issueid)) {
 					isCanReadArticle = true ;
@@ -244,7 +244,7 @@ namespace lorvetia.adapter
 		
 			private bool CheckLocalAuth(string issueid) 
 			{
-				ISharedPreferences setInfo = context. GetSharedPreferences("WoDuBaoSetFontColor", FileCreationMode.Private);
+				ISharedPreferences setInfo = context. GetSharedPreferences("DranoRioSetFontColor", FileCreationMode.Private);
 				string issueKey = bApi.MD5Hash ("fontcolor_" + issueid.Substring (8, 3));
 				ISharedPreferencesEditor editor = setInfo.Edit ();
 				string returnCode = setInfo.GetString (issueKey, string.Empty);
@@ -263,7 +263,7 @@ namespace lorvetia.adapter
 			private bool isCanReadArticle = false;
 			private void CheckIssueAuth(string issueid, UserInfo uInfo)
 			{
-				ISharedPreferences setInfo = context. GetSharedPreferences("WoDuBaoSetFontColor", FileCreationMode.Private);
+				ISharedPreferences setInfo = context. GetSharedPreferences("DranoRioSetFontColor", FileCreationMode.Private);
 				string isFontColorSet = setInfo.GetString("fontcolor", string.Empty);
 				if (isFontColorSet.IndexOf(issueid) >= 0 || CheckLocalAuth(issueid)) {
 					isCanReadArticle = true ;

@@ -1,0 +1,174 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Android.StandIn;
+using Android.Views;
+using Android.Widget;
+using Xunit;
+
+namespace lorvetia.tests
+{
+	/// <summary>J7 login and register, J13 subscribe and pay.</summary>
+	public class AccountTests : AppTest
+	{
+		public AccountTests(ServerFixture f) : base(f) { }
+
+		static void Type(string id, string text)
+		{
+			var view = (TextView)Device.FindView(id);
+			Device.Run(() => view.Text = text);
+		}
+
+		static string Toast(Func<bool> until = null)
+		{
+			Assert.True(Device.WaitUntil(() => Device.Toasts.Count > 0 && (until == null || until())));
+			return Device.Toasts.Last();
+		}
+
+		static string LoggedIn()
+		{
+			var user = new TorleVex.userAPI().GetCurrentLoginUser();
+			return user == null ? null : user.username;
+		}
+
+		// Registers a fresh user through the register panel (registering logs the user in): paid orders stay
+		// with that user and not with `reader`, whom other tests share.
+		static string Register()
+		{
+			var name = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
+			Device.Start("lorvetia.LoginRegActivity");
+			Device.Tap("registir_user_name_editText");
+			Type("registir_phone_editText", name);
+			Type("registir_password_editText", "secret1");
+			Type("registir_ok_password_editText", "secret1");
+			Device.Tap("Iv_reg");
+			Assert.Equal("注册成功", Toast());
+			Device.Back();
+			return name;
+		}
+
+		// The subscribe icon of the first row (北方晨报, latest issue 2024-05-21) of the catalogue's top list.
+		static void TapSubscribeIcon()
+		{
+			if (!(Device.CurrentActivity is PaperListActivity))
+				Device.Start("lorvetia.PaperListActivity");
+			Device.Tap(Device.Run(() => Device.CurrentActivity.FindViewById(Resource.Id.Iv_sub)));
+		}
+
+		// From the subscribe screen: the order, then WeChat pay; returns the order id the pay screen shows.
+		static string OrderAndPay()
+		{
+			Device.Tap("dingyue_again");
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is PayActivity));
+			Device.Tap("btn_pay");
+			var box = Device.FindView("ll_pay");
+			Assert.True(Device.WaitUntil(() => box.Visibility == ViewStates.Visible));
+			return ((TextView)Device.FindView("tv_orderid")).Text.Split('：')[1];
+		}
+
+		[Fact]
+		public void LogInRemembersNameAndPassword()
+		{
+			Device.Start("lorvetia.LoginRegActivity");
+			Type("phone", "reader");
+			Type("pwd", "reader123");
+			Device.Tap("Cb_Check");
+			Device.Tap("Iv_Login");
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity == null));
+			Assert.Equal("reader", LoggedIn());
+
+			Device.Start("lorvetia.LoginRegActivity");
+			var screen = Device.Screen();
+			Assert.Contains("CheckBox #Cb_Check [x]", screen);
+			Assert.Contains("EditText #phone \"reader\"", screen);
+			Assert.Contains("EditText #pwd \"reader123\"", screen);
+		}
+
+		[Fact]
+		public void LogInMessages()
+		{
+			Device.Start("lorvetia.LoginRegActivity");
+			Device.Tap("Iv_Login");
+			Assert.Equal("用户名不能为空", Toast());
+			Type("phone", "reader");
+			Device.Tap("Iv_Login");
+			Assert.Equal("密码不能为空", Toast(() => Device.Toasts.Count > 1));
+			Type("pwd", "wrong-password");
+			Device.Tap("Iv_Login");
+			Assert.Equal("登录失败，请输入正确的用户名或密码", Toast(() => Device.Toasts.Count > 2));
+			Assert.IsType<LoginRegActivity>(Device.CurrentActivity);
+			Assert.Null(LoggedIn());
+		}
+
+		[Fact]
+		public void RegisterMessagesAndSuccess()
+		{
+			Device.Start("lorvetia.LoginRegActivity");
+			Device.Tap("registir_user_name_editText");
+			Assert.Contains("TextView #tvtitle \"注册\"", Device.Screen());
+			Type("registir_password_editText", "12345");
+			Device.Tap("Iv_reg");
+			Assert.Equal("密码输入格式错误，请重试！", Toast());
+			Type("registir_password_editText", "123456");
+			Device.Tap("Iv_reg");
+			Assert.Equal("用户名不能为空", Toast(() => Device.Toasts.Count > 1));
+			Type("registir_phone_editText", "reader");
+			Device.Tap("Iv_reg");
+			Assert.Equal("注册失败，用户名已存在！", Toast(() => Device.Toasts.Count > 2));
+			Assert.Null(LoggedIn());
+
+			var name = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
+			Type("registir_phone_editText", name);
+			Device.Tap("Iv_reg");
+			Assert.Equal("注册成功", Toast(() => Device.Toasts.Count > 3));
+			var screen = Device.Screen();
+			Assert.Contains("TextView #tvtitle \"登录\"", screen);
+			Assert.Contains("Button #Iv_Login", screen);
+			Assert.Equal(name, LoggedIn());
+		}
+
+		[Fact]
+		public void WeChatLoginReachesWeChatAndSignsNobodyIn()
+		{
+			// No view of the login screen is wired to the handler; it is called as a click would call it.
+			var login = (LoginRegActivity)Device.Start("lorvetia.LoginRegActivity");
+			var handler = typeof(LoginRegActivity).GetMethod("WX_Login_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+			Device.Run(() => handler.Invoke(login, new object[] { null, EventArgs.Empty }));
+			Assert.Contains(Device.Reports, r => r.Contains("WeChat request") && r.Contains("sign-in, scope snsapi_userinfo"));
+			Assert.Same(login, Device.CurrentActivity);
+			Assert.Null(LoggedIn());
+		}
+
+		[Fact]
+		public void SubscribeAndPayWithWeChat()
+		{
+			Register();
+			TapSubscribeIcon();
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is SubscribeActivity));
+			var screen = Device.Screen();
+			Assert.Contains("\"订阅 北方晨报\"", screen);
+			Assert.Contains("\"(2024-05-21~2024-05-22)\"", screen);
+			Assert.Contains("\"资费 1元\"", screen);
+			Assert.Contains("10元 包月 可阅读全站报纸", screen);
+
+			var order = OrderAndPay();
+			Assert.Contains(Device.Reports, r => r.Contains("WeChat request") && r.Contains("pay, app wx"));
+			Device.Tap("ask_yes");
+			Assert.Equal("支付失败！", Toast());
+			Assert.IsType<PayActivity>(Device.CurrentActivity);
+
+			// The person pays in WeChat (here the test's own call), then confirms again.
+			Device.Tap("btn_pay");
+			var box = Device.FindView("ll_pay");
+			Assert.True(Device.WaitUntil(() => box.Visibility == ViewStates.Visible));
+			Fixture.Server.MarkOrderPaid(order);
+			Device.Tap("ask_yes");
+			Assert.Equal("支付完成！", Toast());
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is PaperListActivity));
+
+			TapSubscribeIcon();
+			Assert.Equal("您已经订阅该报纸，无需再次订阅", Toast(() => Device.Toasts.Contains("您已经订阅该报纸，无需再次订阅")));
+			Assert.IsType<PaperListActivity>(Device.CurrentActivity);
+		}
+	}
+}
