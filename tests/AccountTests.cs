@@ -170,5 +170,67 @@ namespace lorvetia.tests
 			Assert.Equal("您已经订阅该报纸，无需再次订阅", Toast(() => Device.Toasts.Contains("您已经订阅该报纸，无需再次订阅")));
 			Assert.IsType<PaperListActivity>(Device.CurrentActivity);
 		}
+
+		[Fact]
+		public void SubscribeAndPayAskForLoginFirst()
+		{
+			TapSubscribeIcon();
+			Assert.IsType<LoginRegActivity>(Device.CurrentActivity);
+
+			Device.Start("lorvetia.SubscribeActivity", "subscribe_newspaperid", "101", "subscribe_newspapername", "北方晨报",
+				"subscribe_currentissue", "2024-05-21", "spNumberString", "{}");
+			Assert.Contains("你还未登陆,或登录过时,请先登录！", Device.Screen());
+			Device.PressDialogButton("确定");
+			Assert.IsType<LoginRegActivity>(Device.CurrentActivity);
+
+			Device.Start("lorvetia.PayActivity", "orderid", "1", "price", "1", "newspapername", "北方晨报");
+			Device.PressDialogButton("确定");
+			Assert.IsType<LoginRegActivity>(Device.CurrentActivity);
+			Assert.False(Device.Activities.Any(a => a is PayActivity || a is SubscribeActivity));
+		}
+
+		[Fact]
+		public void ChosenPlanSetsPeriodPriceAndOrder()
+		{
+			Register();
+			TapSubscribeIcon();
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is SubscribeActivity));
+			Device.Tap("radio_3");
+			var screen = Device.Screen();
+			Assert.Contains("\"(2024-05-21~2024-06-21)\"", screen);
+			Assert.Contains("\"资费 5元\"", screen);
+			Device.Tap("radio_4");
+			screen = Device.Screen();
+			Assert.Contains("\"订阅 全站\"", screen);
+			Assert.Contains("\"资费 10元\"", screen);
+
+			OrderAndPay();
+			screen = Device.Screen();
+			Assert.Contains("TextView #tv_pname \"全站包月\"", screen);
+			Assert.Contains("TextView #tv_price \"￥ 10\"", screen);
+			Device.Tap("ask_no");
+			Assert.DoesNotContain("ll_pay", Device.Screen());
+		}
+
+		[Fact]
+		public void LogOutForgetsTheCachedEntitlement()
+		{
+			Register();
+			TapSubscribeIcon();
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is SubscribeActivity));
+			var order = OrderAndPay();
+			Fixture.Server.MarkOrderPaid(order);
+			Device.Tap("ask_yes");
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is PaperListActivity));
+			TapSubscribeIcon();
+			Assert.Equal("您已经订阅该报纸，无需再次订阅", Toast(() => Device.Toasts.Contains("您已经订阅该报纸，无需再次订阅")));
+
+			Device.Start("lorvetia.activity.UserIntallActivity");
+			Device.Tap("true_show");
+			Assert.Equal("注销成功", Toast(() => Device.Toasts.Contains("注销成功")));
+			Register();
+			TapSubscribeIcon();
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is SubscribeActivity));
+		}
 	}
 }
