@@ -13,7 +13,8 @@ namespace StandIn.Phone
 {
 	static class Program
 	{
-		const string Help = @"commands (ids are the names of Resource.Id, rows as the screen numbers them):
+		const string Help = @"commands (<id> is a Resource.Id name, or the class name of a view without id, such as
+HorizontalPager: the first one shown; rows are numbered as the screen shows them):
   tap <id>                     tap a view
   long <id>                    long-press a view (its list row)
   type <id> <text>             put text into a text field
@@ -96,7 +97,7 @@ namespace StandIn.Phone
 			case "screen":
 				return;
 			case "tap":
-				Device.Tap (Arg (words, 1));
+				Device.Tap (Need (Arg (words, 1)));
 				return;
 			case "long":
 				LongPress (Need (Arg (words, 1)));
@@ -194,12 +195,37 @@ namespace StandIn.Phone
 			return words [i];
 		}
 
-		static View Need (string idName)
+		/// <summary>The view on screen with this id name, or, for a view that has no id, the first shown view
+		/// of this class name (such as HorizontalPager) in the side menu or the activity's content.</summary>
+		static View Need (string name)
 		{
-			var view = Device.FindView (idName);
+			View view;
+			try {
+				view = Device.FindView (name);
+			} catch (Android.Content.Res.Resources.NotFoundException) {
+				view = Device.Run (() => {
+					var top = Device.CurrentActivity;
+					return top == null ? null : ShownOfType (Device.OpenSideMenu (top), name) ?? ShownOfType (top.ContentView, name);
+				});
+			}
 			if (view == null)
-				throw new InvalidOperationException ("No view " + idName + " is on screen");
+				throw new InvalidOperationException ("No view " + name + " is on screen");
 			return view;
+		}
+
+		static View ShownOfType (View view, string typeName)
+		{
+			if (view == null || view.Visibility != ViewStates.Visible || !view.InParentWindow ())
+				return null;
+			if (view.GetType ().Name == typeName)
+				return view;
+			var group = view as ViewGroup;
+			for (int i = 0; group != null && i < group.ChildCount; i++) {
+				var found = ShownOfType (group.GetChildAt (i), typeName);
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		/// <summary>The list or grid that the view is, or the first one it shows (a pager's page).</summary>
