@@ -3,6 +3,8 @@
 // push notifications, the camera) as lines on stdin. The device folder is ANDROID_DEVICE_DIR (default ./.device).
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
 using Android.Content;
 using Android.StandIn;
 using Android.Views;
@@ -38,6 +40,13 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 			Device.AppAssembly = typeof (lorvetia.Resource).Assembly;
 			Device.StorageFolder = System.IO.Path.GetFullPath (Environment.GetEnvironmentVariable ("ANDROID_DEVICE_DIR") ?? ".device");
 			Console.WriteLine ("device folder: " + Device.StorageFolder);
+			// On a phone an exception that one of the app's threads leaves unhandled ends the app's process. Here the
+			// runtime would end the device program with it, so the thread is parked and the device ends the app.
+			AppDomain.CurrentDomain.UnhandledException += (s, e) => {
+				threadCrash = e.ExceptionObject as Exception ?? new Exception (e.ExceptionObject + "");
+				parked = true;
+				Thread.Sleep (Timeout.Infinite);
+			};
 			Do (() => Device.Launch ());
 			Show ();
 			string line;
@@ -59,11 +68,24 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 				Do (() => Command (line));
 				Show ();
 			}
+			if (parked) {
+				// the runtime cannot end with a parked thread: leave at once
+				Console.Out.Flush ();
+				_exit (0);
+			}
 			return 0;
 		}
 
-		/// <summary>Runs an input; what goes wrong is printed. When the app crashed, the phone ends its process
-		/// (the person may launch it again).</summary>
+		[DllImport ("libc")]
+		static extern void _exit (int status);
+
+		static volatile bool parked;
+
+		/// <summary>An exception that one of the app's own threads left unhandled.</summary>
+		static volatile Exception threadCrash;
+
+		/// <summary>Runs an input; what goes wrong is printed. When the app crashed (on the UI thread or one of its
+		/// own), the phone ends its process (the person may launch it again).</summary>
 		static void Do (Action input)
 		{
 			try {
@@ -72,8 +94,10 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 				if (Device.Crash == null)
 					Console.WriteLine ("! " + e.GetType ().Name + ": " + e.Message);
 			}
-			if (Device.Crash != null) {
-				Console.WriteLine ("! the app crashed: " + Device.Crash);
+			var crash = Device.Crash ?? threadCrash;
+			if (crash != null) {
+				Console.WriteLine ("! the app crashed: " + crash);
+				threadCrash = null;
 				Device.Reset ();
 			}
 		}
