@@ -136,7 +136,7 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 			case "row":
 			case "longrow":
 				var holder = Need (Arg (words, 1));
-				var list = Device.Run (() => ShownList (holder));
+				var list = (AdapterView) Device.Run (() => Shown (holder, v => v is AdapterView)); // the list, or the one it shows
 				if (list == null)
 					throw new InvalidOperationException (words [1] + " shows no list");
 				int n = int.Parse (Arg (words, 2));
@@ -229,7 +229,7 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 			} catch (Android.Content.Res.Resources.NotFoundException) {
 				view = Device.Run (() => {
 					var top = Device.CurrentActivity;
-					return top == null ? null : ShownOfType (Device.OpenSideMenu (top), name) ?? ShownOfType (top.ContentView, name);
+					return top == null ? null : Shown (Device.OpenSideMenu (top), v => v.GetType ().Name == name) ?? Shown (top.ContentView, v => v.GetType ().Name == name);
 				});
 			}
 			if (view == null)
@@ -237,31 +237,18 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 			return view;
 		}
 
-		static View ShownOfType (View view, string typeName)
+		/// <summary>The first view, from this one inwards, that shows on screen and matches.</summary>
+		static View Shown (View view, Func<View, bool> match)
 		{
 			if (view == null || view.Visibility != ViewStates.Visible || !view.InParentWindow ())
 				return null;
-			if (view.GetType ().Name == typeName)
+			if (match (view))
 				return view;
 			var group = view as ViewGroup;
 			for (int i = 0; group != null && i < group.ChildCount; i++) {
-				var found = ShownOfType (group.GetChildAt (i), typeName);
+				var found = Shown (group.GetChildAt (i), match);
 				if (found != null)
 					return found;
-			}
-			return null;
-		}
-
-		/// <summary>The list or grid that the view is, or the first one it shows (a pager's page).</summary>
-		static AdapterView ShownList (View view)
-		{
-			if (view.Visibility != ViewStates.Visible || !view.InParentWindow () || view is AdapterView)
-				return view.Visibility == ViewStates.Visible && view.InParentWindow () ? view as AdapterView : null;
-			var group = view as ViewGroup;
-			for (int i = 0; group != null && i < group.ChildCount; i++) {
-				var list = ShownList (group.GetChildAt (i));
-				if (list != null)
-					return list;
 			}
 			return null;
 		}
