@@ -300,9 +300,8 @@ namespace lorvetia
 			TopSale.Click += delegate
 			{
 				currentpage = 1;
-				// The classid a button sets does not always match the label filled for that id
-				// above. The header text comes from GetCategory(classid), and that returns null
-				// when cateList has no such id.
+				// Each button sets the id of the label filled beside it above. The header text comes
+				// from GetCategory(classid), and that returns null when cateList has no such id.
 				classid = 0;
 				LoadingListsData();
 
@@ -318,14 +317,14 @@ namespace lorvetia
 			IntellectualDaily.Click += delegate
 			{
 				currentpage = 1;
-				classid = 4;
+				classid = 7;
 				tvlist.SetText(GetCategory(classid).name, TextView.BufferType.Normal);
 				LoadingListsData();
 			};
 			Entertainment.Click += delegate
 			{
 				currentpage = 1;
-				classid = 1;
+				classid = 3;
 				
 				tvlist.SetText(GetCategory(classid).name, TextView.BufferType.Normal);
 				LoadingListsData();
@@ -333,7 +332,7 @@ namespace lorvetia
 			CompetitiveSports.Click += delegate
 			{
 				currentpage = 1;
-				classid = 3;
+				classid = 4;
 				tvlist.SetText(GetCategory(classid).name, TextView.BufferType.Normal);
 				LoadingListsData();
 			};
@@ -347,14 +346,14 @@ namespace lorvetia
 			Car.Click += delegate
 			{
 				currentpage = 1;
-				classid = 6;
+				classid = 1;
 				tvlist.SetText(GetCategory(classid).name, TextView.BufferType.Normal);
 				LoadingListsData();
 			};
 			Digital.Click += delegate
 			{
 				currentpage = 1;
-				classid = 7;
+				classid = 6;
 				tvlist.SetText(GetCategory(classid).name, TextView.BufferType.Normal);
 				LoadingListsData();
 			};
@@ -494,7 +493,7 @@ namespace lorvetia
 		private void OnSearchKeypress(object sender, View.KeyEventArgs e)
 		{
 			// Enter runs the search. Back only hides the search bar. Any other key is passed on.
-			if (e.KeyCode == Keycode.Enter)
+			if (e.KeyCode == Keycode.Enter && e.Event.Action == KeyEventActions.Down)
 			{
 				e.Handled = true;
 				InputMethodManager inputMM = (InputMethodManager)GetSystemService(Context.InputMethodService);

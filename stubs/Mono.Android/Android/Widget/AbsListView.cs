@@ -37,6 +37,7 @@ namespace Android.Widget
 				var now = adapter as BaseAdapter;
 				if (now != null)
 					now.Changed += Build;
+				rowTypes.Clear (); // a new adapter gets no rows of the old one as convertView
 				Build ();
 			}
 		}

@@ -1,0 +1,26 @@
+// Stand-in of Java.Lang.Integer's IConvertible, as Xamarin has it: Convert.ToInt32 of a boxed int (a view's Tag).
+using System;
+
+namespace Java.Lang
+{
+	public sealed partial class Integer : IConvertible
+	{
+		TypeCode IConvertible.GetTypeCode () { return TypeCode.Int32; }
+		bool IConvertible.ToBoolean (IFormatProvider provider) { return Convert.ToBoolean (IntValue ()); }
+		byte IConvertible.ToByte (IFormatProvider provider) { return Convert.ToByte (IntValue ()); }
+		char IConvertible.ToChar (IFormatProvider provider) { return Convert.ToChar (IntValue ()); }
+		DateTime IConvertible.ToDateTime (IFormatProvider provider) { return Convert.ToDateTime (IntValue ()); }
+		decimal IConvertible.ToDecimal (IFormatProvider provider) { return IntValue (); }
+		double IConvertible.ToDouble (IFormatProvider provider) { return IntValue (); }
+		short IConvertible.ToInt16 (IFormatProvider provider) { return Convert.ToInt16 (IntValue ()); }
+		int IConvertible.ToInt32 (IFormatProvider provider) { return IntValue (); }
+		long IConvertible.ToInt64 (IFormatProvider provider) { return IntValue (); }
+		sbyte IConvertible.ToSByte (IFormatProvider provider) { return Convert.ToSByte (IntValue ()); }
+		float IConvertible.ToSingle (IFormatProvider provider) { return IntValue (); }
+		string IConvertible.ToString (IFormatProvider provider) { return IntValue ().ToString (provider); }
+		object IConvertible.ToType (Type conversionType, IFormatProvider provider) { return Convert.ChangeType (IntValue (), conversionType, provider); }
+		ushort IConvertible.ToUInt16 (IFormatProvider provider) { return Convert.ToUInt16 (IntValue ()); }
+		uint IConvertible.ToUInt32 (IFormatProvider provider) { return Convert.ToUInt32 (IntValue ()); }
+		ulong IConvertible.ToUInt64 (IFormatProvider provider) { return Convert.ToUInt64 (IntValue ()); }
+	}
+}
