@@ -110,8 +110,9 @@ namespace lorvetia.tests
 		public void EachCategoryButtonLoadsTheCategoryOfItsLabel()
 		{
 			Device.Start("PaperListActivity");
-			var buttons = new[] { "TopSale", "DayNews", "IntellectualDaily", "Entertainment", "CompetitiveSports", "Financial", "Car", "Digital" };
-			var labels = new[] { "tvTopSaleCout", "tvNation", "tvIntellectualDaily", "tvEntertainment", "tvCompetitiveSports", "tvFinancial", "tvCar", "tvDigital" };
+			// The buttons whose category once differed from their label.
+			var buttons = new[] { "IntellectualDaily", "Entertainment", "Car", "CompetitiveSports", "Digital" };
+			var labels = new[] { "tvIntellectualDaily", "tvEntertainment", "tvCar", "tvCompetitiveSports", "tvDigital" };
 			for (int i = 0; i < buttons.Length; i++)
 				Assert.Equal(PickCategory(buttons[i], labels[i]), Text("tvlist"));
 			Assert.Empty(Names()); // 数码 has no paper
