@@ -146,6 +146,13 @@ namespace lorvetia.tests
 			Device.Back();
 			Assert.IsType<PaperListActivity>(Device.CurrentActivity);
 			Assert.Equal(2, Names().Length);
+
+			new TorleVex.userAPI().Register("c" + Guid.NewGuid().ToString("N").Substring(0, 10), "pw123456");
+			Device.Tap(Device.Run(() => lv.GetChildAt(1).FindViewById(Resource.Id.Iv_sub)));
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is SubscribeActivity));
+			Assert.Equal("102", Device.CurrentActivity.Intent.GetStringExtra("subscribe_newspaperid"));
+			Device.Back();
+			Assert.IsType<PaperListActivity>(Device.CurrentActivity);
 		}
 
 		[Fact]
