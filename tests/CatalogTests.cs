@@ -137,7 +137,7 @@ namespace lorvetia.tests
 		}
 
 		[Fact]
-		public void SubscribeIconWithoutLoginLeadsToLoginAndTheListStays()
+		public void SubscribeIconLeadsToLoginThenToSubscribeAndTheListStays()
 		{
 			Device.Start("PaperListActivity");
 			var lv = List("Lv");
