@@ -319,7 +319,7 @@ namespace lorvetia
             }
             else
             {
-                Horizon.SetCurrentScreen(0, true);
+                Horizon.SetCurrentScreen(0, false);
             }
 
             tv_bj.Click += (param0, param1) =>
@@ -330,7 +330,7 @@ namespace lorvetia
                 tv_border_bj.SetBackgroundResource(Resource.Drawable.border);
                 tv_paper.SetTextColor(color1);
                 tv_border_paper.SetBackgroundColor(color2);
-                Horizon.SetCurrentScreen(1, true);
+                Horizon.SetCurrentScreen(1, false);
                 ShowIndexBJ();
             };
 
@@ -342,7 +342,7 @@ namespace lorvetia
                 tv_border_bz.SetBackgroundResource(Resource.Drawable.border);
                 tv_paper.SetTextColor(color1);
                 tv_border_paper.SetBackgroundColor(color2);
-                Horizon.SetCurrentScreen(0, true);
+                Horizon.SetCurrentScreen(0, false);
                 GetHostList();
             };
 
@@ -354,7 +354,7 @@ namespace lorvetia
                 tv_border_bj.SetBackgroundColor(color2);
                 tv_paper.SetTextColor(color3);
                 tv_border_paper.SetBackgroundResource(Resource.Drawable.border);
-                Horizon.SetCurrentScreen(2, true);
+                Horizon.SetCurrentScreen(2, false);
                 ShowIndexPaper();
             };
             Horizon.VerticalFadingEdgeEnabled = false;
