@@ -94,7 +94,7 @@ namespace lorvetia
                 {
                     Horizon.SetCurrentScreen(2, true);
                 }
-                paperAdapter.setIsShowDelete(false);
+                paperAdapter?.setIsShowDelete(false);
                 window.Dismiss();
                 var intent = new Intent(this, typeof(SearchActivity));
                 StartActivity(intent);
@@ -106,7 +106,7 @@ namespace lorvetia
             {
                 Horizon.SetCurrentScreen(2, true);
                 window.Dismiss();
-                paperAdapter.setIsShowDelete(false);
+                paperAdapter?.setIsShowDelete(false);
             };
 
             ImageView Iv_My_Right = FindViewById<ImageView>(Resource.Id.my_icon);
@@ -307,8 +307,6 @@ namespace lorvetia
                 Toast.MakeText(this, "网络不给力", ToastLength.Short).Show();
             }
 
-            GetHostList();
-
             if (index == "2")
             {
                 Horizon.SetCurrentScreen(1, true);
@@ -319,7 +317,7 @@ namespace lorvetia
             }
             else
             {
-                Horizon.SetCurrentScreen(0, false);
+                Horizon.SetCurrentScreen(0, true);
             }
 
             tv_bj.Click += (param0, param1) =>
@@ -663,10 +661,10 @@ namespace lorvetia
         {
             if (keyCode == Keycode.Back)
             {
-                if (paperAdapter.isShowDelete||Horizon.CurrentScreen != 0||window.IsShowing)
+                if ((paperAdapter != null && paperAdapter.isShowDelete)||Horizon.CurrentScreen != 0||window.IsShowing)
                 {
                     Horizon.SetCurrentScreen(0, true);
-                    paperAdapter.setIsShowDelete(false);
+                    paperAdapter?.setIsShowDelete(false);
                     window.Dismiss();
                     return true;
                 }
