@@ -52,6 +52,8 @@ namespace lorvetia
         private ImageView iv_page_tm;
         private ListView newspaperlist;
         private int currentPageCount=0;
+        private View listFooterView;
+        private EventHandler<AdapterView.ItemClickEventArgs> listItemClick;
         private const string htmlContent = @"
 
 <html><head>
@@ -72,7 +74,7 @@ document.getElementById('area'+i).style.display='none';
 }
 function hide() {
     var data = document.getElementsByName('div');
-    for (var i = 0; data.length; i++) {
+    for (var i = 0; i < data.length; i++) {
 
         data[i].style.display = 'none';
 
@@ -234,6 +236,7 @@ function hide() {
 
                 if (ppAPI.CheckIssue(this.newspaperid, Convert.ToDateTime(date)))
                 {  horiPager.RemoveAllViews();
+                   currentPageId = string.Empty;
                    newspaperlist.Visibility = ViewStates.Gone;
                     horiPager.Visibility = ViewStates.Visible; 
                   Introl();
@@ -251,6 +254,12 @@ function hide() {
         public  void Introl()
         {
             ProgressDialog dialog = ProgressDialog.Show(this, null, "加载中...", true);
+            prevPageModel = new TorleVex.Model.page();
+            nextPageModel = new TorleVex.Model.page();
+            leftPageModel = new TorleVex.Model.page();
+            rightPageModel = new TorleVex.Model.page();
+            currentPageCount = 0;
+            horiPager.SetCurrentScreen(0, false);
             new Thread(new ThreadStart(delegate
             {
             
@@ -368,7 +377,8 @@ function hide() {
                 newspaperlist.Visibility = ViewStates.Visible;
                 if (newspaperlist.ChildCount >0)
                 {
-                    newspaperlist.RemoveAllViews();
+                    newspaperlist.RemoveFooterView(listFooterView);
+                    newspaperlist.ItemClick -= listItemClick;
                 }
                 GetTM();
             }
@@ -391,9 +401,9 @@ function hide() {
             loadingButton.Text = "加载更多";
             ProgressBar progBar = (ProgressBar)repairFooterView.FindViewById(Resource.Id.loadMoreProgressBar);
             newspaperlist.AddFooterView(repairFooterView);
-            // Only the first request uses pagenum. "Load more" goes on from currentpage, which is
-            // never reset, so switching views again keeps advancing from the last page that was
-            // loaded.
+            listFooterView = repairFooterView;
+            // The first request uses pagenum; "load more" goes on from currentpage.
+            currentpage = pagenum;
             List<TorleVex.Model.article> nList = ppAPI.GetArticleList(newspaperid, publishDate, pagenum, pagesize);
 
 
@@ -417,9 +427,7 @@ function hide() {
             PaperNewsListAdater PnAdater = new PaperNewsListAdater(this, nList);
 
             newspaperlist.Adapter = PnAdater;
-            // Each time the list view is opened, another ItemClick handler and another footer are
-            // added.
-            newspaperlist.ItemClick += (sender, e) =>
+            newspaperlist.ItemClick += listItemClick = (sender, e) =>
             {
                 TorleVex.Model.article model = PnAdater.GetSubpaperByPosition(e.Position); 
                 if (model.ArticleID != "0")

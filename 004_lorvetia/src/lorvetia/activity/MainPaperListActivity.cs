@@ -93,6 +93,7 @@ namespace lorvetia.activity
         }
         public void GetIndexView()
         {
+            llayout.RemoveAllViews();
             for (int i = 0; i < char26.Length; i++)
             {
 

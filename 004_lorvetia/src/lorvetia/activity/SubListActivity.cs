@@ -101,6 +101,7 @@ namespace lorvetia.activity
                 Finish();
                 Intent newInt = new Intent(this, typeof(PageActivity));
                 newInt.PutExtra("pageid", pageid);
+                newInt.PutExtra("newspaperid", newspaperid);
                 StartActivity(newInt);
             };
 
@@ -215,6 +216,7 @@ namespace lorvetia.activity
 
                 Intent intent = new Intent(this, typeof(PageActivity));
                 intent.PutExtra("pageid", db.PageId);
+                intent.PutExtra("newspaperid", newspaperid);
                 intent.PutExtra("comefrom", "pagelist");
 
                 StartActivity(intent);

@@ -10,7 +10,7 @@ using Android.Views;
 namespace Android.Widget
 {
 	[Register ("android/widget/ListView", DoNotGenerateAcw=true)]
-	public class ListView : AbsListView
+	public partial class ListView : AbsListView
 	{
 		readonly List<View> headers = new List<View> ();
 		readonly List<View> footers = new List<View> ();
