@@ -35,21 +35,19 @@ namespace lorvetia.tests
 
 		newspaper AnyPaper()
 		{
-			var category = papers.GetPaperCategories().First();
-			return papers.GetCategoryPapers(category.id, false, 1, 10).First();
+			return papers.GetNewspaperTopSale().First();
 		}
 
 		[Fact]
 		public void LoginWithTheRightPasswordOnly()
 		{
-			var user = NewUser();
 			users.DeleteUserInfo();
-
-			var ok = users.Login(user.uname, "pw123456");
-			Assert.Equal(user.uid, ok.uid);
+			var ok = users.Login("reader", "reader123");
+			Assert.False(string.IsNullOrEmpty(ok.uid));
 			Assert.Equal(ok.token, users.GetCurrentLoginUser().sessiontoken);
+			Assert.Equal("reader", users.GetCurrentLoginUser().username);
 
-			var wrong = users.Login(user.uname, "not-it", false);
+			var wrong = users.Login("reader", "not-it", false);
 			Assert.True(string.IsNullOrEmpty(wrong.uid));
 			Assert.Equal("-1", wrong.errno);
 		}
@@ -146,6 +144,7 @@ namespace lorvetia.tests
 			Assert.All(batch2.Skip(1), a => Assert.NotEqual("firstpage", a.HotPoint));
 
 			Assert.NotEmpty(papers.GetPageList(id, null, 1, 1000));
+			Assert.Equal(1, users.GetUserByLogin());
 		}
 
 		[Fact]
@@ -185,11 +184,11 @@ namespace lorvetia.tests
 			var paper = AnyPaper();
 			var page = papers.GetPaperInfo(paper.NewsPaperID);
 			string issueId = page.ArticleList[0].ArticleID.Substring(0, 11);
-			string phone = WebHelper.GetUserPhoneNumber(null, users.GetCurrentLoginUser());
+			string phone = WebHelper.GetUserPhoneNumber(new Android.Content.Context(), users.GetCurrentLoginUser());
 
 			string auth = users.CheckIssueAuthString(issueId, phone);
 			Assert.NotEqual("1", new BaseApi().JsonStr2JsonObj(auth).GetValue("result"));
-			var plan = users.GetUserSpnInfos(auth).First();
+			var plan = users.GetUserSpnInfos(auth).First(p => p.bid == 1);
 
 			string error;
 			var order = new businessAPI().OrderByWXSms(paper.NewsPaperID, plan.bookingkeys, out error, plan.feevalue / 100f);
@@ -214,6 +213,27 @@ namespace lorvetia.tests
 			app.SaveVersion(version);
 			Assert.Equal(version.version, app.GetCurrentVersion().version);
 			Assert.Equal(version.url, app.GetVersion(version.version).url);
+		}
+
+		[Fact]
+		public void PhoneNumberIsTheUsersThenTheSimsThenTheName()
+		{
+			var context = new Android.Content.Context();
+			var user = new UserInfo { username = "reader", telphone = "13800138000" };
+			Android.StandIn.Device.PhoneNumber = "+8613900139000";
+			try
+			{
+				Assert.Equal("13800138000", WebHelper.GetUserPhoneNumber(context, user));
+				user.telphone = null;
+				Assert.Equal("13900139000", WebHelper.GetUserPhoneNumber(context, user));
+				Android.StandIn.Device.PhoneNumber = null;
+				Assert.Equal("reader", WebHelper.GetUserPhoneNumber(context, user));
+				Assert.Equal("", WebHelper.GetUserPhoneNumber(context, null));
+			}
+			finally
+			{
+				Android.StandIn.Device.PhoneNumber = null;
+			}
 		}
 
 		[Fact]
