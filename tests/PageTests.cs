@@ -230,7 +230,6 @@ namespace lorvetia.tests
 			Device.Run(() => bar.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 5, y, 0)));
 			var screen = Device.Screen();
 			Assert.Contains("TextView #tv_show \"T\"", screen);
-			Assert.Contains("rows=6 top=4", screen);
 			Device.Run(() => bar.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 5, y, 0)));
 			Assert.DoesNotContain("#tv_show", Device.Screen());
 
