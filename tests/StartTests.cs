@@ -181,13 +181,17 @@ namespace lorvetia.tests
 		}
 
 		[Fact]
-		public void PostponedUpdateIsNotOfferedAgainOnTheNextStart()
+		public void PostponedUpdateIsOfferedAgainAfterThreeDays()
 		{
 			StartHome();
 			Device.Reset();
 			Device.Launch();
 			System.Threading.Thread.Sleep(1500);
 			Assert.DoesNotContain("有新版本更新", Device.Screen());
+			var ignored = System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "dranorio", "cache_file", "wodubao_checkversion_canclearcache_");
+			System.IO.File.SetLastWriteTimeUtc(ignored, System.DateTime.UtcNow.AddHours(-73));
+			Device.Reset();
+			StartHome();
 		}
 
 		[Fact]

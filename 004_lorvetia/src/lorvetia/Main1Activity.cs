@@ -522,7 +522,7 @@ namespace lorvetia
         {
             //版本更新忽略功能
             string ignoreVersionKey = "wodubao_checkversion_canclearcache_";
-            string hecacheByKey = WebHelper.GetCacheByKey(ignoreVersionKey, true, 72*60*60*1000);
+            string hecacheByKey = WebHelper.GetCacheByKey(ignoreVersionKey, true, 72*60);
             //如果为空取服务器数据
             if (string.IsNullOrEmpty(hecacheByKey))
             {
