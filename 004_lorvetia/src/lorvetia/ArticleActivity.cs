@@ -103,12 +103,12 @@ namespace lorvetia {
 			"if(textcolor=='sun') " +
 			"{    " +
 			"document.getElementById('body_article').style.backgroundColor='#fff';" +
-			"document.getElementById('pgcontent').Color='#494b4d';    " +
+			"document.getElementById('pgcontent').style.color='#494b4d';    " +
 			"} " +
 			"else" +
 			"{" +
 			"document.getElementById('body_article').style.backgroundColor='#000';" +
-			"document.getElementById('pgcontent').Color='#333';           " +
+			"document.getElementById('pgcontent').style.color='#333';           " +
 			"}                   " +
 			"}      " +
 			"                    " +
@@ -435,6 +435,9 @@ namespace lorvetia {
 				Toast.MakeText (this, "无法连接到网络", ToastLength.Short).Show ();
 				return;
 			}
+			if (String.IsNullOrEmpty (WXArticleModel.ArticleID)) {
+				return;
+			}
 			ProgressDialog pd = ProgressDialog.Show (this, null, "加载中...", true);
 			ThreadStart newThread = delegate {
 				
@@ -450,7 +453,7 @@ namespace lorvetia {
 
 				WXMediaMessage msg = new WXMediaMessage (webObj);
 				msg.Title = WXArticleModel.Title;
-				msg.ThumbData = this.GetByteWX ();
+				msg.ThumbData = this.GetByteWX (WXArticleModel.Content);
 				msg.Description = "摘自《" + WXArticleModel.NewspaperName + "》（分享自最大的数字报刊平台“阅览台”）";
 
 				SendMessageToWX.Req req = new SendMessageToWX.Req ();
@@ -471,14 +474,14 @@ namespace lorvetia {
 			};
 			new Thread (newThread).Start ();
 		}
-		private byte[] GetByteWX ()
+		private byte[] GetByteWX (string content)
 		{
 			byte[] bytes = null;
 			string photo = string.Empty;
 			string photoUrlWX = string.Empty;
 			string patter = "http://img.example/.*?/cnmlfiles/.*?\\.jpg";
 			Regex regex = new Regex (patter);
-			Match m = regex.Match (curentArticleModel.Content);
+			Match m = regex.Match (content);
 			photo = m.Groups [0].Value;
 			if (photo != null && photo.Length > 0) {
 				try {
@@ -853,7 +856,7 @@ namespace lorvetia {
 			IDaoService dao = new DaoService ();
 			
 			//查找该用户是否已经收藏
-			List<ReadMark> readMarks = dao.GetReadMarkByUserIdAndArticleId (uInfo.userid, curentArticleModel.ArticleID);
+			List<ReadMark> readMarks = dao.GetReadMarkByUserIdAndArticleId (uInfo.userid, horiPager.GetChildAt (horiPager.CurrentScreen).Tag.ToString ());
 			if (readMarks != null && readMarks.Count != 0) {
 				this.article_favro.SetImageResource (Resource.Drawable.shoucangw);
 			} else {
@@ -862,7 +865,8 @@ namespace lorvetia {
 		}
 		private void AddFavorite ()
 		{
-			if (string.IsNullOrEmpty (curentArticleModel.ArticleID)) {
+			article favArticleModel = this.ppAPI.GetArticleInfo (horiPager.GetChildAt (horiPager.CurrentScreen).Tag.ToString (), false);
+			if (string.IsNullOrEmpty (favArticleModel.ArticleID)) {
 				return;
 			}
 			IDaoService dao = new DaoService ();
@@ -871,7 +875,7 @@ namespace lorvetia {
 				return;
 			}
 			//查找该用户是否已经收藏
-			List<ReadMark> readMarks = dao.GetReadMarkByUserIdAndArticleId (uInfo.userid, articleid.ToString());
+			List<ReadMark> readMarks = dao.GetReadMarkByUserIdAndArticleId (uInfo.userid, favArticleModel.ArticleID);
 			if (readMarks != null && readMarks.Count != 0) {
 				//删除
 				string id = readMarks [0].id.ToString ();
@@ -885,7 +889,7 @@ namespace lorvetia {
 			} else {
 				//添加
 				
-				ReadMark rm = new ReadMark (0, curentArticleModel.ArticleID, curentArticleModel.Title, uInfo.userid, curentArticleModel.PageID, curentArticleModel.PageName, curentArticleModel.NewsPaperID, curentArticleModel.NewspaperName, DateTime.Now);
+				ReadMark rm = new ReadMark (0, favArticleModel.ArticleID, favArticleModel.Title, uInfo.userid, favArticleModel.PageID, favArticleModel.PageName, favArticleModel.NewsPaperID, favArticleModel.NewspaperName, DateTime.Now);
 				int i = dao.SaveReadMark (rm);
 				if (i > 0) {
 					this.article_favro.SetImageResource (Resource.Drawable.shoucangw);
@@ -956,7 +960,7 @@ namespace lorvetia {
 								string[] ids = this.GetPrevNextArticleId(tempArticle.ArticleID);
 								tempArticle.PrevArticleID = ids[0];
 								tempArticle.LastArticleID = ids[1];
-							}else if(!curentArticleModel.PageID.Equals(this.nextArticleModel.PageID)){
+							}else if(!curentArticleModel.PageID.Equals(tempArticle.PageID)){
 								this.isCanReadArticle = false;
 							}
 							this.rightArticleModel = tempArticle;
@@ -978,6 +982,8 @@ namespace lorvetia {
 							string[] ids = this.GetPrevNextArticleId(tempArticle.ArticleID);
 							tempArticle.PrevArticleID = ids[0];
 							tempArticle.LastArticleID = ids[1];
+						}else if(!curentArticleModel.PageID.Equals(tempArticle.PageID)){
+							this.isCanReadArticle = false;
 						}
 						this.rightArticleModel = tempArticle;
 						this.horiPager.AddView (BuildWebView (this.rightArticleModel));
@@ -1063,13 +1069,13 @@ namespace lorvetia {
 				Relate = "<div class=\"blk2\"></div><div class=\"blk2\"></div> \r\n                 <div class=\"article_btn\" onclick=\"Dranorio.Newspaper('{NewspaperId}')\"><div class=\"l\"></div> \r\n				<div class=\"c\" style=\"font:20px/47px microsoft yahei;\">{NewspaperName}</div><div class=\"r\"></div></div>  </div>";
 			}
 			WebView webview = new WebView (this);
-			webview.LoadUrl("javascript:Sun('" + textcolor + "')");
 			webview.Settings.JavaScriptEnabled = true;
 			webview.SetWebChromeClient (new WebChromeClient ());
 			webview.AddJavascriptInterface (new Dranorio (this), "Dranorio");
 			webview.LoadDataWithBaseURL (null, htmlContent.Replace ("{FontSize}", size).Replace("{IndexRelate}", Relate).Replace("{deviceWidth}", this.deviceWidth.ToString())
 			                             .Replace ("{AritcleTitle}", model.Title).Replace("{NewspaperId}",model.ArticleID.Length>11?model.ArticleID.Substring(8,3):string.Empty).Replace("{NewspaperName}",model.NewspaperName).Replace ("{PublishDate}", string.IsNullOrEmpty(model.Title)?string.Empty:model.PublishDate.ToString ("yyyy-MM-dd"))
-			                             .Replace ("{AritcleContent}", model.Content.Replace ("\\\"", "\"").Replace("{MaxWidth}",(deviceWidth-20).ToString()).Replace("width:320px;","width:"+(deviceWidth-10)+"px;")), "text/html", "UTF-8", null);
+			                             .Replace ("{AritcleContent}", model.Content.Replace ("\\\"", "\"").Replace("width:320px;","width:"+(deviceWidth-10)+"px;")).Replace("{MaxWidth}",(deviceWidth-20).ToString()), "text/html", "UTF-8", null);
+			webview.LoadUrl("javascript:Sun('" + textcolor + "')");
 			webview.Tag = model.ArticleID;
 			return webview;
 		}
