@@ -18,9 +18,10 @@ namespace lorvetia.tests
 
 		public ArticleTests (ServerFixture f) : base (f) {}
 
-		static void Login ()
+		/// <summary>A reader of their own (the server keeps its orders across tests), logged in; gives the user id.</summary>
+		static string Login ()
 		{
-			new TorleVex.userAPI ().Login ("reader", "reader123");
+			return new TorleVex.userAPI ().Register ("reader" + Guid.NewGuid ().ToString ("N").Substring (0, 8), "reader123").uid;
 		}
 
 		static lorvetia.HorizontalPager Open (params string[] extras)
@@ -34,7 +35,7 @@ namespace lorvetia.tests
 		static string WaitForScreen (string text)
 		{
 			string screen = "";
-			for (int i = 0; i < 100 && !screen.Contains (text); i++) {
+			for (int i = 0; i < 30 && !screen.Contains (text); i++) {
 				Thread.Sleep (100);
 				screen = Device.Screen ();
 			}
@@ -63,7 +64,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void ReaderOpensAnArticleSwipesOnAndUsesItsTools ()
 		{
-			Login ();
+			string uid = Login ();
 			var pager = Open ("articleid", Issue + "0101", "isfree", "yes");
 			Assert.Contains ("城市公园扩建完成", OnScreen (pager).Html);
 			Assert.Contains ("#tv_page_title \"北方晨报\"", Device.Screen ());
@@ -83,7 +84,130 @@ namespace lorvetia.tests
 			Assert.Contains ("[toast] 收藏成功，您可以离线阅读该新闻", screen);
 			Assert.Contains ("[report] Speech: ", screen);
 			Assert.Contains ("[report] Umeng share to sina: 【#公交线路优化调整#】http://share.example/article.aspx?nid=" + Issue + "0102", screen);
-			Assert.Single (new DaoService ().GetReadMarkByUserIdAndArticleId ("1001", Issue + "0102"));
+			Assert.Single (new DaoService ().GetReadMarkByUserIdAndArticleId (uid, Issue + "0102"));
+		}
+
+		[Fact]
+		public void GatesLeadToLoginAndToSubscribe ()
+		{
+			Device.Start ("ArticleActivity", "articleid", Issue + "0201");
+			WaitForScreen ("你还未登陆,登录后可免费阅读！");
+			Device.PressDialogButton ("确定");
+			Assert.IsType<LoginRegActivity> (Device.CurrentActivity);
+			Assert.DoesNotContain (Device.Activities, a => a is ArticleActivity);
+
+			Login ();
+			Device.Start ("ArticleActivity", "articleid", Issue + "0201");
+			WaitForScreen ("对不起，只有第一版免费，请先订阅");
+			Device.PressDialogButton ("确定");
+			var subscribe = Device.StartedIntents.Last ();
+			Assert.Equal ("101", subscribe.GetStringExtra ("subscribe_newspaperid"));
+			Assert.Equal (Issue, subscribe.GetStringExtra ("subscribe_issueid"));
+			Assert.Equal ("2024-05-21", subscribe.GetStringExtra ("subscribe_currentissue"));
+			Assert.IsType<SubscribeActivity> (Device.CurrentActivity);
+		}
+
+		[Fact]
+		public void UnpaidIssueStaysClosedBeyondItsFreePage ()
+		{
+			Login ();
+			var pager = Open ("articleid", Issue + "0102", "isfree", "yes");
+			Swipe (pager, true);
+			Assert.Equal (Issue + "0103", OnScreen (pager).Tag.ToString ());
+			Swipe (pager, true);
+			WaitForScreen ("对不起，只有第一版免费，请先订阅");
+		}
+
+		[Fact]
+		public void PaidIssueOpensBeyondItsFreePage ()
+		{
+			Login ();
+			string errmsg;
+			var order = new TorleVex.businessAPI ().OrderByWXSms ("101", "WXISSUE", out errmsg, 1f, 11, "2024-05-21");
+			Fixture.Server.MarkOrderPaid ((string) order ["orderid"]);
+
+			var pager = Open ("articleid", Issue + "0201");
+			Assert.Contains ("<h4>", OnScreen (pager).Html);
+			Swipe (pager, true);
+			Assert.Equal (Issue + "0202", OnScreen (pager).Tag.ToString ());
+			Assert.DoesNotContain ("请先订阅", Device.Screen ());
+		}
+
+		[Fact]
+		public void FontSizeAndNightAreSavedAndReachEveryPage ()
+		{
+			var pager = Open ("articleid", Issue + "0101", "isfree", "yes");
+			Device.Tap ("article_type");
+			Device.Tap ("article_font_three");
+			Device.Tap ("article_skinchange");
+			Assert.Equal ("bfont", Pref ("fontsize"));
+			Assert.Equal ("night", Pref ("textcolor"));
+			Device.Run (() => {
+				for (int i = 0; i < pager.ChildCount; i++)
+					Assert.Equal (new[] { "Sun('sun')", "ShowFonSize('bfont')", "Sun('night')" }, ((WebView) pager.GetChildAt (i)).JavascriptCalls);
+			});
+
+			Device.Back ();
+			pager = Open ("articleid", Issue + "0101", "isfree", "yes");
+			var page = OnScreen (pager);
+			Assert.Contains ("class = \"bfont\"", page.Html);
+			Assert.Contains ("max-width:300px", page.Html);
+			Assert.Equal (new[] { "Sun('night')" }, page.JavascriptCalls);
+			Device.Tap ("article_type");
+			Assert.Contains ("image=yejian2w", Device.Screen ());
+		}
+
+		[Fact]
+		public void FavouriteNeedsLoginAndTogglesForTheArticleOnScreen ()
+		{
+			Open ("articleid", Issue + "0101", "isfree", "yes");
+			Device.Tap ("article_favro");
+			Assert.Contains ("[toast] 请登录后再收藏", Device.Screen ());
+			Device.Back ();
+
+			string uid = Login ();
+			var pager = Open ("articleid", Issue + "0101", "isfree", "yes");
+			Device.Tap ("article_favro");
+			Assert.Contains ("[toast] 收藏成功，您可以离线阅读该新闻", Device.Screen ());
+			Swipe (pager, true);
+			Assert.Contains ("#article_favro image=shoucang ", Device.Screen ());
+			Swipe (pager, false);
+			Assert.Contains ("#article_favro image=shoucangw ", Device.Screen ());
+			Device.Tap ("article_favro");
+			Assert.Contains ("[toast] 删除成功", Device.Screen ());
+			Assert.Empty (new DaoService ().GetReadMarkByUserIdAndArticleId (uid, Issue + "0101"));
+		}
+
+		[Fact]
+		public void ReadAloudAndSharesReachTheOutsideServices ()
+		{
+			Open ("articleid", Issue + "0101", "isfree", "yes");
+			Device.Tap ("article_share");
+			Device.Tap ("article_shareweixin");
+			Device.Back ();
+			Assert.DoesNotContain (Device.Reports, r => r.StartsWith ("WeChat"));
+
+			Login ();
+			Open ("articleid", Issue + "0101", "isfree", "yes");
+			Device.Tap ("article_sound");
+			Device.Tap ("article_sound");
+			Device.Tap ("article_share");
+			Device.Tap ("articlem_shareTweibo");
+			Device.Tap ("article_shareweixin");
+			Device.Tap ("article_sharefriend");
+			Assert.True (Device.WaitUntil (() => Device.Reports.Count (r => r.StartsWith ("WeChat request")) == 2));
+			string screen = Device.Screen ();
+			Assert.Contains ("[report] Speech stopped", screen);
+			Assert.Contains ("#article_sound image=sound_startw", screen);
+			Assert.Contains ("[report] Umeng share to tencent: 【#城市公园扩建完成#】", screen);
+			Assert.Contains ("share to chat: \"城市公园扩建完成\" (摘自《北方晨报》", screen);
+			Assert.Contains ("share to timeline: \"城市公园扩建完成\"", screen);
+
+			Device.Online = false;
+			Open ("articleid", Issue + "0101", "isfree", "yes");
+			Device.Tap ("article_share");
+			Device.Tap ("article_shareSina");
+			Assert.Contains ("[toast] 无法连接到网络", Device.Screen ());
 		}
 	}
 }

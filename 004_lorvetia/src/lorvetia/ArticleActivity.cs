@@ -865,7 +865,7 @@ namespace lorvetia {
 		}
 		private void AddFavorite ()
 		{
-			article favArticleModel = this.ppAPI.GetArticleInfo (horiPager.GetChildAt (horiPager.CurrentScreen).Tag.ToString (), false);
+			article favArticleModel = this.ppAPI.GetArticleInfo (horiPager.GetChildAt (horiPager.CurrentScreen).Tag.ToString (), true);
 			if (string.IsNullOrEmpty (favArticleModel.ArticleID)) {
 				return;
 			}
