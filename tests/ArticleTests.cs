@@ -56,6 +56,13 @@ namespace lorvetia.tests
 				Device.Run (() => pager.DispatchTouchEvent (MotionEvent.Obtain (0, 0, step.Item1, step.Item2, 300, MetaState.None)));
 		}
 
+		/// <summary>How many reports of the outside services start so.</summary>
+		static int Reported (string start)
+		{
+			lock (Device.Reports)
+				return Device.Reports.Count (r => r.StartsWith (start));
+		}
+
 		static string Pref (string key)
 		{
 			return Device.Run (() => Device.CurrentActivity.GetSharedPreferences ("dranorio_article", FileCreationMode.Private).GetString (key, ""));
@@ -77,7 +84,7 @@ namespace lorvetia.tests
 			Device.Tap ("article_sound");
 			Device.Tap ("article_share");
 			Device.Tap ("article_shareSina");
-			Assert.True (Device.WaitUntil (() => Device.Reports.Any (r => r.StartsWith ("Umeng share to sina"))));
+			Assert.True (Device.WaitUntil (() => Reported ("Umeng share to sina") == 1));
 
 			string screen = Device.Screen ();
 			Assert.Contains ("js: Sun('sun'); ShowFonSize('tdfont')", screen);
@@ -85,6 +92,15 @@ namespace lorvetia.tests
 			Assert.Contains ("[report] Speech: ", screen);
 			Assert.Contains ("[report] Umeng share to sina: 【#公交线路优化调整#】http://share.example/article.aspx?nid=" + Issue + "0102", screen);
 			Assert.Single (new DaoService ().GetReadMarkByUserIdAndArticleId (uid, Issue + "0102"));
+		}
+
+		[Fact]
+		public void BackFromAPushedArticleGoesHome ()
+		{
+			Open ("articleid", Issue + "0101", "isfree", "yes", "pushmessage", "push");
+			Device.Back ();
+			Assert.IsType<Main1Activity> (Device.CurrentActivity);
+			Assert.DoesNotContain (Device.Activities, a => a is ArticleActivity);
 		}
 
 		[Fact]
@@ -185,7 +201,7 @@ namespace lorvetia.tests
 			Device.Tap ("article_share");
 			Device.Tap ("article_shareweixin");
 			Device.Back ();
-			Assert.DoesNotContain (Device.Reports, r => r.StartsWith ("WeChat"));
+			Assert.Equal (0, Reported ("WeChat"));
 
 			Login ();
 			Open ("articleid", Issue + "0101", "isfree", "yes");
@@ -195,7 +211,7 @@ namespace lorvetia.tests
 			Device.Tap ("articlem_shareTweibo");
 			Device.Tap ("article_shareweixin");
 			Device.Tap ("article_sharefriend");
-			Assert.True (Device.WaitUntil (() => Device.Reports.Count (r => r.StartsWith ("WeChat request")) == 2));
+			Assert.True (Device.WaitUntil (() => Reported ("WeChat request") == 2));
 			string screen = Device.Screen ();
 			Assert.Contains ("[report] Speech stopped", screen);
 			Assert.Contains ("#article_sound image=sound_startw", screen);
