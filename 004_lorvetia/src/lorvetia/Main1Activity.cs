@@ -94,7 +94,7 @@ namespace lorvetia
                 {
                     Horizon.SetCurrentScreen(2, true);
                 }
-                paperAdapter.setIsShowDelete(false);
+                paperAdapter?.setIsShowDelete(false);
                 window.Dismiss();
                 var intent = new Intent(this, typeof(SearchActivity));
                 StartActivity(intent);
@@ -106,7 +106,7 @@ namespace lorvetia
             {
                 Horizon.SetCurrentScreen(2, true);
                 window.Dismiss();
-                paperAdapter.setIsShowDelete(false);
+                paperAdapter?.setIsShowDelete(false);
             };
 
             ImageView Iv_My_Right = FindViewById<ImageView>(Resource.Id.my_icon);
@@ -307,8 +307,6 @@ namespace lorvetia
                 Toast.MakeText(this, "网络不给力", ToastLength.Short).Show();
             }
 
-            GetHostList();
-
             if (index == "2")
             {
                 Horizon.SetCurrentScreen(1, true);
@@ -330,7 +328,7 @@ namespace lorvetia
                 tv_border_bj.SetBackgroundResource(Resource.Drawable.border);
                 tv_paper.SetTextColor(color1);
                 tv_border_paper.SetBackgroundColor(color2);
-                Horizon.SetCurrentScreen(1, true);
+                Horizon.SetCurrentScreen(1, false);
                 ShowIndexBJ();
             };
 
@@ -342,7 +340,7 @@ namespace lorvetia
                 tv_border_bz.SetBackgroundResource(Resource.Drawable.border);
                 tv_paper.SetTextColor(color1);
                 tv_border_paper.SetBackgroundColor(color2);
-                Horizon.SetCurrentScreen(0, true);
+                Horizon.SetCurrentScreen(0, false);
                 GetHostList();
             };
 
@@ -354,7 +352,7 @@ namespace lorvetia
                 tv_border_bj.SetBackgroundColor(color2);
                 tv_paper.SetTextColor(color3);
                 tv_border_paper.SetBackgroundResource(Resource.Drawable.border);
-                Horizon.SetCurrentScreen(2, true);
+                Horizon.SetCurrentScreen(2, false);
                 ShowIndexPaper();
             };
             Horizon.VerticalFadingEdgeEnabled = false;
@@ -663,10 +661,10 @@ namespace lorvetia
         {
             if (keyCode == Keycode.Back)
             {
-                if (paperAdapter.isShowDelete||Horizon.CurrentScreen != 0||window.IsShowing)
+                if ((paperAdapter != null && paperAdapter.isShowDelete)||Horizon.CurrentScreen != 0||window.IsShowing)
                 {
                     Horizon.SetCurrentScreen(0, true);
-                    paperAdapter.setIsShowDelete(false);
+                    paperAdapter?.setIsShowDelete(false);
                     window.Dismiss();
                     return true;
                 }
