@@ -19,6 +19,7 @@ namespace lorvetia.tests
 		static void LogIn()
 		{
 			Assert.False(string.IsNullOrEmpty(new userAPI().Login("reader", "reader123").uid));
+			Assert.NotNull(new userAPI().GetCurrentLoginUser()); // stored on the device
 		}
 
 		/// <summary>Registers a new user (who is then logged in, as the app's register does); returns the name.</summary>
