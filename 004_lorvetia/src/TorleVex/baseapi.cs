@@ -206,7 +206,7 @@ namespace TorleVex
                     else if (cacheTime == 0)
                     {
                         //无缓存时间：请求不到时取缓存
-                        result = WebHelper.GetCacheByKey(cacheKey, false, 0);
+                        result = WebHelper.GetCacheByKey(cacheKey, false, 0) ?? string.Empty;
                     }
                 }
             }

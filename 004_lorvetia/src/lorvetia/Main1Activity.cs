@@ -413,7 +413,6 @@ namespace lorvetia
         public void ShowIndexPaper()
         {
             
-            selector = new Dictionary<string, int>();
             ProgressDialog pDialog = ProgressDialog.Show(this, null, "加载中...", true);
             Thread thread = new Thread(delegate() {
                 plist = new List<paperlist>();
@@ -435,6 +434,7 @@ namespace lorvetia
                 RunOnUiThread(() => {
                     
                     pDialog.Hide();
+                    selector = new Dictionary<string, int>();
                     for (int i = 0; i < char26.Length; i++)
                     {
                         for (int j = 0; j < plist.Count; j++)
@@ -459,7 +459,6 @@ namespace lorvetia
         private void GetHostList()
         {
             pagenum = 1;
-            myList = new List<object>();
             string jsonStr = string.Empty;
             ProgressDialog pDialog = ProgressDialog.Show(this, null, "加载中...", true);
             Thread thread = new Thread(delegate() {
@@ -497,17 +496,20 @@ namespace lorvetia
                 RunOnUiThread(() =>
                 {
                     pDialog.Hide();
+                    myList = new List<object>();
                     myList.Add(htnList);
                     mainListAdapter = new MainListAdapter(this, myList);
                     indexListView.Adapter = mainListAdapter;
 
                     //加“正在加载”的footer
+                    if (loadingView == null) {
                     loadingView = inflatorservice.Inflate(
                             Resource.Layout.loading_layout, null);
                     progBar = (ProgressBar)loadingView.FindViewById(Resource.Id.pull_to_refresh_progress);
                     indexListView.AddFooterView(loadingView);
 
                     indexListView.onScrollChanged += new PageChangedEventHandler(ListView_ScreenChanged);
+                    }
 
                     indexListView.SetOnRefreshListener(new Main1Activity.RefreshListener(this));
 
@@ -739,7 +741,7 @@ namespace lorvetia
                         {
                             if (isUpdated)
                             {
-                                mylActivity.myList = new List<object>();
+                                mylActivity.myList.Clear();
                                 mylActivity.myList.Add(mylActivity.htnList);
                                 mylActivity.myList.Add("nextpage");
                                 mylActivity.mainListAdapter.NotifyDataSetChanged();
@@ -819,7 +821,7 @@ namespace lorvetia
 
         public void btn_pv_Click(object sender, AdapterView.ItemClickEventArgs e)
         {
-            if (isShowDelete)
+            if (paperAdapter.isShowDelete)
             {
                 isShowDelete = false;
                 paperAdapter.setIsShowDelete(isShowDelete);
@@ -836,7 +838,7 @@ namespace lorvetia
         //长按事件
         public void btn_pv_long_Click(object sender, AdapterView.ItemLongClickEventArgs e)
         {
-            if(isShowDelete)
+            if(paperAdapter.isShowDelete)
             {
                 isShowDelete = false;
             }
