@@ -116,6 +116,7 @@ namespace lorvetia.tests
 
 			Drag(News, 50, 300);
 			Assert.True(Toasted("暂无更新"));
+			Assert.Equal(23, News.ChildCount); // the pull header, 21 stories, the footer
 
 			for (int i = 0; i < 5 && Text(News, "已经是最后一页") == null; i++)
 			{
