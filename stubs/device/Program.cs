@@ -15,6 +15,8 @@ namespace StandIn.Phone
 {
 	static class Program
 	{
+		static System.Net.IWebProxy network;
+
 		const string Help = @"commands (<id> is a Resource.Id name, or the class name of a view without id, such as
 HorizontalPager: the first one shown; rows are numbered as the screen shows them):
   tap <id>                     tap a view
@@ -171,6 +173,10 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 			case "offline":
 			case "online":
 				Device.Run (() => { Device.Online = words [0] == "online"; });
+				// without a network no request gets through either
+				if (network == null)
+					network = System.Net.WebRequest.DefaultWebProxy;
+				System.Net.WebRequest.DefaultWebProxy = Device.Online ? network : new System.Net.WebProxy ("http://127.0.0.1:1");
 				return;
 			case "notify":
 				var parts = rest.Split ('|').Select (p => p.Trim ()).ToArray ();
