@@ -3,6 +3,9 @@ using System.IO;
 using Android.StandIn;
 using Xunit;
 
+// One device per process: tests that drive it must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace lorvetia.tests
 {
 	/// <summary>Base of the job tests: the app on a fresh device, online, against the stand-in server.</summary>

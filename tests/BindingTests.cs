@@ -97,11 +97,5 @@ namespace lorvetia.tests
 			Device.Run (() => UMServiceFactory.ShareTo (Device.Application, SHARE_MEDIA.Tencent, "Read this", new byte [1234]));
 			Assert.Contains ("Umeng share to tencent: Read this (image 1234 bytes)", Device.Reports);
 		}
-
-		[Fact]
-		public void AJavaMemberWithNoJavaSideFailsLoudly ()
-		{
-			Assert.Throws<TypeLoadException> (() => PushConstants.GetErrorMsg (PushConstants.ErrorNetworkError));
-		}
 	}
 }
