@@ -274,8 +274,13 @@ namespace Android.StandIn
 			return intent.Component != null || (intent.Action != null && systemActivities.ContainsKey (intent.Action));
 		}
 
+		/// <summary>Counts the app's processes: each Reset starts a new one.</summary>
+		internal static int ProcessNumber { get; private set; }
+
 		internal static void StartActivity (Intent intent, Activity from, int requestCode)
 		{
+			if (from != null && from.ProcessNumber != ProcessNumber)
+				return;
 			var type = ResolveActivity (intent);
 			Post (() => DoLaunch (type, intent, from, requestCode));
 		}
@@ -492,6 +497,7 @@ namespace Android.StandIn
 		/// as on a freshly started phone; the storage folder is left as it is.</summary>
 		public static void Reset ()
 		{
+			ProcessNumber++;
 			Crash = null;
 			Run (() => {
 				foreach (var a in stack.ToArray ().Reverse ())

@@ -19,6 +19,9 @@ namespace Android.App
 
 		string title;
 
+		/// <summary>The app process this activity lived in; a reset ends it, and its threads' work with it.</summary>
+		internal readonly int ProcessNumber = Device.ProcessNumber;
+
 		public Activity ()
 		{
 		}
@@ -276,7 +279,7 @@ namespace Android.App
 		{
 			if (Device.IsUiThread)
 				action ();
-			else
+			else if (ProcessNumber == Device.ProcessNumber)
 				Device.Post (action);
 		}
 	}
