@@ -161,7 +161,10 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 					Device.Key (key);
 				return;
 			case "swipe":
-				Swipe (Need (Arg (words, 1)), Arg (words, 2));
+				var view = Need (Arg (words, 1));
+				if (Arg (words, 2) != "left" && words [2] != "right")
+					throw new InvalidOperationException ("swipe takes left or right");
+				Device.Swipe (view, words [2] == "left");
 				return;
 			case "button":
 				int which;
@@ -266,33 +269,11 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 				throw new InvalidOperationException ("The long press on " + view.GetType ().Name + " reached nothing that takes it");
 		}
 
-		/// <summary>A finger put down on the view and dragged across most of its width, then lifted: "left" moves
-		/// the finger to the left (the next page of a pager), "right" to the right.</summary>
-		static void Swipe (View view, string direction)
-		{
-			if (direction != "left" && direction != "right")
-				throw new InvalidOperationException ("swipe takes left or right");
-			Device.Run (() => {
-				int width = view.Width > 0 ? view.Width : Device.ScreenWidth;
-				float from = direction == "left" ? width * 0.9f : width * 0.1f, to = width - from, y = Math.Max (1, view.Height / 2);
-				long down = Environment.TickCount;
-				view.DispatchTouchEvent (MotionEvent.Obtain (down, down, MotionEventActions.Down, from, y, MetaState.None));
-				for (int i = 1; i <= 8; i++)
-					view.DispatchTouchEvent (MotionEvent.Obtain (down, down + i * 20, MotionEventActions.Move, from + (to - from) * i / 8, y, MetaState.None));
-				view.DispatchTouchEvent (MotionEvent.Obtain (down, down + 200, MotionEventActions.Up, to, y, MetaState.None));
-			});
-		}
-
 		/// <summary>Starts an activity of the app by class name, as another app would, with string extras
 		/// (key=value) and int extras (key=int:5).</summary>
 		static void Start (string className, System.Collections.Generic.IEnumerable<string> extras)
 		{
-			var app = Device.AppAssembly;
-			var type = app.GetType (className) ?? app.GetTypes ().FirstOrDefault (t => t.Name == className && typeof (Android.App.Activity).IsAssignableFrom (t));
-			if (type == null)
-				throw new ActivityNotFoundException ("No activity " + className);
-			var intent = new Intent (Device.Application, type);
-			intent.AddFlags (ActivityFlags.NewTask);
+			var intent = Device.IntentFor (className);
 			// a word without '=' goes on with the value before it (a value may hold spaces)
 			var pairs = new System.Collections.Generic.List<string[]> ();
 			foreach (var e in extras) {

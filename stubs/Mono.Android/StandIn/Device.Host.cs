@@ -238,15 +238,23 @@ namespace Android.StandIn
 		/// <summary>Starts an activity of the app by its class name, with string extras given as name, value pairs.</summary>
 		public static Activity Start (string className, params string[] extras)
 		{
+			var intent = IntentFor (className);
+			for (int i = 0; i + 1 < extras.Length; i += 2)
+				intent.PutExtra (extras [i], extras [i + 1]);
+			return Start (intent);
+		}
+
+		/// <summary>An intent for an activity of the app named by its full or short class name, as another app
+		/// would send it.</summary>
+		public static Intent IntentFor (string className)
+		{
 			var type = AppAssembly.GetType (className) ??
 				AppAssembly.GetTypes ().FirstOrDefault (t => t.Name == className && typeof (Activity).IsAssignableFrom (t));
 			if (type == null)
 				throw new ActivityNotFoundException ("No activity " + className);
 			var intent = new Intent (Application, type);
 			intent.AddFlags (ActivityFlags.NewTask);
-			for (int i = 0; i + 1 < extras.Length; i += 2)
-				intent.PutExtra (extras [i], extras [i + 1]);
-			return Start (intent);
+			return intent;
 		}
 
 		/// <summary>The activities of the device itself, by the action they handle (the camera, the app that
@@ -420,6 +428,21 @@ namespace Android.StandIn
 		public static void Tap (View view)
 		{
 			Input (() => view.Tap () ? null : "The tap on " + view.GetType ().Name + " reached nothing that takes it");
+		}
+
+		/// <summary>A finger put down on the view and dragged across most of its width, then lifted: to the left
+		/// (the next page of a pager) or to the right.</summary>
+		public static void Swipe (View view, bool left)
+		{
+			Run (() => {
+				int width = view.Width > 0 ? view.Width : ScreenWidth;
+				float from = left ? width * 0.9f : width * 0.1f, to = width - from, y = Math.Max (1, view.Height / 2);
+				long down = Environment.TickCount;
+				view.DispatchTouchEvent (MotionEvent.Obtain (down, down, MotionEventActions.Down, from, y, MetaState.None));
+				for (int i = 1; i <= 8; i++)
+					view.DispatchTouchEvent (MotionEvent.Obtain (down, down + i * 20, MotionEventActions.Move, from + (to - from) * i / 8, y, MetaState.None));
+				view.DispatchTouchEvent (MotionEvent.Obtain (down, down + 200, MotionEventActions.Up, to, y, MetaState.None));
+			});
 		}
 
 		/// <summary>Input that the person gives: checked on the UI thread (an error string says why it cannot be

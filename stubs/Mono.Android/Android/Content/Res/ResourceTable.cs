@@ -55,24 +55,22 @@ namespace Android.Content.Res
 		/// <summary>The name of a resource id of a kind (Layout, Id, Drawable, String...); throws when the app has none.</summary>
 		internal static string NameOf (string kind, int id)
 		{
-			lock (gate) {
-				Load ();
-				Dictionary<int, string> byId;
-				string name;
-				if (names.TryGetValue (kind, out byId) && byId.TryGetValue (id, out name))
-					return name;
-				throw NotFound (kind, id);
-			}
+			return TryNameOf (kind, id) ?? throw NotFound (kind, id);
 		}
 
 		/// <summary>The name of a view id, or null when the id has none.</summary>
 		internal static string IdName (int id)
 		{
+			return TryNameOf ("Id", id);
+		}
+
+		static string TryNameOf (string kind, int id)
+		{
 			lock (gate) {
 				Load ();
 				Dictionary<int, string> byId;
 				string name;
-				return names.TryGetValue ("Id", out byId) && byId.TryGetValue (id, out name) ? name : null;
+				return names.TryGetValue (kind, out byId) && byId.TryGetValue (id, out name) ? name : null;
 			}
 		}
 
