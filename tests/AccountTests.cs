@@ -13,12 +13,6 @@ namespace lorvetia.tests
 	{
 		public AccountTests(ServerFixture f) : base(f) { }
 
-		static void Type(string id, string text)
-		{
-			var view = (TextView)Device.FindView(id);
-			Device.Run(() => view.Text = text);
-		}
-
 		static string Toast(Func<bool> until = null)
 		{
 			Assert.True(Device.WaitUntil(() => Device.Toasts.Count > 0 && (until == null || until())));

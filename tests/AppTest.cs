@@ -27,6 +27,43 @@ namespace lorvetia.tests
 			Device.StorageFolder = folder;
 		}
 
+		/// <summary>Polls a condition from the test's thread (it may read the screen) until it holds; app worker
+		/// threads outlast the idle wait.</summary>
+		protected static bool Eventually(Func<bool> condition)
+		{
+			var deadline = DateTime.UtcNow.AddSeconds(15);
+			while (!condition())
+			{
+				if (DateTime.UtcNow > deadline)
+					return false;
+				System.Threading.Thread.Sleep(50);
+			}
+			return true;
+		}
+
+		/// <summary>Waits until the screen shows the text and returns the screen.</summary>
+		protected static string WaitFor(string text)
+		{
+			string screen = "";
+			Assert.True(Eventually(() => (screen = Device.Screen()).Contains(text)), "Not on screen: " + text + "\n" + screen);
+			return screen;
+		}
+
+		protected static void Type(string id, string text)
+		{
+			var box = (Android.Widget.TextView)Device.FindView(id);
+			Device.Run(() => box.Text = text);
+		}
+
+		/// <summary>Logs `reader` in as the app does (the user is stored on the device); gives the user id.</summary>
+		protected static string LogInReader()
+		{
+			string uid = new TorleVex.userAPI().Login("reader", "reader123").uid;
+			Assert.False(string.IsNullOrEmpty(uid));
+			Assert.NotNull(new TorleVex.userAPI().GetCurrentLoginUser()); // stored on the device
+			return uid;
+		}
+
 		public virtual void Dispose()
 		{
 			Device.Reset();

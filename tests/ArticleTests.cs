@@ -32,28 +32,9 @@ namespace lorvetia.tests
 			return pager;
 		}
 
-		static string WaitForScreen (string text)
-		{
-			string screen = "";
-			for (int i = 0; i < 30 && !screen.Contains (text); i++) {
-				Thread.Sleep (100);
-				screen = Device.Screen ();
-			}
-			Assert.Contains (text, screen);
-			return screen;
-		}
-
 		static WebView OnScreen (lorvetia.HorizontalPager pager)
 		{
 			return Device.Run (() => (WebView) pager.GetChildAt (pager.CurrentScreen));
-		}
-
-		/// <summary>A finger drawn across the pager: to the left shows the next article, to the right the previous.</summary>
-		static void Swipe (View pager, bool toNext)
-		{
-			float from = toNext ? 400 : 80, to = toNext ? 80 : 400;
-			foreach (var step in new[] { Tuple.Create (MotionEventActions.Down, from), Tuple.Create (MotionEventActions.Move, to), Tuple.Create (MotionEventActions.Up, to) })
-				Device.Run (() => pager.DispatchTouchEvent (MotionEvent.Obtain (0, 0, step.Item1, step.Item2, 300, MetaState.None)));
 		}
 
 		/// <summary>How many reports of the outside services start so.</summary>
@@ -76,7 +57,7 @@ namespace lorvetia.tests
 			Assert.Contains ("城市公园扩建完成", OnScreen (pager).Html);
 			Assert.Contains ("#tv_page_title \"北方晨报\"", Device.Screen ());
 
-			Swipe (pager, true);
+			Device.Swipe (pager, true);
 			Assert.Equal (Issue + "0102", OnScreen (pager).Tag.ToString ());
 			Device.Tap ("article_type");
 			Device.Tap ("article_font_four");
@@ -107,14 +88,14 @@ namespace lorvetia.tests
 		public void GatesLeadToLoginAndToSubscribe ()
 		{
 			Device.Start ("ArticleActivity", "articleid", Issue + "0201");
-			WaitForScreen ("你还未登陆,登录后可免费阅读！");
+			WaitFor ("你还未登陆,登录后可免费阅读！");
 			Device.PressDialogButton ("确定");
 			Assert.IsType<LoginRegActivity> (Device.CurrentActivity);
 			Assert.DoesNotContain (Device.Activities, a => a is ArticleActivity);
 
 			Login ();
 			Device.Start ("ArticleActivity", "articleid", Issue + "0201");
-			WaitForScreen ("对不起，只有第一版免费，请先订阅");
+			WaitFor ("对不起，只有第一版免费，请先订阅");
 			Device.PressDialogButton ("确定");
 			var subscribe = Device.StartedIntents.Last ();
 			Assert.Equal ("101", subscribe.GetStringExtra ("subscribe_newspaperid"));
@@ -128,10 +109,10 @@ namespace lorvetia.tests
 		{
 			Login ();
 			var pager = Open ("articleid", Issue + "0102", "isfree", "yes");
-			Swipe (pager, true);
+			Device.Swipe (pager, true);
 			Assert.Equal (Issue + "0103", OnScreen (pager).Tag.ToString ());
-			Swipe (pager, true);
-			WaitForScreen ("对不起，只有第一版免费，请先订阅");
+			Device.Swipe (pager, true);
+			WaitFor ("对不起，只有第一版免费，请先订阅");
 		}
 
 		[Fact]
@@ -144,7 +125,7 @@ namespace lorvetia.tests
 
 			var pager = Open ("articleid", Issue + "0201");
 			Assert.Contains ("<h4>", OnScreen (pager).Html);
-			Swipe (pager, true);
+			Device.Swipe (pager, true);
 			Assert.Equal (Issue + "0202", OnScreen (pager).Tag.ToString ());
 			Assert.DoesNotContain ("请先订阅", Device.Screen ());
 		}
@@ -185,9 +166,9 @@ namespace lorvetia.tests
 			var pager = Open ("articleid", Issue + "0101", "isfree", "yes");
 			Device.Tap ("article_favro");
 			Assert.Contains ("[toast] 收藏成功，您可以离线阅读该新闻", Device.Screen ());
-			Swipe (pager, true);
+			Device.Swipe (pager, true);
 			Assert.Contains ("#article_favro image=shoucang ", Device.Screen ());
-			Swipe (pager, false);
+			Device.Swipe (pager, false);
 			Assert.Contains ("#article_favro image=shoucangw ", Device.Screen ());
 			Device.Tap ("article_favro");
 			Assert.Contains ("[toast] 删除成功", Device.Screen ());

@@ -15,19 +15,6 @@ namespace lorvetia.tests
 	{
 		public CatalogTests(ServerFixture f) : base(f) { }
 
-		/// <summary>Polls a condition from the test's thread (it may read the screen) until it holds.</summary>
-		static bool Eventually(Func<bool> condition)
-		{
-			var deadline = DateTime.UtcNow.AddSeconds(15);
-			while (!condition())
-			{
-				if (DateTime.UtcNow > deadline)
-					return false;
-				System.Threading.Thread.Sleep(50);
-			}
-			return true;
-		}
-
 		static ListView List(string idName)
 		{
 			return (ListView)Device.FindView(idName);

@@ -51,11 +51,6 @@ namespace lorvetia.tests
 			Assert.True(Device.WaitUntil(() => News.ChildCount >= rows));
 		}
 
-		static string Login()
-		{
-			return new userAPI().Login("reader", "reader123", true).uid;
-		}
-
 		/// <summary>The text view showing this text under a view (null when none).</summary>
 		static TextView Text(View root, string text)
 		{
@@ -158,7 +153,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void BookshelfOpensAPaperDeletesOneAndLeadsToAllPapers()
 		{
-			string uid = Login();
+			string uid = LogInReader();
 			var papi = new paperAPI();
 			papi.AddServiceBJ(uid, "101", "北方晨报");
 			papi.AddServiceBJ(uid, "102", "都市快报");
@@ -207,7 +202,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void AllPapersGroupedByLetterJumpOpenAndAddToTheShelf()
 		{
-			string uid = Login();
+			string uid = LogInReader();
 			var papi = new paperAPI();
 			papi.DelPaperFile("201", uid);
 			Device.ScreenHeight = 160; // a small screen: the list is longer than it

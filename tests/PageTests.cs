@@ -39,15 +39,6 @@ namespace lorvetia.tests
 			return OnScreen(pager).Tag.ToString();
 		}
 
-		static void Swipe(View v, float dx)
-		{
-			Device.Run(() => {
-				v.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 240, 300, 0));
-				v.DispatchTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Move, 240 + dx / 2, 300, 0));
-				v.DispatchTouchEvent(MotionEvent.Obtain(0, 20, MotionEventActions.Up, 240 + dx, 300, 0));
-			});
-		}
-
 		static void PickDate(string picker, string confirm, int year, int month, int day)
 		{
 			var p = (DatePicker)Device.FindView(picker);
@@ -86,10 +77,10 @@ namespace lorvetia.tests
 			Assert.Equal("yes", article.Intent.GetStringExtra("isfree"));
 			Device.Back();
 
-			Swipe(pager, -300);
+			Device.Swipe(pager, true);
 			Assert.Equal("2024052110102", PageId(pager));
 			Assert.Contains("已经是最后一版", Device.Toasts);
-			Swipe(pager, 300);
+			Device.Swipe(pager, false);
 			Assert.Equal("2024052110101", PageId(pager));
 
 			Device.Tap("iv_page_tm");
@@ -120,27 +111,15 @@ namespace lorvetia.tests
 		{
 			new TorleVex.userAPI().Login("reader", "reader123");
 			var pager = OpenPage("newspaperid", "101");
-			Swipe(pager, -300);
+			Device.Swipe(pager, true);
 			var page = OnScreen(pager);
 			Assert.Contains("Dranorio.Article('202405211010201','')", page.Html);
 
 			page.CallJavascriptInterface("Dranorio", "Article", "202405211010201", "");
 			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is ArticleActivity));
 			string screen = "";
-			Assert.True(SpinUntil(() => (screen = Device.Screen()).Contains("只有第一版免费")), screen);
+			Assert.True(Eventually(() => (screen = Device.Screen()).Contains("只有第一版免费")), screen);
 			Assert.Equal("", Device.CurrentActivity.Intent.GetStringExtra("isfree"));
-		}
-
-		static bool SpinUntil(Func<bool> condition)
-		{
-			var deadline = DateTime.UtcNow.AddSeconds(15);
-			while (!condition())
-			{
-				if (DateTime.UtcNow > deadline)
-					return false;
-				System.Threading.Thread.Sleep(100);
-			}
-			return true;
 		}
 
 		[Fact]

@@ -20,30 +20,6 @@ namespace lorvetia.tests
 			Device.Application.GetSharedPreferences(file, FileCreationMode.Private).Edit().PutString(key, value).Commit();
 		}
 
-		/// <summary>A finger dragged across most of the view: leftwards shows the next page of a pager.</summary>
-		static void Swipe(View view, bool left)
-		{
-			Device.Run(() => {
-				int width = view.Width > 0 ? view.Width : Device.ScreenWidth;
-				float from = left ? width * 0.9f : width * 0.1f, to = width - from, y = Math.Max(1, view.Height / 2);
-				view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, from, y, MetaState.None));
-				view.DispatchTouchEvent(MotionEvent.Obtain(0, 50, MotionEventActions.Move, (from + to) / 2, y, MetaState.None));
-				view.DispatchTouchEvent(MotionEvent.Obtain(0, 100, MotionEventActions.Up, to, y, MetaState.None));
-			});
-		}
-
-		/// <summary>Waits until the screen shows the text (app worker threads outlast the idle wait) and returns it.</summary>
-		static string WaitFor(string text)
-		{
-			string screen = Device.Screen();
-			for (int i = 0; i < 100 && !screen.Contains(text); i++) {
-				System.Threading.Thread.Sleep(100);
-				screen = Device.Screen();
-			}
-			Assert.True(screen.Contains(text), "Not on screen: " + text + "\n" + screen);
-			return screen;
-		}
-
 		/// <summary>A returning user starts the app: home, once its start-up work (login, version check) is done.</summary>
 		static void StartHome(bool postponeUpdate = true)
 		{
@@ -70,7 +46,7 @@ namespace lorvetia.tests
 			var guide = (ViewGroup)Device.CurrentActivity.ContentView;
 			Assert.Contains("image=pages1", Device.Screen());
 			for (int i = 0; i < 3; i++)
-				Swipe(guide, true);
+				Device.Swipe(guide, true);
 			Assert.Contains("image=pages4", Device.Screen());
 			Device.Tap(guide.GetChildAt(3));
 			Assert.True(Device.WaitUntil(() => Device.CurrentActivity is Main1Activity));
@@ -104,7 +80,7 @@ namespace lorvetia.tests
 			Assert.Equal("tv_bz", Selected("tv_bz"));
 			Device.Tap("tv_bj");
 			Assert.Equal("tv_bj", Selected("tv_bj"));
-			Swipe(Device.FindView("horizontalPager1"), true);
+			Device.Swipe(Device.FindView("horizontalPager1"), true);
 			Assert.Equal("tv_paper", Selected("tv_paper"));
 			WaitFor("lv_paper rows=");
 

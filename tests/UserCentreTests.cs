@@ -16,12 +16,6 @@ namespace lorvetia.tests
 
 		public UserCentreTests(ServerFixture f) : base(f) { }
 
-		static void LogIn()
-		{
-			Assert.False(string.IsNullOrEmpty(new userAPI().Login("reader", "reader123").uid));
-			Assert.NotNull(new userAPI().GetCurrentLoginUser()); // stored on the device
-		}
-
 		/// <summary>Registers a new user (who is then logged in, as the app's register does); returns the name.</summary>
 		static string NewUser(string password = "pw123456")
 		{
@@ -37,12 +31,6 @@ namespace lorvetia.tests
 		{
 			OpenSettings();
 			Device.Tap("return_index");
-		}
-
-		static void Type(string id, string text)
-		{
-			var box = (TextView)Device.FindView(id);
-			Device.Run(() => box.Text = text);
 		}
 
 		static string Text(string id)
@@ -71,7 +59,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void UserCentreOpensMessagesSubscriptionsAndFavourites()
 		{
-			LogIn();
+			LogInReader();
 			Device.Start("lorvetia.ArticleActivity", "articleid", Article, "isfree", "yes");
 			Assert.Contains("收藏成功", ToastAfter(() => Device.Tap("article_favro")));
 			string error;
@@ -146,7 +134,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void FeedbackReachesTheServer()
 		{
-			LogIn();
+			LogInReader();
 			OpenSettings();
 			Device.Tap("Feedback");
 			Type("fb_content", "希望增加更多报纸");
@@ -159,7 +147,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void SettingsClearCacheRateHelpAboutAndLogOut()
 		{
-			LogIn();
+			LogInReader();
 			WebHelper.SetCacheByKey("news_canclearcache_", new string('x', 6144));
 			WebHelper.SetCacheByKey("logo.urlimage", new string('x', 4096));
 			WebHelper.SetCacheByKey("cache_indexHotNews", new string('x', 2048));
@@ -208,7 +196,7 @@ namespace lorvetia.tests
 		[Fact]
 		public void EmptyFieldsAreRefusedBeforeAnythingIsSent()
 		{
-			LogIn();
+			LogInReader();
 			OpenUserCentre();
 			Device.Tap("Btn_UserPwdUpdate");
 			Assert.Equal("旧密码不能为空", ToastAfter(() => Device.Tap("btn_updatepwd")));
