@@ -18,6 +18,9 @@ namespace UrlImageViewHelper
 		/// <summary>The url each view waits for, so a recycled list row only shows its latest picture.</summary>
 		static readonly Dictionary<ImageView, string> pending = new Dictionary<ImageView, string> ();
 
+		/// <summary>Held while a cache file is read or written, so two downloads of one url never collide.</summary>
+		static readonly object cacheFiles = new object ();
+
 		public static void SetUrlDrawable (ImageView imageView, string url, int defaultResource, long cacheDurationMs)
 		{
 			lock (pending)
@@ -28,8 +31,12 @@ namespace UrlImageViewHelper
 			}
 			string file = CacheFile (url);
 			var info = new FileInfo (file);
-			if (info.Exists && (DateTime.Now - info.LastWriteTime).TotalMilliseconds < cacheDurationMs) {
-				Bitmap cached = Decode (File.ReadAllBytes (file));
+			byte[] bytes = null;
+			lock (cacheFiles)
+				if (info.Exists && (DateTime.Now - info.LastWriteTime).TotalMilliseconds < cacheDurationMs)
+					bytes = File.ReadAllBytes (file);
+			if (bytes != null) {
+				Bitmap cached = Decode (bytes);
 				if (cached != null) {
 					imageView.SetImageBitmap (cached);
 					return;
@@ -40,8 +47,14 @@ namespace UrlImageViewHelper
 				byte[] data = Download (url);
 				if (data == null)
 					return;
-				Directory.CreateDirectory (System.IO.Path.GetDirectoryName (file));
-				File.WriteAllBytes (file, data);
+				try {
+					lock (cacheFiles) {
+						Directory.CreateDirectory (System.IO.Path.GetDirectoryName (file));
+						File.WriteAllBytes (file, data);
+					}
+				} catch (IOException) {
+					return;
+				}
 				Action show = () => {
 					lock (pending) {
 						string wanted;

@@ -183,8 +183,9 @@ HorizontalPager: the first one shown; rows are numbered as the screen shows them
 				return;
 			case "notify":
 				var parts = rest.Split ('|').Select (p => p.Trim ()).ToArray ();
-				Device.Run (() => Android.StandIn.JavaSide.PushManager.PostNotification (parts [0],
-					parts.Length > 1 ? parts [1] : "", parts.Length > 2 ? string.Join ("|", parts.Skip (2)) : ""));
+				// the push server's side, not the app's: an app that is not bound gets nothing, and the device says so
+				Android.StandIn.JavaSide.PushManager.PostNotification (parts [0],
+					parts.Length > 1 ? parts [1] : "", parts.Length > 2 ? string.Join ("|", parts.Skip (2)) : "");
 				return;
 			case "opennotify":
 				int k = int.Parse (Arg (words, 1));

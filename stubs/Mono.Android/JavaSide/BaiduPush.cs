@@ -58,11 +58,12 @@ namespace Android.StandIn.JavaSide
 			BoundApiKey = null;
 		}
 
-		/// <summary>The push server sends a notification to the bound app: it shows on the status bar.</summary>
+		/// <summary>The push server sends a notification to the bound app: it shows on the status bar. To an app
+		/// that is not bound the server delivers nothing, and this throws to tell whoever sent it.</summary>
 		public static void PostNotification (string title, string content, string customContent)
 		{
 			if (BoundApiKey == null)
-				throw new InvalidOperationException ("The app is not bound to Baidu push (startWork was not called, or stopWork was)");
+				throw new InvalidOperationException ("Not delivered: the app is not bound to Baidu push (startWork was not called, or stopWork was)");
 			var n = new Notice { Title = title, Content = content, CustomContent = customContent, Line = title + ": " + content };
 			lock (shown)
 				shown.Add (n);
