@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Android.StandIn;
 using Android.Views;
 using Android.Widget;
@@ -124,10 +123,8 @@ namespace lorvetia.tests
 		[Fact]
 		public void WeChatLoginReachesWeChatAndSignsNobodyIn()
 		{
-			// No view of the login screen is wired to the handler; it is called as a click would call it.
 			var login = (LoginRegActivity)Device.Start("lorvetia.LoginRegActivity");
-			var handler = typeof(LoginRegActivity).GetMethod("WX_Login_Click", BindingFlags.Instance | BindingFlags.NonPublic);
-			Device.Run(() => handler.Invoke(login, new object[] { null, EventArgs.Empty }));
+			Device.Tap("wx_login");
 			Assert.Contains(Device.Reports, r => r.Contains("WeChat request") && r.Contains("sign-in, scope snsapi_userinfo"));
 			Assert.Same(login, Device.CurrentActivity);
 			Assert.Null(LoggedIn());

@@ -232,6 +232,8 @@ namespace lorvetia.tests
 			Assert.IsType<PageActivity>(Device.CurrentActivity);
 			Assert.Equal("201", Extra("newspaperid"));
 			Assert.EndsWith("logo/201.png", Extra("newspaperlogo"));
+			Device.Back();
+			Assert.Equal(26, bar.ChildCount); // the letter bar holds A-Z once after each return
 		}
 
 		[Fact]

@@ -316,12 +316,12 @@ namespace TorleVex
         {
             string url = "http://vr.ocr-service.example/Api.ashx?act=ocrnewspaper";
 
-            string re = WebHelper.RequestUrl(url, postData);
             string Pid = string.Empty;
-            // Any failure while reading the reply is swallowed, so callers get an empty string
+            // Any failure while asking or reading the reply is swallowed, so callers get an empty string
             // both for no match and for an error.
             try
             {
+                string re = WebHelper.RequestUrl(url, postData);
                 var json = api.JsonStr2JsonObj(re);
                 // An empty NewspaperId is treated the same as a missing one.
                 if (json.ContainsKey("NewspaperId") && !string.IsNullOrEmpty(json.GetValue("NewspaperId")))

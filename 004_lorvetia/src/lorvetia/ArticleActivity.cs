@@ -780,7 +780,7 @@ namespace lorvetia {
 						this.GoToPay ();
 						return;
 					}
-					if(!isBuyArticle && String.IsNullOrEmpty(comefrom) && !curentArticleModel.PageID.Equals(nextArticleModel.PageID)){
+					if(!isBuyArticle && String.IsNullOrEmpty(comefrom) && curentArticleModel.PageID != null && !curentArticleModel.PageID.Equals(nextArticleModel.PageID)){
 						nextArticleModel = null;
 						this.isCanReadArticle = false;
 					}

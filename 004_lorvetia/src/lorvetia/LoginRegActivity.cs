@@ -71,6 +71,7 @@ namespace lorvetia
 			pwd = FindViewById<EditText> (Resource.Id.registir_password_editText);
 			confirmpwd = FindViewById<EditText> (Resource.Id.registir_ok_password_editText);
 			Iv_reg.Click += Iv_reg_Click;
+			FindViewById<ImageView> (Resource.Id.wx_login).Click += WX_Login_Click;
 			// PwdCheck runs after Et_phone, Et_pwd and Cb_Check are found, because it writes into
 			// them.
 			PwdCheck ();

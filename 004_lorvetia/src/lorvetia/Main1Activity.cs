@@ -693,6 +693,7 @@ namespace lorvetia
 
         public void GetIndexView()
         {
+            llayout.RemoveAllViews();
             for (int i = 0; i < char26.Length; i++)
             {
                 TextView tv = new TextView(this);

@@ -201,8 +201,9 @@ function hide() {
             // 翻滚控件
             horiPager = FindViewById<HorizontalPager>(Resource.Id.myScroller);
             horiPager.ScreenChanged += horiPager_ScreenChanged;
-            // Without a network, Introl and the date controls below are never wired up, so the
-            // static newspaperdatetime stays null. Swipes and the list toggle read it.
+            // Swipes and the list toggle read newspaperdatetime, so it is set before the offline
+            // return; without a network, Introl and the date controls below are never wired up.
+            newspaperdatetime = FindViewById<LinearLayout>(Resource.Id.newspaper_datetime);
             if (!WebHelper.CheckNetWork(this))
             {
                  Toast.MakeText(this, "网络不给力", ToastLength.Short).Show();
@@ -211,7 +212,6 @@ function hide() {
              Introl();
 
             ImageView fbtnIv = FindViewById<ImageView>(Resource.Id.btnSearch);
-            newspaperdatetime = FindViewById<LinearLayout>(Resource.Id.newspaper_datetime);
             fbtnIv.Click += (object sender, EventArgs e) =>
             {
                 if (newspaperdatetime.Visibility == ViewStates.Gone)
@@ -387,8 +387,10 @@ function hide() {
         public  void GetTM()
         {
             
-            // This uses the page currently on screen. It throws when the pager has no children or
-            // the id is shorter than eight characters.
+            // This uses the page currently on screen; an empty pager (offline) leaves the list empty.
+            if (horiPager.ChildCount < 1)
+                return;
+            // It throws when the id is shorter than eight characters.
             string datetime = horiPager.GetChildAt(horiPager.CurrentScreen).Tag.ToString();
 
             DateTime publishDate = Convert.ToDateTime(datetime.Substring(0, 4) + "-" + datetime.Substring(4, 2) + "-" + datetime.Substring(6, 2));

@@ -2090,6 +2090,8 @@ namespace lorvetia {
 			
 			public const int widget28 = 2130968756;
 			
+			public const int wx_login = 2130969207;
+			
 			public const int xieyi = 2130969206;
 			
 			public const int yjfk = 2130968997;
