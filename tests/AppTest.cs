@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using Android.StandIn;
 using Xunit;
 
@@ -49,6 +50,25 @@ namespace lorvetia.tests
 			return screen;
 		}
 
+		/// <summary>No network: the phone says so and nothing answers.</summary>
+		protected static void Offline(bool off)
+		{
+			Device.Online = !off;
+			WebRequest.DefaultWebProxy = off ? new WebProxy("http://127.0.0.1:1") : null;
+		}
+
+		protected void Online()
+		{
+			Device.Online = true;
+			WebRequest.DefaultWebProxy = Fixture.Proxy;
+		}
+
+		/// <summary>The server's sample photo of a paper, which its recognition service knows.</summary>
+		protected static string Sample(string paperId)
+		{
+			return Path.Combine(Path.GetDirectoryName(typeof(StandIn.Server.NewsServer).Assembly.Location), "samples", paperId + ".jpg");
+		}
+
 		protected static void Type(string id, string text)
 		{
 			var box = (Android.Widget.TextView)Device.FindView(id);
@@ -66,6 +86,7 @@ namespace lorvetia.tests
 
 		public virtual void Dispose()
 		{
+			WebRequest.DefaultWebProxy = Fixture.Proxy;
 			Device.Reset();
 			try { Directory.Delete(folder, true); } catch (IOException) { }
 		}

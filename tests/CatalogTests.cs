@@ -58,11 +58,6 @@ namespace lorvetia.tests
 			Device.Tap(Device.Run(() => list.GetChildAt(row)));
 		}
 
-		static string Sample(string paperId)
-		{
-			return Path.Combine(Path.GetDirectoryName(typeof(StandIn.Server.NewsServer).Assembly.Location), "samples", paperId + ".jpg");
-		}
-
 		[Fact]
 		public void CatalogueTopListCategorySearchOpenPaperAndSideMenu()
 		{

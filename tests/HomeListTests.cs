@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
 using Android.StandIn;
 using Android.Views;
 using Android.Widget;
@@ -19,7 +18,6 @@ namespace lorvetia.tests
 
 		public override void Dispose()
 		{
-			WebRequest.DefaultWebProxy = Fixture.Proxy;
 			Device.ScreenHeight = screenHeight;
 			base.Dispose();
 		}
@@ -27,19 +25,6 @@ namespace lorvetia.tests
 		HorizontalPager Pager;
 		ListView News, Papers;
 		GridView Shelf;
-
-		/// <summary>No network: the phone says so and nothing answers.</summary>
-		static void Offline(bool off)
-		{
-			Device.Online = !off;
-			WebRequest.DefaultWebProxy = off ? new WebProxy("http://127.0.0.1:1") : null;
-		}
-
-		void Online()
-		{
-			Device.Online = true;
-			WebRequest.DefaultWebProxy = Fixture.Proxy;
-		}
 
 		void Home(int rows = 0)
 		{

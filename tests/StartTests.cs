@@ -192,32 +192,23 @@ namespace lorvetia.tests
 		public void OfflinePushedArticlePageListAndPhotoShowTheirEmptyStates()
 		{
 			StartHome();
-			Device.Online = false;
-			System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1");
-			try
-			{
-				Push.PostNotification("今日要闻", "城市公园扩建完成", "{\"articleid\":\"202405211010101\"}");
-				Push.TapNotification("今日要闻");
-				Device.WaitIdle();
-				Assert.IsType<ArticleActivity>(Device.CurrentActivity);
-				Assert.True(Device.WaitUntil(() => Device.Toasts.Contains("网络不给力")));
+			Offline(true);
+			Push.PostNotification("今日要闻", "城市公园扩建完成", "{\"articleid\":\"202405211010101\"}");
+			Push.TapNotification("今日要闻");
+			Device.WaitIdle();
+			Assert.IsType<ArticleActivity>(Device.CurrentActivity);
+			Assert.True(Device.WaitUntil(() => Device.Toasts.Contains("网络不给力")));
 
-				Device.Start("lorvetia.PageActivity", "newspaperid", "101");
-				Device.Tap("iv_page_tm");
-				Assert.Equal(ViewStates.Visible, Device.FindView("newspaperlist").Visibility);
-				Device.Tap("iv_page_tm");
-				Assert.Equal(ViewStates.Visible, Device.FindView("myScroller").Visibility);
+			Device.Start("lorvetia.PageActivity", "newspaperid", "101");
+			Device.Tap("iv_page_tm");
+			Assert.Equal(ViewStates.Visible, Device.FindView("newspaperlist").Visibility);
+			Device.Tap("iv_page_tm");
+			Assert.Equal(ViewStates.Visible, Device.FindView("myScroller").Visibility);
 
-				Device.Start("PhotoActivity");
-				Device.TakePhoto(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(StandIn.Server.NewsServer).Assembly.Location), "samples", "101.jpg"));
-				Device.Tap("btnident");
-				Assert.True(Eventually(() => Device.Toasts.Contains("识别出错")));
-			}
-			finally
-			{
-				Device.Online = true;
-				System.Net.WebRequest.DefaultWebProxy = Fixture.Proxy;
-			}
+			Device.Start("PhotoActivity");
+			Device.TakePhoto(Sample("101"));
+			Device.Tap("btnident");
+			Assert.True(Eventually(() => Device.Toasts.Contains("识别出错")));
 		}
 	}
 }
