@@ -75,6 +75,15 @@ namespace lorvetia.tests
 			Assert.Contains("CheckBox #Cb_Check [x]", screen);
 			Assert.Contains("EditText #phone \"reader\"", screen);
 			Assert.Contains("EditText #pwd \"reader123\"", screen);
+
+			// unticked, the next login forgets them
+			Device.Tap("Cb_Check");
+			Device.Tap("Iv_Login");
+			Assert.True(Device.WaitUntil(() => Device.CurrentActivity == null));
+			Device.Start("lorvetia.LoginRegActivity");
+			screen = Device.Screen();
+			Assert.Contains("CheckBox #Cb_Check [ ]", screen);
+			Assert.DoesNotContain("reader123", screen);
 		}
 
 		[Fact]
@@ -103,6 +112,7 @@ namespace lorvetia.tests
 			Device.Tap("Iv_reg");
 			Assert.Equal("密码输入格式错误，请重试！", Toast());
 			Type("registir_password_editText", "123456");
+			Type("registir_ok_password_editText", "123456");
 			Device.Tap("Iv_reg");
 			Assert.Equal("用户名不能为空", Toast(() => Device.Toasts.Count > 1));
 			Type("registir_phone_editText", "reader");
@@ -112,8 +122,13 @@ namespace lorvetia.tests
 
 			var name = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
 			Type("registir_phone_editText", name);
+			Type("registir_ok_password_editText", "123457");
 			Device.Tap("Iv_reg");
-			Assert.Equal("注册成功", Toast(() => Device.Toasts.Count > 3));
+			Assert.Equal("两次密码输入不一致，请重新输入", Toast(() => Device.Toasts.Count > 3));
+			Assert.Null(LoggedIn());
+			Type("registir_ok_password_editText", "123456");
+			Device.Tap("Iv_reg");
+			Assert.Equal("注册成功", Toast(() => Device.Toasts.Count > 4));
 			var screen = Device.Screen();
 			Assert.Contains("TextView #tvtitle \"登录\"", screen);
 			Assert.Contains("Button #Iv_Login", screen);
@@ -201,6 +216,13 @@ namespace lorvetia.tests
 			Assert.Contains("TextView #tv_price \"￥ 10\"", screen);
 			Device.Tap("ask_no");
 			Assert.DoesNotContain("ll_pay", Device.Screen());
+
+			// with no plan on offer there is nothing to order
+			Device.Start("lorvetia.SubscribeActivity", "subscribe_newspaperid", "101", "subscribe_newspapername", "北方晨报",
+				"subscribe_currentissue", "2024-05-21", "spNumberString", "{}");
+			Device.Tap("dingyue_again");
+			Assert.Contains("下单失败", Device.Screen());
+			Assert.IsType<SubscribeActivity>(Device.CurrentActivity);
 		}
 
 		[Fact]

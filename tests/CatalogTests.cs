@@ -150,6 +150,8 @@ namespace lorvetia.tests
 			Assert.Equal(today, Text("newsSubTitle"));
 			var web = (WebView)Device.FindView("newsWebView");
 			Assert.EndsWith("/mms/" + DateTime.Now.ToString("yyyyMMdd") + "n.html", web.Url);
+			Device.Key((Keycode)24); // volume up leaves the page open
+			Assert.IsType<ViewNewsActivity>(Device.CurrentActivity);
 			string cache = Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "dranorio", "cache_file");
 			Assert.True(Device.WaitUntil(() => Directory.Exists(cache) && Directory.GetFiles(cache).Any(f => File.ReadAllText(f).Contains("晚高峰交通平稳"))));
 

@@ -109,6 +109,12 @@ namespace lorvetia.tests
 			Assert.IsType<ArticleActivity>(Device.CurrentActivity);
 			Assert.Equal("202405211010101", Extra("articleid"));
 			Assert.Equal("index", Extra("comefrom"));
+
+			// a hot list of one story opens it with no neighbours
+			var hots = System.Json.JsonValue.Parse(WebHelper.GetCacheByKey("cache_indexHotNews", false, 0));
+			WebHelper.SetCacheByKey("cache_indexHotNews", new System.Json.JsonArray(hots[0]).ToString());
+			Device.Start("lorvetia.ArticleActivity", "articleid", "202405211010101", "isfree", "yes", "comefrom", "index");
+			WaitFor("interfaces=Dranorio"); // the story's page
 		}
 
 		[Fact]

@@ -154,6 +154,15 @@ namespace lorvetia.tests
 			Device.PressDialogButton("推迟3天");
 			Device.Tap("my_icon");
 			Assert.Contains("#tv_main_left_login \"reader\"", Device.Screen());
+
+			// a number too short for the phone password stays logged out
+			Device.Reset();
+			new TorleVex.Data.DaoService().DeleteUserInfo();
+			Device.PhoneNumber = "10086";
+			Device.Launch();
+			Assert.True(Eventually(() => !Device.Screen().Contains("加载中")), "the start-up work ends");
+			Device.Tap("my_icon");
+			Assert.Contains("#tv_main_left_login \"登录\"", Device.Screen());
 		}
 
 		[Fact]

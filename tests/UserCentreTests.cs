@@ -80,6 +80,8 @@ namespace lorvetia.tests
 			Device.Back();
 			Device.Tap(Row("Lv_user", 2)); // a content message
 			Assert.Contains("WebView #newsWebView url=http://wap.news.example/msg/1.html", Device.Screen());
+			Device.Key((Keycode)24); // volume up leaves the page open
+			Assert.IsType<WebViewActivity>(Device.CurrentActivity);
 			Device.Back();
 
 			Device.Tap("Ll_dy");
@@ -104,16 +106,20 @@ namespace lorvetia.tests
 		public void EditProfileSavesToTheServer()
 		{
 			var name = NewUser();
+			new userAPI().ModifyUserInfo(new TorleVex.Data.UserInfo { telphone = "13900000001" }, false);
 			OpenUserCentre();
 			Device.Tap("Btn_UserInfoUpdate");
 			Assert.Equal(name, Text("Update_username"));
 			Type("Update_realname", "李四");
 			Type("Update_Address", "杭州");
 			Type("Update_zipcode", "310000");
+			Offline(true); // a failed update keeps what the form does not show
+			Assert.Equal("修改失败", ToastAfter(() => Device.Tap("btn_Update")));
+			Online();
 			Assert.Equal("修改成功", ToastAfter(() => Device.Tap("btn_Update")));
 
 			var info = new userAPI().GetUserInfo();
-			Assert.Equal(new[] { "李四", "杭州", "310000" }, new[] { info.realname, info.city, info.zipcode });
+			Assert.Equal(new[] { "李四", "杭州", "310000", "13900000001" }, new[] { info.realname, info.city, info.zipcode, info.telphone });
 		}
 
 		[Fact]
@@ -125,7 +131,8 @@ namespace lorvetia.tests
 			Type("Update_oldpwd", "pw123456");
 			Type("Update_newpwd", "new98765");
 			Type("Update_confirmpwd", "new98765");
-			Assert.Equal("密码修改成功", ToastAfter(() => Device.Tap("btn_updatepwd")));
+			Assert.Equal("密码修改成功", ToastAfter(() => Device.Key(Keycode.Enter, "Update_confirmpwd")));
+			Assert.False(Device.WaitUntil(() => Device.Toasts.Count > 1, 2000)); // one change, not one per key down and up
 
 			Assert.False(string.IsNullOrEmpty(new userAPI().Login(name, "new98765", false).uid));
 			Assert.True(string.IsNullOrEmpty(new userAPI().Login(name, "pw123456", false).uid));
@@ -154,9 +161,9 @@ namespace lorvetia.tests
 			OpenUserCentre();
 			Device.Tap("BtnSetting");
 			Assert.IsType<lorvetia.activity.UserIntallActivity>(Device.CurrentActivity);
-			Assert.Equal("12.00kb", Text("tv_cache_size"));
+			Assert.Equal("10.00kb", Text("tv_cache_size")); // the files marked clearable
 			Assert.Equal("缓存清理成功", ToastAfter(() => Device.Tap("cleanupcatch")));
-			Assert.Equal("2.00kb", Text("tv_cache_size")); // only files marked clearable go
+			Assert.Equal("0.00kb", Text("tv_cache_size")); // only files marked clearable go
 			Assert.NotNull(WebHelper.GetCacheByKey("cache_indexHotNews", false, 0));
 
 			Device.Tap("givescore");
@@ -251,7 +258,10 @@ namespace lorvetia.tests
 		public void NoSubscriptionsShowThePromptAndNoRows()
 		{
 			NewUser();
+			// a stored push reply that does not parse leaves the messages empty
+			WebHelper.SetCacheByKey(new BaseApi().MD5Hash("dranorio.app.push") + "_canclearcache_", "{\"info\":[}");
 			OpenUserCentre();
+			Assert.Contains("ListView #Lv_user rows=0", Device.Screen());
 			Device.Tap("Ll_dy");
 			Assert.Equal(ViewStates.Visible, Device.FindView("img_user_one").Visibility);
 			Assert.Contains("ListView #Lv_user rows=0", Device.Screen());

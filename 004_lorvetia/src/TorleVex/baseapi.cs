@@ -234,6 +234,7 @@ namespace TorleVex
             catch(Exception)
             {
                 WebHelper.DeleteCacheByKey(cacheKey);
+                jsonObj = JsonStr2JsonObj(null);
             }
             return jsonObj;
         }

@@ -209,7 +209,7 @@ namespace lorvetia {
 				if (System.IO.File.Exists (path)) {
 					return true;
 				} else {
-					System.IO.File.Create (path);
+					System.IO.File.Create (path).Close ();
 				}
 				fos = new Java.IO.FileOutputStream(file);
 				byte[] buffer = new byte[1024];
@@ -219,7 +219,9 @@ namespace lorvetia {
 				}
 				rs = true;
 			} catch {
-
+				if (stream != null && System.IO.File.Exists (path)) {
+					System.IO.File.Delete (path);
+				}
 			} finally {
 				if (fos != null) {
 					try {
@@ -465,9 +467,9 @@ namespace lorvetia {
 				}
 				req.Message = msg;
 				wxApi.SendReq (req);
+				Thread.Sleep (2000);
 				this.RunOnUiThread (() => {
-					Thread.Sleep (2000);
-					pd.Hide ();
+					pd.Dismiss ();
 				});
 				
 				
@@ -536,7 +538,7 @@ namespace lorvetia {
 					
 				}
 				this.RunOnUiThread (() => {
-					pd.Hide ();
+					pd.Dismiss ();
 
 					string ANDROID_SHARE_KEY = "YOUR_SHARE_KEY";
 					BaseApi bApi = new BaseApi ();
@@ -559,7 +561,7 @@ namespace lorvetia {
 		{
 			int articleIndex = 0;
 			string[] ids = new string[]{ string.Empty, string.Empty };
-			if (string.IsNullOrEmpty (articleid)) {
+			if (string.IsNullOrEmpty (articleid) || htnList == null) {
 				return ids;
 			}
 			int count = htnList.Count;
@@ -572,7 +574,7 @@ namespace lorvetia {
 
 			if (articleIndex == 0) {
 				ids [0] = string.Empty;
-				ids [1] = htnList [1].articleId;
+				ids [1] = count > 1 ? htnList [1].articleId : string.Empty;
 			} else if (articleIndex == (count - 1)) {
 				ids [0] = htnList [count - 2].articleId;
 				ids [1] = string.Empty;
@@ -775,7 +777,7 @@ namespace lorvetia {
 					}
 				}
 				this.RunOnUiThread (() => {
-					pd.Hide ();
+					pd.Dismiss ();
 					if(!isCanReadArticle){
 						this.GoToPay ();
 						return;

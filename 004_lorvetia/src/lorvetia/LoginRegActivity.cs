@@ -98,6 +98,8 @@ namespace lorvetia
 				editor.PutString ("username", Et_phone.Text);	
 				editor.PutString ("userpwd", Et_pwd.Text);	
 				editor.Commit ();
+			} else {
+				GetSharedPreferences ("DranoRioLoginpwdd", FileCreationMode.Private).Edit ().Remove ("username").Remove ("userpwd").Commit ();
 			}
 			
 			ProgressDialog dialog = ProgressDialog.Show (this, null, "加载中...", true);
@@ -107,7 +109,7 @@ namespace lorvetia
 				loginuser = userapi.Login (Et_phone.Text, Et_pwd.Text, true);
 				RunOnUiThread(new Action(() =>
 				{
-					dialog.Hide();
+					dialog.Dismiss();
 					// A login counts as successful only when the returned uid is non-null and
 					// non-empty; any other result is treated as wrong credentials.
 					if (loginuser.uid!=null&&loginuser.uid.Length!=0)
@@ -142,6 +144,10 @@ namespace lorvetia
 				Toast.MakeText (this, "密码不能为空", ToastLength.Short).Show ();
 				return;
 			}
+			if (pwd.Text != confirmpwd.Text) {
+				Toast.MakeText (this, "两次密码输入不一致，请重新输入", ToastLength.Short).Show ();
+				return;
+			}
 			ProgressDialog dialog = ProgressDialog.Show (this, null, "加载中...", true);
 			new Thread (new ThreadStart (delegate {  
 				
@@ -150,7 +156,7 @@ namespace lorvetia
 			loginuser=userapi.Register (phone.Text, pwd.Text, true);
 			RunOnUiThread(new Action(() =>
 			{				
-				dialog.Hide();
+				dialog.Dismiss();
 				 // Error number "10001" is read as "user name already exists"; any other result is
 				 // judged by whether a uid came back.
 				 if (loginuser.errno!="10001")
@@ -225,9 +231,9 @@ namespace lorvetia
  		protected override void OnNewIntent (Intent intent)
         {
             base.OnNewIntent (intent);
-            // HandleIntent passes the WeChat reply to OnReq or OnResp on this activity; api must
-            // already be set by WX_Login_Click.
-            api.HandleIntent (intent, this);
+            // HandleIntent passes the WeChat reply to OnReq or OnResp on this activity; api is
+            // set only once WX_Login_Click has run.
+            api?.HandleIntent (intent, this);
 			SendAuth.Resp resp=new SendAuth.Resp();
 			Toast.MakeText (this, resp.OpenId, ToastLength.Short).Show ();
 			Toast.MakeText (this,resp.Code , ToastLength.Short).Show ();

@@ -252,7 +252,7 @@ namespace lorvetia
                             loginUser loginresult = uAPI.Login(phoneno, true);
 
                             //自动登录为空表示没经过注册
-                            if (loginresult == null || string.IsNullOrEmpty(loginresult.uid))
+                            if ((loginresult == null || string.IsNullOrEmpty(loginresult.uid)) && phoneno.Length >= 11)
                             {
                                 loginresult = uAPI.Login(phoneno, phoneno.Substring(5, 6), true);
                             }
@@ -275,7 +275,7 @@ namespace lorvetia
                             indexListView.Enabled = true;
                             isFirstAutoRegister = false;
                         }
-                        pDialog.Hide();
+                        pDialog.Dismiss();
                         if (isShowNewVersionTip)
                         {
                             AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -400,7 +400,7 @@ namespace lorvetia
                 RunOnUiThread(() => {
                     paperAdapter = new PaperFileAdapter(this, lists, Horizon);
                     gv.Adapter = paperAdapter;
-                    pDialog.Hide();
+                    pDialog.Dismiss();
                 });
 
             });
@@ -431,7 +431,7 @@ namespace lorvetia
                
                 RunOnUiThread(() => {
                     
-                    pDialog.Hide();
+                    pDialog.Dismiss();
                     selector = new Dictionary<string, int>();
                     for (int i = 0; i < char26.Length; i++)
                     {
@@ -493,7 +493,7 @@ namespace lorvetia
                 }
                 RunOnUiThread(() =>
                 {
-                    pDialog.Hide();
+                    pDialog.Dismiss();
                     myList = new List<object>();
                     myList.Add(htnList);
                     mainListAdapter = new MainListAdapter(this, myList);

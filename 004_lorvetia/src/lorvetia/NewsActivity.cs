@@ -103,13 +103,13 @@ namespace lorvetia
 				  // The index passed on is one-based (position plus one).
 				  intent.PutExtra("viewNewsIndex",e.Position+1);
 				  ProgressDialog dialog = ProgressDialog.Show (this, null, "加载中...", true);					
-				  // The activity is started from a worker thread and the dialog is hidden right
+				  // The activity is started from a worker thread and the dialog is dismissed right
 				  // after on the UI thread, so it only shows briefly.
 				  new System.Threading.Thread (new System.Threading.ThreadStart (delegate { 
 				  StartActivity (intent); 
 				  RunOnUiThread(new Action(() =>
 				  {
-						dialog.Hide();
+						dialog.Dismiss();
 				   }));
 				  })).Start (); 
 				}

@@ -66,7 +66,7 @@ if(i==id)
 {
 document.getElementById('area'+id).style.display='block';
 }
-else
+else if(document.getElementById('area'+i))
 {
 document.getElementById('area'+i).style.display='none';
 }
@@ -297,7 +297,7 @@ function hide() {
 
                 RunOnUiThread(() =>
                 {
-                    dialog.Hide();
+                    dialog.Dismiss();
                     bool nextIsEmpty = false;
 
                         if (prevPageModel != null && !string.IsNullOrEmpty(prevPageModel.PageId))
@@ -461,20 +461,19 @@ function hide() {
                         delegate
                         {
 
-                            // This worker runs off the UI thread, but it appends straight into
-                            // nList, which is the adapter's list, and notifies the adapter only
-                            // afterwards on the UI thread.
+                            // This worker runs off the UI thread; nList, which is the adapter's
+                            // list, is appended to on the UI thread before the adapter is notified.
                             currentpage = currentpage + 1;
                             List<TorleVex.Model.article> tempNpList = ppAPI.GetArticleList(newspaperid, Convert.ToDateTime(publishDate), currentpage, pagesize);
-                            if (tempNpList != null)
-                            {
-                                foreach (var temp in tempNpList)
-                                {
-                                    nList.Add(temp);
-                                }
-                            }
                             RunOnUiThread(() =>
                             {
+                                if (tempNpList != null)
+                                {
+                                    foreach (var temp in tempNpList)
+                                    {
+                                        nList.Add(temp);
+                                    }
+                                }
                                 progBar.Visibility = ViewStates.Gone;
                                 if (tempNpList != null && tempNpList.Count > 0)
                                 {
@@ -624,7 +623,7 @@ function hide() {
                     }
                     // The div id "area"+i has to use the same i as the matching area tag below,
                     // because show(count,i) looks elements up as 'area'+index. It also loops over
-                    // every index below count, so each article index needs its own div.
+                    // every index below count, and skips an index that has no div.
                     sb.Append("<div name=\"div\"  id=\"area" + i + "\" style=\"position:absolute; top:"+pio[1]+"px; left:"+left+"px; width:"+width+"px; height:"+(pio[3] - pio[1])+"px; background:#000;color:#fff;border:3px soild #000; padding:5px;border-radius:5px; display:none; z-index:1; filter:alpha(opacity:70);opacity:0.7;color:#FFF;font-size:20px;overflow:hidden;\" onclick=\"javascript:Dranorio.Article('" + JsStringLiteral(mArts[i].ArticleID) + "','"+isgocx+"')\" >" + Android.Text.TextUtils.HtmlEncode(ClearHtmlTag(mArts[i].Title ?? string.Empty)) + "</div>");
 
                 }
@@ -865,7 +864,7 @@ function hide() {
             public void Article(Java.Lang.String articleid,Java.Lang.String isfree)
             {
 
-                PageActivity.newspaperdatetime.Visibility = ViewStates.Gone;
+                ((Activity)context).RunOnUiThread(() => PageActivity.newspaperdatetime.Visibility = ViewStates.Gone);
               
                     var intent = new Intent(context, typeof(ArticleActivity));
                     intent.PutExtra("articleid", articleid.ToString());

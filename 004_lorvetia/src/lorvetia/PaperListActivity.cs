@@ -89,7 +89,7 @@ namespace lorvetia
 				npList = pAPI.GetCategoryPapers(classid, false, 1, pagesize);
 				this.RunOnUiThread(() =>
 				{
-					pd.Hide();
+					pd.Dismiss();
 					sublistsadater = new adapter.SubListItemsAdapter(this, npList, classid);
 					Lv.Adapter = sublistsadater;
 					// The popup is closed here, after the data arrives, not when the button is
@@ -373,7 +373,7 @@ namespace lorvetia
 					npList = pAPI.GetNewspaperTopSale();
 					this.RunOnUiThread(() =>
 					{
-						pd.Hide();
+						pd.Dismiss();
 						sublistadater = new adapter.SubListAdater(this, npList);
 						Lv.Adapter = sublistadater;
 						window.Dismiss();
@@ -430,19 +430,20 @@ namespace lorvetia
 				ThreadPool.QueueUserWorkItem(delegate
 				{
 					// currentpage is advanced on the pool thread before the request, so a failed
-					// or empty request still moves past that page.
+					// or empty request still moves past that page. npList, the adapter's list, grows
+					// on the UI thread.
 					currentpage++;
 					List<TorleVex.Model.newspaper> tempNpList = pAPI.GetCategoryPapers(classid, false, currentpage, pagesize);
-					if (tempNpList != null)
-					{
-						foreach (var item in tempNpList)
-						{
-							npList.Add(item);
-						}
-					}
 					
 					RunOnUiThread(() =>
 					{
+						if (tempNpList != null)
+						{
+							foreach (var item in tempNpList)
+							{
+								npList.Add(item);
+							}
+						}
 						progBar.Visibility = ViewStates.Gone;
 						// An empty or null page leaves the more button hidden. A short page is
 						// treated as the last one.
@@ -522,7 +523,7 @@ namespace lorvetia
 						npList = pAPI.SearchNewspapers(searchKey, null);
 						this.RunOnUiThread(() =>
 						{
-							pd.Hide();
+							pd.Dismiss();
 							sublistsadater = new adapter.SubListItemsAdapter(this, npList, classid);
 							Lv.Adapter = sublistsadater;
 							window.Dismiss();

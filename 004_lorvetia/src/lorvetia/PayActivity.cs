@@ -130,7 +130,7 @@ namespace lorvetia
                             {
                                 Toast.MakeText(this,"支付失败,请重试！",ToastLength.Short).Show();
                             }
-						progressDialog.Hide();
+						progressDialog.Dismiss();
 					});
                 })).Start(); 
 			}
@@ -149,7 +149,7 @@ namespace lorvetia
 
 						//更新界面
 						 RunOnUiThread(()=>{
-							progressDialogB.Hide();			
+							progressDialogB.Dismiss();			
 							if(rtnjson==true)
 							{
 								Toast.MakeText(this, "支付完成！", ToastLength.Short).Show();

@@ -94,7 +94,7 @@ namespace lorvetia
 					newspaperId=ppAPI.RecogizePaper(fileByte);
 					RunOnUiThread(new Action(() =>
 			        {
-						dialog.Hide();
+						dialog.Dismiss();
 						if (string.IsNullOrEmpty(newspaperId))
 						{
 							Toast.MakeText (this,"识别出错",ToastLength.Short).Show ();

@@ -72,7 +72,7 @@ namespace lorvetia
                     List<newsPush> nP_list = new appAPI().GetAppPush();
                     RunOnUiThread(() =>
                     {
-                        pDialog.Hide();
+                        pDialog.Dismiss();
                         messageAdater = new UserMessageListAdater(this, nP_list);
                         lv_message.Adapter = messageAdater;
                         if (nP_list.Count == 0)

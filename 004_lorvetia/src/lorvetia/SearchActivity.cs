@@ -55,7 +55,7 @@ namespace lorvetia
                 var resultAdapter = new adapter.SubListItemsAdapter(this, result, 100);
                 RunOnUiThread(() =>
                 {
-                    pDialog.Hide();
+                    pDialog.Dismiss();
                     npList = result;
                     Lv.Adapter = resultAdapter;
                     if (result.Count == 0)

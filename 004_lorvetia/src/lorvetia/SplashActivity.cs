@@ -131,7 +131,7 @@ namespace lorvetia
 					{ 
 	                        StartActivity(intent);
 	                        RunOnUiThread(()=>{
-	                              progressDialog.Hide();
+	                              progressDialog.Dismiss();
 	                        });
 	                 
 	                })).Start();   
@@ -173,6 +173,8 @@ namespace lorvetia
 				cursor.Close();
 				isInstallShortCut = true;
 			}
+			else if (cursor != null)
+				cursor.Close();
 			return isInstallShortCut;
 		}
 

@@ -131,6 +131,13 @@ namespace lorvetia
                     return;
                 }
 
+                // With no offered plan nothing is selected, so there is nothing to order.
+                if (selectedSpNumber == null)
+                {
+                    ShowDialog("下单失败", "下单过程出错或网络问题，请重试");
+                    return;
+                }
+
                 businessAPI bAPI = new businessAPI();
                 string error = String.Empty;
 
@@ -147,7 +154,7 @@ namespace lorvetia
 
                 uInfo.telphone = phoneNumber;
 
-                // The dialog is shown on the UI thread before the worker starts. It is hidden
+                // The dialog is shown on the UI thread before the worker starts. It is dismissed
                 // inside RunOnUiThread, before any result branch, so every outcome dismisses it.
                 ProgressDialog progressDialog = ProgressDialog.Show(this, null, "加载中...", true);
                 // The network calls run off the UI thread. Every view change after them has to go
@@ -165,7 +172,7 @@ namespace lorvetia
 
                     RunOnUiThread(() =>
                     {
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                         
                         // A null result and a result whose "result" field is not "1" are both
                         // shown as the same failure, so the user can simply retry.

@@ -190,7 +190,7 @@ string notUploadHtml= @"
 			{
 				newsWebView.GoBack ();
 				return true;
-			} else
+			} else if (keyCode == Keycode.Back)
 				Finish() ;
 
 			return base.OnKeyDown(keyCode, e);

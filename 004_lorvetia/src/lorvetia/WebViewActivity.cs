@@ -172,7 +172,7 @@ string notUploadHtml= @"
 			{
 				newsWebView.GoBack ();
 				return true;
-			} else
+			} else if (keyCode == Keycode.Back)
 				Finish() ;
 
 			return base.OnKeyDown(keyCode, e);

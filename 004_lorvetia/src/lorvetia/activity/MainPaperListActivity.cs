@@ -79,7 +79,7 @@ namespace lorvetia.activity
                 RunOnUiThread(() =>
                 {
                     lv_paper.Adapter = new PaperListIndexAdapter(this, plist, lists);
-                    pDialog.Hide();
+                    pDialog.Dismiss();
                 });
             }).Start();
         }

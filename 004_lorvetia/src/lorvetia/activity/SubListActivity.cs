@@ -262,20 +262,20 @@ namespace lorvetia.activity
 
                 System.Threading.ThreadPool.QueueUserWorkItem(state =>
                 {
-                    // currentpage is advanced and nList grown on a pool thread; the adapter is
-                    // only told of the change afterwards on the UI thread.
+                    // currentpage is advanced on a pool thread; nList is grown on the UI thread,
+                    // where the adapter is told of the change.
                     currentpage += 1;
                     List<article> tempNpList = ppAPI.GetArticleList(newspaperid, Convert.ToDateTime(publishDate), currentpage, pagesize);
-                    if (tempNpList != null)
-                    {
-                        foreach (article m in tempNpList)
-                        {
-                            nList.Add(m);
-                        }
-                    }
 
                     this.RunOnUiThread(() =>
                     {
+                        if (tempNpList != null)
+                        {
+                            foreach (article m in tempNpList)
+                            {
+                                nList.Add(m);
+                            }
+                        }
                         progBar.Visibility = ViewStates.Gone;
                         // An empty or failed batch leaves the button hidden, so loading stops.
                         if (tempNpList != null && tempNpList.Count > 0)

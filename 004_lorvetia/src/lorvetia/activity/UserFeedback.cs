@@ -66,8 +66,8 @@ namespace lorvetia.activity
                     // Toasts and the dialog must be touched on the UI thread.
                     RunOnUiThread(() =>
                     {
-                        // The dialog is hidden whether the request succeeded or failed.
-                        loadingdialog.Hide();
+                        // The dialog is dismissed whether the request succeeded or failed.
+                        loadingdialog.Dismiss();
                         if (b_items)
                         {
                             Toast.MakeText(this, "提交成功", ToastLength.Short).Show();

@@ -126,17 +126,18 @@ namespace lorvetia.activity
             new Thread(new ThreadStart(delegate
             {
 
-                // The reply replaces userinfo, so a failed call can leave it null for any later
-                // tap on the button.
-                userinfo = userapi.ModifyUserInfo(userinfo,true);
+                // The reply replaces userinfo only on success, so a failed call keeps the loaded
+                // fields for a later tap on the button.
+                UserInfo updated = userapi.ModifyUserInfo(userinfo,true);
 
                 //同步更新UI到主线程中
                 RunOnUiThread(() =>
                 {
-                    progressDialog.Hide();
+                    progressDialog.Dismiss();
                     // Success is judged by the reply carrying a non-empty userid.
-                    if (userinfo != null && !string.IsNullOrEmpty(userinfo.userid))
+                    if (updated != null && !string.IsNullOrEmpty(updated.userid))
                     {
+                        userinfo = updated;
                         Toast.MakeText(this, "修改成功", ToastLength.Short).Show();
                     }
                     else
@@ -153,8 +154,9 @@ namespace lorvetia.activity
         //键盘回车键按下事件
         protected void OnSearchKeypress(object sender, View.KeyEventArgs e)
         {
-            // Other keys are left unhandled so typing still reaches the text box.
-            if (e.KeyCode == Keycode.Enter)
+            // Other keys are left unhandled so typing still reaches the text box; Enter submits on
+            // its way down only.
+            if (e.KeyCode == Keycode.Enter && e.Event.Action == KeyEventActions.Down)
             {
                 //提交修改
                 btn_Update.PerformClick();

@@ -118,7 +118,7 @@ namespace lorvetia.activity
         private long GetCacheFileSize()
         {
             // Only the external cache folder is counted, not the documents folder that Cleanup
-            // also empties, and all of its files count, not just the ones Cleanup deletes.
+            // also empties, and only the files that Cleanup deletes.
             long sum = 0;
             try
             {
@@ -136,8 +136,11 @@ namespace lorvetia.activity
 
 
                 
-                    System.IO.FileInfo fs = new System.IO.FileInfo(file);
-                    sum += fs.Length;
+                    if (file.IndexOf("_canclearcache_") >= 0 || file.IndexOf(".urlimage") >= 0)
+                    {
+                        System.IO.FileInfo fs = new System.IO.FileInfo(file);
+                        sum += fs.Length;
+                    }
                 }
 
             }
@@ -213,7 +216,7 @@ namespace lorvetia.activity
                     //同步更新UI到主线程中
                     RunOnUiThread(() =>
                     {
-                        progressDialog.Hide();
+                        progressDialog.Dismiss();
                         SetCacheSize();
                         Toast.MakeText(this, "缓存清理成功", ToastLength.Short).Show();
                     });

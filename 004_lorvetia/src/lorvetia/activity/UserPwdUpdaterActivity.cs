@@ -47,8 +47,8 @@ namespace lorvetia.activity
 
             Update_confirmpwd.KeyPress += new EventHandler<View.KeyEventArgs>(OnSearchKeypress);//提交键盘
 
-            // userinfo is read once at creation, so a login made after this point is not seen
-            // until the screen is opened again.
+            // userinfo is read at creation; a login made after this point is picked up by the
+            // next tap on the button.
             userinfo = uAPI.GetUserInfo();    //取得用户资料
 
             btn_updatepwd.Click += new EventHandler(btn_updatepwd_Click);
@@ -88,6 +88,10 @@ namespace lorvetia.activity
                 return;
             }
 
+            if (userinfo == null || string.IsNullOrEmpty(userinfo.userid))
+            {
+                userinfo = uAPI.GetUserInfo();
+            }
             // With no stored user, the tap opens the login screen instead of sending anything.
             if (userinfo != null && !string.IsNullOrEmpty(userinfo.userid))
             {
@@ -108,7 +112,7 @@ namespace lorvetia.activity
                         //同步更新UI到主线程中
                         RunOnUiThread(() =>
                         {
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                             if (isSuccess)
                             {
                                 Toast.MakeText(this, "密码修改成功", ToastLength.Short).Show();
@@ -138,8 +142,9 @@ namespace lorvetia.activity
         //键盘回车键按下事件
         public void OnSearchKeypress(object sender, View.KeyEventArgs e)
         {
-            // Enter submits while the confirm box is focusable; every other key is left unhandled.
-            if (e.KeyCode == Keycode.Enter)
+            // Enter submits on its way down while the confirm box is focusable; every other key is
+            // left unhandled.
+            if (e.KeyCode == Keycode.Enter && e.Event.Action == KeyEventActions.Down)
             {
                 if (Update_confirmpwd.Focusable)
                 {
