@@ -13,34 +13,34 @@ namespace Com.Baidu.Android.Pushservice
         /// value is copied in at compile time, so it must match the Java value.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("ACTION_MESSAGE")]
-        public const string ActionMessage = (string) "com.baidu.android.pushservice.action.MESSAGE";
+        public const string ActionMessage = "com.baidu.android.pushservice.action.MESSAGE";
 
         [global::Android.Runtime.RegisterAttribute("ACTION_METHOD")]
-        public const string ActionMethod = (string) "com.baidu.android.pushservice.action.METHOD";
+        public const string ActionMethod = "com.baidu.android.pushservice.action.METHOD";
 
         [global::Android.Runtime.RegisterAttribute("ACTION_RECEIVE")]
-        public const string ActionReceive = (string) "com.baidu.android.pushservice.action.RECEIVE";
+        public const string ActionReceive = "com.baidu.android.pushservice.action.RECEIVE";
 
         [global::Android.Runtime.RegisterAttribute("ACTION_RECEIVER_NOTIFICATION_CLICK")]
-        public const string ActionReceiverNotificationClick = (string) "com.baidu.android.pushservice.action.notification.CLICK";
+        public const string ActionReceiverNotificationClick = "com.baidu.android.pushservice.action.notification.CLICK";
 
         [global::Android.Runtime.RegisterAttribute("ACTION_SDK_MESSAGE")]
-        public const string ActionSdkMessage = (string) "com.baidu.android.pushservice.action.SDK_MESSAGE";
+        public const string ActionSdkMessage = "com.baidu.android.pushservice.action.SDK_MESSAGE";
 
         [global::Android.Runtime.RegisterAttribute("ACTION_SDK_RECEIVE")]
-        public const string ActionSdkReceive = (string) "com.baidu.android.pushservice.action.sdk.RECEIVE";
+        public const string ActionSdkReceive = "com.baidu.android.pushservice.action.sdk.RECEIVE";
 
         [global::Android.Runtime.RegisterAttribute("ACTION_WEB_RECEIVE")]
-        public const string ActionWebReceive = (string) "com.baidu.android.pushservice.action.web.RECEIVE";
+        public const string ActionWebReceive = "com.baidu.android.pushservice.action.web.RECEIVE";
 
         /// <summary>
         /// Bind status values: online is 0 and offline is 1, read under the ExtraBindStatus key.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("BIND_STATUS_OFFLINE")]
-        public const int BindStatusOffline = (int) 1;
+        public const int BindStatusOffline = 1;
 
         [global::Android.Runtime.RegisterAttribute("BIND_STATUS_ONLINE")]
-        public const int BindStatusOnline = (int) 0;
+        public const int BindStatusOnline = 0;
 
         /// <summary>
         /// Error codes fall into three bands as given here: 0 for success, 10001 to 10003 for
@@ -48,254 +48,253 @@ namespace Com.Baidu.Android.Pushservice
         /// errors.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("ERROR_AUTHENTICATION_FAILED")]
-        public const int ErrorAuthenticationFailed = (int) 30603;
+        public const int ErrorAuthenticationFailed = 30603;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_BIND_NOT_EXIST")]
-        public const int ErrorBindNotExist = (int) 30608;
+        public const int ErrorBindNotExist = 30608;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_BIND_OVERLOAD")]
-        public const int ErrorBindOverload = (int) 30609;
+        public const int ErrorBindOverload = 30609;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_CHANNEL_TOKEN_TIMEOUT")]
-        public const int ErrorChannelTokenTimeout = (int) 30607;
+        public const int ErrorChannelTokenTimeout = 30607;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_DATA_NOT_FOUND")]
-        public const int ErrorDataNotFound = (int) 30605;
+        public const int ErrorDataNotFound = 30605;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_METHOD_ERROR")]
-        public const int ErrorMethodError = (int) 30601;
+        public const int ErrorMethodError = 30601;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_NETWORK_ERROR")]
-        public const int ErrorNetworkError = (int) 10001;
+        public const int ErrorNetworkError = 10001;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_PARAMS_ERROR")]
-        public const int ErrorParamsError = (int) 30602;
+        public const int ErrorParamsError = 30602;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_QUOTA_USE_UP")]
-        public const int ErrorQuotaUseUp = (int) 30604;
+        public const int ErrorQuotaUseUp = 30604;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_SERVER_INTERNAL_ERROR")]
-        public const int ErrorServerInternalError = (int) 30600;
+        public const int ErrorServerInternalError = 30600;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_SERVICE_NOT_AVAILABLE")]
-        public const int ErrorServiceNotAvailable = (int) 10002;
+        public const int ErrorServiceNotAvailable = 10002;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_SERVICE_NOT_AVAILABLE_TEMP")]
-        public const int ErrorServiceNotAvailableTemp = (int) 10003;
+        public const int ErrorServiceNotAvailableTemp = 10003;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_SUCCESS")]
-        public const int ErrorSuccess = (int) 0;
+        public const int ErrorSuccess = 0;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_TIME_EXPIRES")]
-        public const int ErrorTimeExpires = (int) 30606;
+        public const int ErrorTimeExpires = 30606;
 
         [global::Android.Runtime.RegisterAttribute("ERROR_UNKNOWN")]
-        public const int ErrorUnknown = (int) 20001;
+        public const int ErrorUnknown = 20001;
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_ACCESS_TOKEN")]
-        public const string ExtraAccessToken = (string) "access_token";
+        public const string ExtraAccessToken = "access_token";
 
         /// <summary>
         /// The API key extra is stored under the key "secret_key".
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("EXTRA_API_KEY")]
-        public const string ExtraApiKey = (string) "secret_key";
+        public const string ExtraApiKey = "secret_key";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_APP")]
-        public const string ExtraApp = (string) "app";
+        public const string ExtraApp = "app";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_APP_ID")]
-        public const string ExtraAppId = (string) "app_id";
+        public const string ExtraAppId = "app_id";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_BIND_NAME")]
-        public const string ExtraBindName = (string) "bind_name";
+        public const string ExtraBindName = "bind_name";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_BIND_STATUS")]
-        public const string ExtraBindStatus = (string) "bind_status";
+        public const string ExtraBindStatus = "bind_status";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_CB_URL")]
-        public const string ExtraCbUrl = (string) "cb_url";
+        public const string ExtraCbUrl = "cb_url";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_CONTENT")]
-        public const string ExtraContent = (string) "content";
+        public const string ExtraContent = "content";
 
         /// <summary>
         /// The key for the error code extra is the string "error_msg", not an "error_code" string;
         /// receivers must read the extra with this exact key.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("EXTRA_ERROR_CODE")]
-        public const string ExtraErrorCode = (string) "error_msg";
+        public const string ExtraErrorCode = "error_msg";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_EXTRA")]
-        public const string ExtraExtra = (string) "extra_extra_custom_content";
+        public const string ExtraExtra = "extra_extra_custom_content";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_FETCH_NUM")]
-        public const string ExtraFetchNum = (string) "fetch_num";
+        public const string ExtraFetchNum = "fetch_num";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_FETCH_TYPE")]
-        public const string ExtraFetchType = (string) "fetch_type";
+        public const string ExtraFetchType = "fetch_type";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_GID")]
-        public const string ExtraGid = (string) "gid";
+        public const string ExtraGid = "gid";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_GROUP_FETCH_NUM")]
-        public const string ExtraGroupFetchNum = (string) "group_fetch_num";
+        public const string ExtraGroupFetchNum = "group_fetch_num";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_GROUP_FETCH_TYPE")]
-        public const string ExtraGroupFetchType = (string) "group_fetch_type";
+        public const string ExtraGroupFetchType = "group_fetch_type";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_HASHCODE")]
-        public const string ExtraHashcode = (string) "hash_code";
+        public const string ExtraHashcode = "hash_code";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_METHOD")]
-        public const string ExtraMethod = (string) "method";
+        public const string ExtraMethod = "method";
 
         /// <summary>
         /// These two keys contain a space after "push_" ("push_ msg" and "push_ msg_key"); code
         /// reading or writing the extras must use the constants so the keys match exactly.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("EXTRA_MSG")]
-        public const string ExtraMsg = (string) "push_ msg";
+        public const string ExtraMsg = "push_ msg";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_MSGID")]
-        public const string ExtraMsgid = (string) "msgid";
+        public const string ExtraMsgid = "msgid";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_MSG_IDS")]
-        public const string ExtraMsgIds = (string) "msg_ids";
+        public const string ExtraMsgIds = "msg_ids";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_MSG_KEY")]
-        public const string ExtraMsgKey = (string) "push_ msg_key";
+        public const string ExtraMsgKey = "push_ msg_key";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_NOTIFICATION_CONTENT")]
-        public const string ExtraNotificationContent = (string) "notification_content";
+        public const string ExtraNotificationContent = "notification_content";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_NOTIFICATION_TITLE")]
-        public const string ExtraNotificationTitle = (string) "notification_title";
+        public const string ExtraNotificationTitle = "notification_title";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_OPENTYPE")]
-        public const string ExtraOpentype = (string) "open_type";
+        public const string ExtraOpentype = "open_type";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_PUSH_MESSAGE")]
-        public const string ExtraPushMessage = (string) "message";
+        public const string ExtraPushMessage = "message";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_PUSH_MESSAGE_STRING")]
-        public const string ExtraPushMessageString = (string) "message_string";
+        public const string ExtraPushMessageString = "message_string";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_PUSH_SDK_VERSION")]
-        public const string ExtraPushSdkVersion = (string) "push_sdk_version";
+        public const string ExtraPushSdkVersion = "push_sdk_version";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_TAGS")]
-        public const string ExtraTags = (string) "tags";
+        public const string ExtraTags = "tags";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_TAGS_LIST")]
-        public const string ExtraTagsList = (string) "tags_list";
+        public const string ExtraTagsList = "tags_list";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_TIMESTAMP")]
-        public const string ExtraTimestamp = (string) "time_stamp";
+        public const string ExtraTimestamp = "time_stamp";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_USER_ID")]
-        public const string ExtraUserId = (string) "user_id";
+        public const string ExtraUserId = "user_id";
 
         [global::Android.Runtime.RegisterAttribute("EXTRA_WEB_BIND_API_KEY")]
-        public const string ExtraWebBindApiKey = (string) "com.baidu.pushservice.webapp.apikey";
+        public const string ExtraWebBindApiKey = "com.baidu.pushservice.webapp.apikey";
 
         /// <summary>
         /// Login types: API key is 0, access token is 1, BDUSS is 2 and unknown is 9, so the values
         /// are not contiguous.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("LOGIN_TYPE_ACCESS_TOKEN")]
-        public const int LoginTypeAccessToken = (int) 1;
+        public const int LoginTypeAccessToken = 1;
 
         [global::Android.Runtime.RegisterAttribute("LOGIN_TYPE_API_KEY")]
-        public const int LoginTypeApiKey = (int) 0;
+        public const int LoginTypeApiKey = 0;
 
         [global::Android.Runtime.RegisterAttribute("LOGIN_TYPE_BDUSS")]
-        public const int LoginTypeBduss = (int) 2;
+        public const int LoginTypeBduss = 2;
 
         [global::Android.Runtime.RegisterAttribute("LOGIN_TYPE_UNKNOWN")]
-        public const int LoginTypeUnknown = (int) 9;
+        public const int LoginTypeUnknown = 9;
 
         /// <summary>
         /// Method names are sent as the value of the ExtraMethod extra on an intent with
         /// ActionMethod, as built by CreateMethodIntent.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("METHOD_APPSTART")]
-        public const string MethodAppstart = (string) "method_appstart";
+        public const string MethodAppstart = "method_appstart";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_APPSTOP")]
-        public const string MethodAppstop = (string) "method_appstop";
+        public const string MethodAppstop = "method_appstop";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_BIND")]
-        public const string MethodBind = (string) "method_bind";
+        public const string MethodBind = "method_bind";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_COUNT")]
-        public const string MethodCount = (string) "method_count";
+        public const string MethodCount = "method_count";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_COUNTGMSG")]
-        public const string MethodCountgmsg = (string) "method_countgmsg";
+        public const string MethodCountgmsg = "method_countgmsg";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_DELETE")]
-        public const string MethodDelete = (string) "method_delete";
+        public const string MethodDelete = "method_delete";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_DEL_TAGS")]
-        public const string MethodDelTags = (string) "method_del_tags";
+        public const string MethodDelTags = "method_del_tags";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_FETCH")]
-        public const string MethodFetch = (string) "method_fetch";
+        public const string MethodFetch = "method_fetch";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_FETCHGMSG")]
-        public const string MethodFetchgmsg = (string) "method_fetchgmsg";
+        public const string MethodFetchgmsg = "method_fetchgmsg";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_GBIND")]
-        public const string MethodGbind = (string) "method_gbind";
+        public const string MethodGbind = "method_gbind";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_GINFO")]
-        public const string MethodGinfo = (string) "method_ginfo";
+        public const string MethodGinfo = "method_ginfo";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_GLIST")]
-        public const string MethodGlist = (string) "method_glist";
+        public const string MethodGlist = "method_glist";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_GUNBIND")]
-        public const string MethodGunbind = (string) "method_gunbind";
+        public const string MethodGunbind = "method_gunbind";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_LISTTAGS")]
-        public const string MethodListtags = (string) "method_listtags";
+        public const string MethodListtags = "method_listtags";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_ONLINE")]
-        public const string MethodOnline = (string) "method_online";
+        public const string MethodOnline = "method_online";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_SEND")]
-        public const string MethodSend = (string) "method_send";
+        public const string MethodSend = "method_send";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_SEND_MSG_TO_SERVER")]
-        public const string MethodSendMsgToServer = (string) "method_send_msg_to_server";
+        public const string MethodSendMsgToServer = "method_send_msg_to_server";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_SEND_MSG_TO_USER")]
-        public const string MethodSendMsgToUser = (string) "method_send_msg_to_user";
+        public const string MethodSendMsgToUser = "method_send_msg_to_user";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_SET_TAGS")]
-        public const string MethodSetTags = (string) "method_set_tags";
+        public const string MethodSetTags = "method_set_tags";
 
         [global::Android.Runtime.RegisterAttribute("METHOD_UNBIND")]
-        public const string MethodUnbind = (string) "method_unbind";
+        public const string MethodUnbind = "method_unbind";
 
         /// <summary>
         /// Open types for ExtraOpentype: 0 when opened by the user, 1 when opened from a
         /// notification.
         /// </summary>
         [global::Android.Runtime.RegisterAttribute("OPEN_BY_NOTIFICATION")]
-        public const int OpenByNotification = (int) 1;
+        public const int OpenByNotification = 1;
 
         [global::Android.Runtime.RegisterAttribute("OPEN_BY_USER")]
-        public const int OpenByUser = (int) 0;
+        public const int OpenByUser = 0;
 
         [global::Android.Runtime.RegisterAttribute("PACKAGE_NAME")]
-        public const string PackageName = (string) "pkg_name";
+        public const string PackageName = "pkg_name";
         /// <summary>
-        /// Holds the cached global class reference filled in by JNIEnv.FindClass on first use;
-        /// "new" hides the base class field of the same name.
+        /// Holds the cached global class reference filled in by JNIEnv.FindClass on first use.
         /// </summary>
-        internal static new IntPtr java_class_handle;
+        internal static IntPtr java_class_handle;
         /// <summary>
         /// Resolves the Java class lazily and reuses the handle for every static call below.
         /// </summary>
@@ -367,8 +366,7 @@ namespace Com.Baidu.Android.Pushservice
                 id_createMethodIntent_Landroid_content_Context_ = JNIEnv.GetStaticMethodID (class_ref, "createMethodIntent", "(Landroid/content/Context;)Landroid/content/Intent;");
             // The returned Intent is a local reference whose ownership passes to the managed
             // wrapper through TransferLocalRef.
-            global::Android.Content.Intent __ret = global::Java.Lang.Object.GetObject<global::Android.Content.Intent> (JNIEnv.CallStaticObjectMethod  (class_ref, id_createMethodIntent_Landroid_content_Context_, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
-            return __ret;
+            return global::Java.Lang.Object.GetObject<global::Android.Content.Intent> (JNIEnv.CallStaticObjectMethod  (class_ref, id_createMethodIntent_Landroid_content_Context_, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
         }
 
         /// <summary>
@@ -383,8 +381,7 @@ namespace Com.Baidu.Android.Pushservice
                 id_getErrorMsg_I = JNIEnv.GetStaticMethodID (class_ref, "getErrorMsg", "(I)Ljava/lang/String;");
             // GetString copies the Java string into a managed string and releases the local
             // reference it was given.
-            string __ret = JNIEnv.GetString (JNIEnv.CallStaticObjectMethod  (class_ref, id_getErrorMsg_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
-            return __ret;
+            return JNIEnv.GetString (JNIEnv.CallStaticObjectMethod  (class_ref, id_getErrorMsg_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
         }
 
         /// <summary>
