@@ -47,26 +47,21 @@ namespace Com.Baidu.Android.Pushservice
 			if (Handle != IntPtr.Zero)
 				return;
 
-			try {
-
-				// A managed subclass has its own Java peer type, so it is created through that
-				// type. NewObject on class_ref would build a plain Internal without the subclass's
-				// overrides.
-				if (GetType () != typeof (Internal)) {
-					SetHandle (
-							JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]),
-							JniHandleOwnership.TransferLocalRef);
-					return;
-				}
-
-				if (id_ctor == IntPtr.Zero)
-					id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+			// A managed subclass has its own Java peer type, so it is created through that
+			// type. NewObject on class_ref would build a plain Internal without the subclass's
+			// overrides.
+			if (GetType () != typeof (Internal)) {
 				SetHandle (
-						JNIEnv.NewObject (class_ref, id_ctor),
+						JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]),
 						JniHandleOwnership.TransferLocalRef);
-
-			} finally {
+				return;
 			}
+
+			if (id_ctor == IntPtr.Zero)
+				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+			SetHandle (
+					JNIEnv.NewObject (class_ref, id_ctor),
+					JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_createBdussIntent_Landroid_content_Context_;

@@ -35,27 +35,22 @@ namespace Com.Baidu.Android.Pushservice
 			if (Handle != IntPtr.Zero)
 				return;
 
-			try {
-
-				// A subclass is created through its own Java peer type so that its overrides stay
-				// in effect.
-				if (GetType () != typeof (LoadExecutor)) {
-					SetHandle (
-							JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]),
-							JniHandleOwnership.TransferLocalRef);
-					return;
-				}
-
-				// The constructor ID is resolved on first use and cached; zero means not yet
-				// looked up.
-				if (id_ctor == IntPtr.Zero)
-					id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+			// A subclass is created through its own Java peer type so that its overrides stay
+			// in effect.
+			if (GetType () != typeof (LoadExecutor)) {
 				SetHandle (
-						JNIEnv.NewObject (class_ref, id_ctor),
+						JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]),
 						JniHandleOwnership.TransferLocalRef);
-
-			} finally {
+				return;
 			}
+
+			// The constructor ID is resolved on first use and cached; zero means not yet
+			// looked up.
+			if (id_ctor == IntPtr.Zero)
+				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+			SetHandle (
+					JNIEnv.NewObject (class_ref, id_ctor),
+					JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_excuteMethod_Ljava_lang_Runnable_Landroid_content_Context_;
@@ -86,8 +81,7 @@ namespace Com.Baidu.Android.Pushservice
 			try {
 				// The signature ends in Z, so the Java boolean is read directly. The value is
 				// returned before the finally frees the argument reference.
-				bool __ret = JNIEnv.CallStaticBooleanMethod (class_ref, id_isPushLibLoaded_Landroid_content_Context_, new JValue (native_p0));
-				return __ret;
+				return JNIEnv.CallStaticBooleanMethod (class_ref, id_isPushLibLoaded_Landroid_content_Context_, new JValue (native_p0));
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -101,8 +95,7 @@ namespace Com.Baidu.Android.Pushservice
 				id_loadPush_Landroid_content_Context_ = JNIEnv.GetStaticMethodID (class_ref, "loadPush", "(Landroid/content/Context;)Z");
 			IntPtr native_p0 = JNIEnv.ToLocalJniHandle (p0);
 			try {
-				bool __ret = JNIEnv.CallStaticBooleanMethod (class_ref, id_loadPush_Landroid_content_Context_, new JValue (native_p0));
-				return __ret;
+				return JNIEnv.CallStaticBooleanMethod (class_ref, id_loadPush_Landroid_content_Context_, new JValue (native_p0));
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}

@@ -52,21 +52,18 @@ namespace Com.Baidu.Android.Pushservice.Apiproxy
 			if (Handle != IntPtr.Zero)
 				return;
 
-			try {
-				// A managed subclass needs its own generated Java peer, so it is built through
-				// CreateInstance by type rather than by the base constructor ID.
-				if (GetType () != typeof (BridgeInternal)) {
-					SetHandle (JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]), JniHandleOwnership.TransferLocalRef);
-					return;
-				}
-
-				// The constructor method ID is looked up once and cached; IntPtr.Zero marks "not
-				// yet resolved".
-				if (id_ctor == IntPtr.Zero)
-					id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
-				SetHandle (JNIEnv.NewObject (class_ref, id_ctor), JniHandleOwnership.TransferLocalRef);
-			} finally {
+			// A managed subclass needs its own generated Java peer, so it is built through
+			// CreateInstance by type rather than by the base constructor ID.
+			if (GetType () != typeof (BridgeInternal)) {
+				SetHandle (JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]), JniHandleOwnership.TransferLocalRef);
+				return;
 			}
+
+			// The constructor method ID is looked up once and cached; IntPtr.Zero marks "not
+			// yet resolved".
+			if (id_ctor == IntPtr.Zero)
+				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+			SetHandle (JNIEnv.NewObject (class_ref, id_ctor), JniHandleOwnership.TransferLocalRef);
 		}
 
 		/// <summary>

@@ -40,19 +40,16 @@ namespace Com.Baidu.Android.Pushservice.Apiproxy
 			if (Handle != IntPtr.Zero)
 				return;
 
-			try {
-				// Subclasses get their own Java peer built by type; only this exact type uses the
-				// cached constructor ID.
-				if (GetType () != typeof (BridgePushConstants)) {
-					SetHandle (JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]), JniHandleOwnership.TransferLocalRef);
-					return;
-				}
-
-				if (id_ctor == IntPtr.Zero)
-					id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
-				SetHandle (JNIEnv.NewObject (class_ref, id_ctor), JniHandleOwnership.TransferLocalRef);
-			} finally {
+			// Subclasses get their own Java peer built by type; only this exact type uses the
+			// cached constructor ID.
+			if (GetType () != typeof (BridgePushConstants)) {
+				SetHandle (JNIEnv.CreateInstance (GetType (), "()V", new JValue [0]), JniHandleOwnership.TransferLocalRef);
+				return;
 			}
+
+			if (id_ctor == IntPtr.Zero)
+				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+			SetHandle (JNIEnv.NewObject (class_ref, id_ctor), JniHandleOwnership.TransferLocalRef);
 		}
 
 		/// <summary>
