@@ -14,7 +14,7 @@ namespace Com.Slidingmenu.Lib.App {
 		static IntPtr java_class_ref = JNIEnv.FindClass ("com/slidingmenu/lib/app/SlidingActivityBase");
 		IntPtr class_ref;
 
-		public static new global::Com.Slidingmenu.Lib.App.ISlidingActivityBase GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
+		public static global::Com.Slidingmenu.Lib.App.ISlidingActivityBase GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
 			return global::Java.Lang.Object.GetObject<global::Com.Slidingmenu.Lib.App.ISlidingActivityBase> (handle, transfer);
 		}
