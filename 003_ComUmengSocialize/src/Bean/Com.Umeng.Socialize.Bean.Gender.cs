@@ -13,7 +13,7 @@ namespace Com.Umeng.Socialize.Bean
 		/// </summary>
 		static IntPtr FEMALE_jfieldId;
 
-		// Metadata.xml XPath class reference: path="/api/package[@name='com.umeng.socialize.bean']/class[@name='Gender']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.umeng.socialize.bean']/class[@name='Gender']/field[@name='FEMALE']"
 		[Register ("FEMALE")]
 		public unsafe static Com.Umeng.Socialize.Bean.Gender Female {
 			get {
@@ -43,7 +43,7 @@ namespace Com.Umeng.Socialize.Bean
 		/// </summary>
 		static IntPtr MALE_jfieldId;
 
-		// Metadata.xml XPath class reference: path="/api/package[@name='com.umeng.socialize.bean']/class[@name='Gender']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='com.umeng.socialize.bean']/class[@name='Gender']/field[@name='MALE']"
 		[Register ("MALE")]
 		public unsafe static Com.Umeng.Socialize.Bean.Gender Male {
 			get {

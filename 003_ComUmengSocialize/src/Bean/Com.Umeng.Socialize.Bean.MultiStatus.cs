@@ -243,8 +243,7 @@ namespace Com.Umeng.Socialize.Bean {
 			// The Java string is copied into a managed string, and the reference stays with the
 			// caller.
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			int __ret = __this.GetChildCode (p0);
-			return __ret;
+			return __this.GetChildCode (p0);
 		}
 #pragma warning restore 0169
 
@@ -282,8 +281,7 @@ namespace Com.Umeng.Socialize.Bean {
 			global::Com.Umeng.Socialize.Bean.MultiStatus __this = global::Java.Lang.Object.GetObject<global::Com.Umeng.Socialize.Bean.MultiStatus> (native__this, JniHandleOwnership.DoNotTransfer);
 			// The platform argument is wrapped without ownership, since Java still owns it.
 			global::Com.Umeng.Socialize.Bean.SHARE_MEDIA p0 = global::Java.Lang.Object.GetObject<global::Com.Umeng.Socialize.Bean.SHARE_MEDIA> (native_p0, JniHandleOwnership.DoNotTransfer);
-			int __ret = __this.GetPlatformStatus (p0);
-			return __ret;
+			return __this.GetPlatformStatus (p0);
 		}
 #pragma warning restore 0169
 
@@ -294,12 +292,10 @@ namespace Com.Umeng.Socialize.Bean {
 		{
 			if (id_getPlatformStatus_Lcom_umeng_socialize_bean_SHARE_MEDIA_ == IntPtr.Zero)
 				id_getPlatformStatus_Lcom_umeng_socialize_bean_SHARE_MEDIA_ = JNIEnv.GetMethodID (class_ref, "getPlatformStatus", "(Lcom/umeng/socialize/bean/SHARE_MEDIA;)I");
-			int __ret;
 			if (GetType () == ThresholdType)
-				__ret = JNIEnv.CallIntMethod  (Handle, id_getPlatformStatus_Lcom_umeng_socialize_bean_SHARE_MEDIA_, new JValue (p0));
+				return JNIEnv.CallIntMethod  (Handle, id_getPlatformStatus_Lcom_umeng_socialize_bean_SHARE_MEDIA_, new JValue (p0));
 			else
-				__ret = JNIEnv.CallNonvirtualIntMethod  (Handle, ThresholdClass, id_getPlatformStatus_Lcom_umeng_socialize_bean_SHARE_MEDIA_, new JValue (p0));
-			return __ret;
+				return JNIEnv.CallNonvirtualIntMethod  (Handle, ThresholdClass, id_getPlatformStatus_Lcom_umeng_socialize_bean_SHARE_MEDIA_, new JValue (p0));
 		}
 
 		static Delegate cb_setInfoCode_Ljava_util_Map_;

@@ -361,7 +361,6 @@ public class UMComment : BaseMsg, Android.OS.IParcelable
             id_parseJson_Lorg_json_JSONObject_ = JNIEnv.GetStaticMethodID(class_ref, "parseJson", "(Lorg/json/JSONObject;)Lcom/umeng/socialize/bean/UMComment;");
         // The returned object's local reference is taken over by the wrapper; if the Java method
         // returns null, so does this call.
-        global::Com.Umeng.Socialize.Bean.UMComment __ret = GetObject<global::Com.Umeng.Socialize.Bean.UMComment>(JNIEnv.CallStaticObjectMethod(class_ref, id_parseJson_Lorg_json_JSONObject_, new JValue(p0)), JniHandleOwnership.TransferLocalRef);
-        return __ret;
+        return GetObject<global::Com.Umeng.Socialize.Bean.UMComment>(JNIEnv.CallStaticObjectMethod(class_ref, id_parseJson_Lorg_json_JSONObject_, new JValue(p0)), JniHandleOwnership.TransferLocalRef);
     }
 }
