@@ -27,9 +27,7 @@ namespace TorleVex
             requestParams.Add("page", page.ToString());
 
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.hots", requestParams, false, false, false, false, 0);
-            List<hotnews> hotNewsList = jsonObj == null ? new List<hotnews>() : jsonObj.ToHotnewsList();
-
-            return hotNewsList;
+            return jsonObj == null ? new List<hotnews>() : jsonObj.ToHotnewsList();
         }
 
         /// <summary>
@@ -41,8 +39,7 @@ namespace TorleVex
         public List<hotnews> GetAppHots(string jsonStr, int page = 1)
         {
             JsonValue jsonObj = api.JsonStr2JsonObj(jsonStr);
-            List<hotnews> hotNewsList = jsonObj == null ? new List<hotnews>() : jsonObj.ToHotnewsList();
-            return hotNewsList;
+            return jsonObj == null ? new List<hotnews>() : jsonObj.ToHotnewsList();
         }
 
         /// <summary>
@@ -52,8 +49,7 @@ namespace TorleVex
         public appVersion GetNewVersion()
         {
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.version", null, false, false, false, false, 0);
-            appVersion version = jsonObj == null ? new appVersion() : jsonObj.ToVersion();
-            return version;
+            return jsonObj == null ? new appVersion() : jsonObj.ToVersion();
         }
 
         /// <summary>
@@ -63,8 +59,7 @@ namespace TorleVex
          public List<newsPush> GetAppPush()
         {
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.push", null, false, false, false, true, 1440);
-            List<newsPush> newsPushList = !jsonObj.ContainsKey("info") ? new List<newsPush>() : jsonObj["info"].ToNewsPushList();
-            return newsPushList;
+            return !jsonObj.ContainsKey("info") ? new List<newsPush>() : jsonObj["info"].ToNewsPushList();
         }
 
         /// <summary>
@@ -122,8 +117,7 @@ namespace TorleVex
                         {"content",content}
                     };
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.feedback", requestParams, false, false, false, false, 0);
-            bool flag = jsonObj.ContainsKey("result") && jsonObj.GetValue("result") == "1" ? true : false;
-            return flag;
+            return jsonObj.ContainsKey("result") && jsonObj.GetValue("result") == "1" ? true : false;
         }
         #endregion 各种方法
 
@@ -135,8 +129,7 @@ namespace TorleVex
         public List<smsCode> GetSmsCodeList()
         {
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.smscode",null, false, false, false, false, 0);
-            List<smsCode> smsCodeList = jsonObj == null ? new List<smsCode>() : jsonObj.ToSmsCodeList();
-            return smsCodeList;
+            return jsonObj == null ? new List<smsCode>() : jsonObj.ToSmsCodeList();
         }
 
         /// <summary>
@@ -153,8 +146,7 @@ namespace TorleVex
                         {"f",mmsType}
                     };
             JsonValue jsonObj = api.RequestJsonApi("dranorio.app.mms", requestParams, false, false, false, false, 0);
-            string url = jsonObj.GetValue("result") == "1" ? jsonObj.GetValue("url") : string.Empty;
-            return url;
+            return jsonObj.GetValue("result") == "1" ? jsonObj.GetValue("url") : string.Empty;
         }
         #endregion 短彩信
 

@@ -293,8 +293,7 @@ namespace TorleVex
             //加上签名私钥最终款并进行md5加密
             string minKey = _key + this.ApiConfig_SignKey;
             //大写最终md5值
-            string sign = MD5Hash(minKey).ToUpper();
-            return sign;
+            return MD5Hash(minKey).ToUpper();
         }
 
         /// <summary>
@@ -398,8 +397,7 @@ namespace TorleVex
             get
             {
                 IDaoService db = new DaoService();
-                var userInfo=db.GetUserInfo().FirstOrDefault();
-                return userInfo;
+                return db.GetUserInfo().FirstOrDefault();
             }
         }
 
@@ -411,8 +409,7 @@ namespace TorleVex
             get
             {
                 var userInfo = this.Current_UserInfo;
-                var sessiontoken = userInfo != null ? userInfo.sessiontoken : string.Empty;
-                return sessiontoken;
+                return userInfo != null ? userInfo.sessiontoken : string.Empty;
             }
         }
         /// <summary>
@@ -423,8 +420,7 @@ namespace TorleVex
             get
             {
                 var userInfo = this.Current_UserInfo;
-                var userid = userInfo != null ? userInfo.userid : string.Empty;
-                return userid;
+                return userInfo != null ? userInfo.userid : string.Empty;
             }
         }
 
@@ -436,8 +432,7 @@ namespace TorleVex
             get
             {
                 var userInfo = this.Current_UserInfo;
-                var userName = userInfo != null ? userInfo.username : string.Empty;
-                return userName;
+                return userInfo != null ? userInfo.username : string.Empty;
             }
         }
 

@@ -273,7 +273,7 @@ namespace TorleVex
             var arr = new string[0];
             if (avilableStart > -1)
             {
-                // For a body containing "RecordList":["a","b"] this yields a","b"], which is then
+                // For a body containing "RecordList":["a","b"] this yields "a","b"], which is then
                 // cut at the first "]" and stripped of quotes to give a,b and the array {a, b}.
                 string avilableDateText = json.Substring(avilableStart + 13);
                 int avilableEnd = avilableDateText.IndexOf("]");
@@ -321,8 +321,7 @@ namespace TorleVex
             // both for no match and for an error.
             try
             {
-                string re = WebHelper.RequestUrl(url, postData);
-                var json = api.JsonStr2JsonObj(re);
+                var json = api.JsonStr2JsonObj(WebHelper.RequestUrl(url, postData));
                 // An empty NewspaperId is treated the same as a missing one.
                 if (json.ContainsKey("NewspaperId") && !string.IsNullOrEmpty(json.GetValue("NewspaperId")))
                     Pid = json.GetValue("NewspaperId");
@@ -461,8 +460,7 @@ namespace TorleVex
             // This uses the same endpoint as GetPaperList, distinguished only by the type value,
             // which defaults to "time".
             JsonValue json = api.RequestJsonApi("dranorio.paper.bygroup", ps, false, false, false, true, 0L);
-            string Result = json.GetValue("timestamp");
-            return Result;
+            return json.GetValue("timestamp");
         }
         #endregion
 

@@ -37,10 +37,9 @@ namespace TorleVex
                     {
                         _userInfo.telphone = _loginUser.phone;
                     }
-                    int rnt = db.SaveUserInfo(_userInfo);
                     // If saving fails, the login succeeded remotely but errno becomes "-2".
                     // Callers must not treat a token alone as full success.
-                    if (rnt < 1)
+                    if (db.SaveUserInfo(_userInfo) < 1)
                     {
                         _loginUser.errno = "-2";
                         _loginUser.errmsg = "Update Db Fail";
@@ -65,11 +64,10 @@ namespace TorleVex
         public loginUser Login(string userName, string password, bool updateDb = true)
         {
             // The password is sent only in its EncryptPassword form, never as given.
-            string _md5_pwd = api.EncryptPassword(password);
             Dictionary<string, string> args = new Dictionary<string, string>()
             {
                 {"username",userName},
-                {"pwd",_md5_pwd}
+                {"pwd",api.EncryptPassword(password)}
             };
             JsonValue jsonObj = api.RequestJsonApi("wodubao.user.login", args, false, false);
             return UpdateToDB(jsonObj, updateDb);
@@ -106,8 +104,7 @@ namespace TorleVex
             };
             JsonValue jsonObj = api.RequestJsonApi("wodubao.user.logout", args, false, true,false);
             // Success requires a result key equal to "1"; a missing key counts as failure.
-            bool result = jsonObj.ContainsKey("result") && ExtensionJson2Model.GetValue(jsonObj, "result") == "1";
-            return result;
+            return jsonObj.ContainsKey("result") && ExtensionJson2Model.GetValue(jsonObj, "result") == "1";
         }
         #endregion
 
@@ -140,8 +137,7 @@ namespace TorleVex
             JsonValue jsonObj = api.RequestJsonApi("wodubao.user.info", args, false, string.IsNullOrEmpty(sessionToken), true);
             // A response without UserName yields an empty UserInfo, not null, so callers check
             // username to detect failure.
-            UserInfo _userInfo = !jsonObj.ContainsKey("UserName") ? new UserInfo() : ExtensionJson2Model.ToUserInfo(jsonObj);
-            return _userInfo;
+            return !jsonObj.ContainsKey("UserName") ? new UserInfo() : ExtensionJson2Model.ToUserInfo(jsonObj);
         }
 
         #endregion
@@ -177,8 +173,7 @@ namespace TorleVex
                     username = _loginUser.uname,
                     sessiontoken = _loginUser.token
                 };
-                int rnt = db.SaveUserInfo(_userInfo);
-                if (rnt < 1)
+                if (db.SaveUserInfo(_userInfo) < 1)
                 {
                     _loginUser.errno = "-2";
                     _loginUser.errmsg = "Update Db Fail";
@@ -213,8 +208,7 @@ namespace TorleVex
                 {"avatar",Convert.ToBase64String(photoByte)}
             };
             JsonValue jsonObj = api.RequestJsonApi("wodubao.user.register", args, false, true,false);
-            bool result = jsonObj.ContainsKey("result") && ExtensionJson2Model.GetValue(jsonObj, "result") == "1";
-            return result;
+            return jsonObj.ContainsKey("result") && ExtensionJson2Model.GetValue(jsonObj, "result") == "1";
         }
         #endregion
 
@@ -284,8 +278,7 @@ namespace TorleVex
             };
             JsonValue jsonObj = api.RequestJsonApi("wodubao.user.modifypwd", args, false, true,true);
             // Only errno "0" means the change went through; a missing errno is false.
-            bool result = jsonObj.ContainsKey("errno") && ExtensionJson2Model.GetValue(jsonObj, "errno") == "0";
-            return result;
+            return jsonObj.ContainsKey("errno") && ExtensionJson2Model.GetValue(jsonObj, "errno") == "0";
         }
         #endregion
 
@@ -306,8 +299,7 @@ namespace TorleVex
             };
             JsonValue jsonObj = api.RequestJsonApi("wodubao.user.papers", args,false, true,true);
             // A reply without RecordList gives an empty list, never null.
-            List<newspaperPush> _paperList = !jsonObj.ContainsKey("RecordList") ? new List<newspaperPush>() : ExtensionJson2Model.ToNewspaperPushList(jsonObj["RecordList"]);
-            return _paperList;
+            return !jsonObj.ContainsKey("RecordList") ? new List<newspaperPush>() : ExtensionJson2Model.ToNewspaperPushList(jsonObj["RecordList"]);
         }
         #endregion
 

@@ -30,11 +30,11 @@ namespace TorleVex.Data
         /// </summary>
         public string city { get; set; }
         /// <summary>
-        /// 纬度
+        /// 经度
         /// </summary>
         public string longitude { get; set; }
         /// <summary>
-        /// 经度
+        /// 纬度
         /// </summary>
         public string latitude { get; set; }
         /// <summary>

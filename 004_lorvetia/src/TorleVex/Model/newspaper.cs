@@ -35,7 +35,7 @@ namespace TorleVex.Model
 
         /// <summary>
         /// The empty constructor lets a paper be filled through its setters or built by a
-        /// serializer. Every field starts null, or 0 for Grade.
+        /// serializer. Every string field starts null, Grade 0 and LastPageInputTime DateTime.MinValue.
         /// </summary>
         public newspaper()
         { }
