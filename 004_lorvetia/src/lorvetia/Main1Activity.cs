@@ -88,7 +88,7 @@ namespace lorvetia
             userinfo = uAPI.GetCurrentLoginUser();
             var btn_search=FindViewById<ImageView>(Resource.Id.search_icon);
  
-            btn_search.Click += (param0, param1) =>
+            btn_search.Click += (sender, e) =>
             {
                 if (Horizon.CurrentScreen !=2)
                 {
@@ -102,7 +102,7 @@ namespace lorvetia
 
 
             var back_icon = FindViewById<ImageView>(Resource.Id.back_icon);
-            back_icon.Click += (param0, param1) =>
+            back_icon.Click += (sender, e) =>
             {
                 Horizon.SetCurrentScreen(2, true);
                 window.Dismiss();
@@ -116,7 +116,7 @@ namespace lorvetia
             TextView tv_main_left_login = view.FindViewById<TextView>(Resource.Id.tv_main_left_login);
             ImageView iv_main_left_login = view.FindViewById<ImageView>(Resource.Id.iv_main_left_login);
 
-            tr_main_left_login.Click += (param0, param1) =>
+            tr_main_left_login.Click += (sender, e) =>
             {
                 var intent = new Intent(this, typeof(LoginRegActivity));
                 StartActivity(intent);
@@ -124,7 +124,7 @@ namespace lorvetia
             };
 
             TableRow tr_mian_left_collect = view.FindViewById<TableRow>(Resource.Id.tr_mian_left_collect);
-            tr_mian_left_collect.Click += (param0, param1) =>
+            tr_mian_left_collect.Click += (sender, e) =>
             {
                 var intent = new Intent(this, typeof(SCorMessageActivity));
                 intent.PutExtra("InstallType", "SC");
@@ -133,7 +133,7 @@ namespace lorvetia
             };
 
             TableRow tr_main_left_message = view.FindViewById<TableRow>(Resource.Id.tr_main_left_message);
-            tr_main_left_message.Click += (param0, param1) =>
+            tr_main_left_message.Click += (sender, e) =>
             {
                 var intent = new Intent(this, typeof(SCorMessageActivity));
                 intent.PutExtra("InstallType", "XX");
@@ -142,7 +142,7 @@ namespace lorvetia
             };
 
             TableRow tr_main_left_config = view.FindViewById<TableRow>(Resource.Id.tr_main_left_config);
-            tr_main_left_config.Click += (param0, param1) =>
+            tr_main_left_config.Click += (sender, e) =>
             {
                 var intent = new Intent(this, typeof(lorvetia.activity.UserIntallActivity));
                 StartActivity(intent);
@@ -151,11 +151,9 @@ namespace lorvetia
 
             Android.Util.DisplayMetrics mDisplay = new Android.Util.DisplayMetrics();
             WindowManager.DefaultDisplay.GetMetrics(mDisplay);
-            int mDispalyWidth = mDisplay.WidthPixels;
-
-            window = new PopupWindow(view, mDispalyWidth / 3, ViewGroup.LayoutParams.WrapContent);
+            window = new PopupWindow(view, mDisplay.WidthPixels / 3, ViewGroup.LayoutParams.WrapContent);
            
-            Iv_My_Right.Click += (param0, param1) =>
+            Iv_My_Right.Click += (sender, e) =>
             {
                 if (window.IsShowing)
                 {
@@ -320,7 +318,7 @@ namespace lorvetia
                 Horizon.SetCurrentScreen(0, true);
             }
 
-            tv_bj.Click += (param0, param1) =>
+            tv_bj.Click += (sender, e) =>
             {
                 tv_bz.SetTextColor(color1);
                 tv_border_bz.SetBackgroundColor(color2);
@@ -332,7 +330,7 @@ namespace lorvetia
                 ShowIndexBJ();
             };
 
-            tv_bz.Click += (param0, param1) =>
+            tv_bz.Click += (sender, e) =>
             {
                 tv_bj.SetTextColor(color1);
                 tv_border_bj.SetBackgroundColor(color2);
@@ -344,7 +342,7 @@ namespace lorvetia
                 GetHostList();
             };
 
-            tv_paper.Click += (param0, param1) =>
+            tv_paper.Click += (sender, e) =>
             {
                 tv_bz.SetTextColor(color1);
                 tv_border_bz.SetBackgroundColor(color2);
@@ -358,14 +356,14 @@ namespace lorvetia
             Horizon.VerticalFadingEdgeEnabled = false;
         }
 
-        //显示报价
+        //显示报架
         public void ShowIndexBJ()
         {
             
             int type = 1;
             var baojiaSP = GetSharedPreferences("wodubaofristBaoJia", FileCreationMode.Private);
             fristbaojia = baojiaSP.GetString("fristbaojia", string.Empty);
-            //第一次进入报价抓取数据其它时候取缓存数据
+            //第一次进入报架抓取数据其它时候取缓存数据
             if (fristbaojia != "fristbj")
             {
                 type = 1;
@@ -407,7 +405,7 @@ namespace lorvetia
             thread.Start();
         }
 
-        //显示报架
+        //显示报纸
         public void ShowIndexPaper()
         {
             
@@ -524,9 +522,9 @@ namespace lorvetia
         {
             //版本更新忽略功能
             string ignoreVersionKey = "wodubao_checkversion_canclearcache_";
-            string hecacheByKey = WebHelper.GetCacheByKey(ignoreVersionKey, true, 72*60);
+            string ignoredVersion = WebHelper.GetCacheByKey(ignoreVersionKey, true, 72*60);
             //如果为空取服务器数据
-            if (string.IsNullOrEmpty(hecacheByKey))
+            if (string.IsNullOrEmpty(ignoredVersion))
             {
                 //检查数据库服务器中有无最新的版本
                 appVersion appVersionfromdb = appA.GetCurrentVersion();
@@ -717,7 +715,7 @@ namespace lorvetia
 
             public void onRefresh()
             {
-                System.Threading.ThreadPool.QueueUserWorkItem(param0 =>
+                System.Threading.ThreadPool.QueueUserWorkItem(state =>
                 {
                     mylActivity.isNetWork = WebHelper.CheckNetWork(mylActivity);
                     if (mylActivity.isNetWork)

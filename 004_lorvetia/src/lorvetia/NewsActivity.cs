@@ -42,8 +42,7 @@ namespace lorvetia
 			SetBehindContentView(view);
 			DisplayMetrics metric = new DisplayMetrics();
 			WindowManager.DefaultDisplay.GetMetrics(metric);
-			int wM = metric.WidthPixels;
-			SlidingMenu.SetBehindWidth (wM*2/3); 
+			SlidingMenu.SetBehindWidth (metric.WidthPixels*2/3); 
 			
 			LinearLayout leftpaperlist= view.FindViewById<LinearLayout> (lorvetia.Resource.Id.leftmenu_paperlist);
 			leftpaperlist.Click+=delegate {

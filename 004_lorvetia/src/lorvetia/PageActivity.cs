@@ -160,8 +160,7 @@ function hide() {
                         file.AddTime = DateTime.Now;
                         // AddCacheBJ returning 1 counts as success; any other value is reported as
                         // a failure.
-                        int topcit = dao.AddCacheBJ(file);
-                        if (topcit == 1)
+                        if (dao.AddCacheBJ(file) == 1)
                         {
                             add_newspapers.SetImageResource(Resource.Drawable.ibutton_saveok);
                    
@@ -232,7 +231,7 @@ function hide() {
                 
                 // DatePicker months start at 0, hence +1. The resulting "yyyy-M-d" string is
                 // parsed again with Convert.ToDateTime, which uses the current culture.
-                date=newspaper_datetime.Year + "-" + (Convert.ToInt32(newspaper_datetime.Month) + 1) + "-" + newspaper_datetime.DayOfMonth;
+                date=newspaper_datetime.Year + "-" + (newspaper_datetime.Month + 1) + "-" + newspaper_datetime.DayOfMonth;
 
                 if (ppAPI.CheckIssue(this.newspaperid, Convert.ToDateTime(date)))
                 {  horiPager.RemoveAllViews();
@@ -358,7 +357,7 @@ function hide() {
             })).Start();
         }
 
-        public void Iv_page_tm_Click(object IntentSender, EventArgs e)
+        public void Iv_page_tm_Click(object sender, EventArgs e)
         {
           
             if (newspaperlist.Visibility == ViewStates.Visible)
@@ -397,13 +396,13 @@ function hide() {
 
             LayoutInflater inflater = (LayoutInflater)this.GetSystemService(LayoutInflaterService);
              
-            View repairFooterView = inflater.Inflate(Resource.Layout.progressbarlayout, null);
-            Button loadingButton = (Button)repairFooterView.FindViewById(Resource.Id.loadMoreButton);
+            View footerView = inflater.Inflate(Resource.Layout.progressbarlayout, null);
+            Button loadingButton = (Button)footerView.FindViewById(Resource.Id.loadMoreButton);
             loadingButton.SetBackgroundResource(Resource.Drawable.shape_button);
             loadingButton.Text = "加载更多";
-            ProgressBar progBar = (ProgressBar)repairFooterView.FindViewById(Resource.Id.loadMoreProgressBar);
-            newspaperlist.AddFooterView(repairFooterView);
-            listFooterView = repairFooterView;
+            ProgressBar progBar = (ProgressBar)footerView.FindViewById(Resource.Id.loadMoreProgressBar);
+            newspaperlist.AddFooterView(footerView);
+            listFooterView = footerView;
             // The first request uses pagenum; "load more" goes on from currentpage.
             currentpage = pagenum;
             List<TorleVex.Model.article> nList = ppAPI.GetArticleList(newspaperid, publishDate, pagenum, pagesize);
@@ -464,7 +463,7 @@ function hide() {
                             // This worker runs off the UI thread; nList, which is the adapter's
                             // list, is appended to on the UI thread before the adapter is notified.
                             currentpage = currentpage + 1;
-                            List<TorleVex.Model.article> tempNpList = ppAPI.GetArticleList(newspaperid, Convert.ToDateTime(publishDate), currentpage, pagesize);
+                            List<TorleVex.Model.article> tempNpList = ppAPI.GetArticleList(newspaperid, publishDate, currentpage, pagesize);
                             RunOnUiThread(() =>
                             {
                                 if (tempNpList != null)
@@ -535,8 +534,7 @@ function hide() {
         {
             // This removes anything between angle brackets, using the non-greedy class [^>]. A
             // null txt makes Regex.Replace throw.
-            txt=Regex.Replace(txt, @"<(.[^>]*)>", "", RegexOptions.IgnoreCase);
-            return txt;
+            return Regex.Replace(txt, @"<(.[^>]*)>", "", RegexOptions.IgnoreCase);
         }
 
         private static string JsStringLiteral(string value)
@@ -570,16 +568,16 @@ function hide() {
             float left = 0;
             float[] pio = new float[4];
             string[] tempArray = null;
-           string isgocx ="";
+           string isfree ="";
             // The second argument passed to Dranorio.Article is "yes" only when the page has no
             // previous page, meaning it is the first page. ArticleActivity receives it as
             // "isfree".
             if (string.IsNullOrEmpty(prevPageId))
             {
-                isgocx="yes";
+                isfree="yes";
             }
             else{
-                isgocx =string.Empty;
+                isfree =string.Empty;
             }
 
             StringBuilder sb = new StringBuilder();
@@ -624,7 +622,7 @@ function hide() {
                     // The div id "area"+i has to use the same i as the matching area tag below,
                     // because show(count,i) looks elements up as 'area'+index. It also loops over
                     // every index below count, and skips an index that has no div.
-                    sb.Append("<div name=\"div\"  id=\"area" + i + "\" style=\"position:absolute; top:"+pio[1]+"px; left:"+left+"px; width:"+width+"px; height:"+(pio[3] - pio[1])+"px; background:#000;color:#fff;border:3px soild #000; padding:5px;border-radius:5px; display:none; z-index:1; filter:alpha(opacity:70);opacity:0.7;color:#FFF;font-size:20px;overflow:hidden;\" onclick=\"javascript:Dranorio.Article('" + JsStringLiteral(mArts[i].ArticleID) + "','"+isgocx+"')\" >" + Android.Text.TextUtils.HtmlEncode(ClearHtmlTag(mArts[i].Title ?? string.Empty)) + "</div>");
+                    sb.Append("<div name=\"div\"  id=\"area" + i + "\" style=\"position:absolute; top:"+pio[1]+"px; left:"+left+"px; width:"+width+"px; height:"+(pio[3] - pio[1])+"px; background:#000;color:#fff;border:3px soild #000; padding:5px;border-radius:5px; display:none; z-index:1; filter:alpha(opacity:70);opacity:0.7;color:#FFF;font-size:20px;overflow:hidden;\" onclick=\"javascript:Dranorio.Article('" + JsStringLiteral(mArts[i].ArticleID) + "','"+isfree+"')\" >" + Android.Text.TextUtils.HtmlEncode(ClearHtmlTag(mArts[i].Title ?? string.Empty)) + "</div>");
 
                 }
 
@@ -664,7 +662,7 @@ function hide() {
                 // width and odd ones by height. For example, "50,10,…" on a 320x503 view gives
                 // 160-1=159 and 50.3-1=49.3, truncated to 49. One unit is then taken off whenever
                 // that still leaves a positive value.
-                wpicw = (float.Parse(tempArray[i])) * (float)(i % 2 == 0 ? pagePicWidth : pagePicHeight) / 100;
+                wpicw = (float.Parse(tempArray[i])) * (i % 2 == 0 ? pagePicWidth : pagePicHeight) / 100;
                 wpicw = wpicw - picExtend > 0 ? wpicw - picExtend : wpicw;
                 sb.Append((int)wpicw + ",");
             }

@@ -143,8 +143,8 @@ namespace lorvetia
 			LayoutInflater LayoutInflater2 = (LayoutInflater)GetSystemService("layout_inflater");
 
 			View layout2 = LayoutInflater2.Inflate(Resource.Layout.CategroyList, null);
-			// -1 is MATCH_PARENT, so the popup spans the full width and is 250 pixels tall.
-			window = new PopupWindow(layout2, -1, 250);
+			// The popup spans the full width and is 250 pixels tall.
+			window = new PopupWindow(layout2, ViewGroup.LayoutParams.MatchParent, 250);
 
 			
 			LinearLayout LL_all = FindViewById<LinearLayout>(Resource.Id.LL_all);
@@ -499,7 +499,7 @@ namespace lorvetia
 				e.Handled = true;
 				InputMethodManager inputMM = (InputMethodManager)GetSystemService(Context.InputMethodService);
 				//并且如果软键盘正在显示，强制隐藏
-				inputMM.HideSoftInputFromWindow(searchET.WindowToken, 0);
+				inputMM.HideSoftInputFromWindow(searchET.WindowToken, HideSoftInputFlags.None);
 				
 				string searchKey = searchET.Text.Trim();
 				if (!String.IsNullOrEmpty(searchKey))

@@ -120,10 +120,9 @@ namespace lorvetia
 			View view = inflater.Inflate(Resource.Layout.leftmenu, null);
 			DisplayMetrics metric = new DisplayMetrics();
 			WindowManager.DefaultDisplay.GetMetrics(metric);
-			int wM = metric.WidthPixels;
 			SetBehindContentView(view);
 			// The side menu takes two thirds of the screen width, e.g. 720 px wide gives 480 px.
-			SlidingMenu.SetBehindWidth (wM*2/3); 
+			SlidingMenu.SetBehindWidth (metric.WidthPixels*2/3); 
 			LinearLayout leftpaperlist= view.FindViewById<LinearLayout> (lorvetia.Resource.Id.leftmenu_paperlist);
 			leftpaperlist.Click+=delegate {
 				this.Finish();

@@ -158,7 +158,7 @@ namespace lorvetia
 			int sdkVersion=(int)Build.VERSION.SdkInt;
 			string AUTHORITY="com.android.launcher2.settings";
 
-			if(sdkVersion>=8)
+			if(sdkVersion>=(int)BuildVersionCodes.Froyo)
 			{
 				AUTHORITY="com.android.launcher2.settings";
 			}else
@@ -180,17 +180,17 @@ namespace lorvetia
 
 		public void CreatShortCut()
 		{
-			Intent addShortCutEnssintent=new Intent("com.android.launcher.action.INSTALL_SHORTCUT");
+			Intent addShortCutIntent=new Intent("com.android.launcher.action.INSTALL_SHORTCUT");
 			//添加快捷方式标题
-			addShortCutEnssintent.PutExtra("android.intent.extra.shortcut.NAME",Resources.GetString(Resource.String.app_name));
+			addShortCutIntent.PutExtra("android.intent.extra.shortcut.NAME",Resources.GetString(Resource.String.app_name));
 			//添加快捷方式图
 			Intent.ShortcutIconResource icon=Intent.ShortcutIconResource.FromContext(this, Resource.Drawable.icon);
-			addShortCutEnssintent.PutExtra("android.intent.extra.shortcut.ICON",icon);
+			addShortCutIntent.PutExtra("android.intent.extra.shortcut.ICON",icon);
 			//禁止重复
-			addShortCutEnssintent.PutExtra("duplicate", false);
+			addShortCutIntent.PutExtra("duplicate", false);
 		   //添加快捷方式图
 			Intent.ShortcutIconResource Recourceicon = Intent.ShortcutIconResource.FromContext(this,Resource.Drawable.icon);
-			addShortCutEnssintent.PutExtra(Intent.ExtraShortcutIconResource,Recourceicon);
+			addShortCutIntent.PutExtra(Intent.ExtraShortcutIconResource,Recourceicon);
 
 			//关联程序主入口			
 			Intent shortcutintent=new  Intent(Intent.ActionMain);	
@@ -199,9 +199,9 @@ namespace lorvetia
 			shortcutintent.AddCategory(Intent.CategoryLauncher);
 			shortcutintent.SetClass(this,typeof(SplashActivity));
 
-			addShortCutEnssintent.PutExtra(Intent.ExtraShortcutIntent,shortcutintent);
+			addShortCutIntent.PutExtra(Intent.ExtraShortcutIntent,shortcutintent);
 		
-			SendBroadcast(addShortCutEnssintent);
+			SendBroadcast(addShortCutIntent);
 			
 		}
 

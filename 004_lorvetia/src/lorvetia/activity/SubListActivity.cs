@@ -69,7 +69,7 @@ namespace lorvetia.activity
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.SubNewPaper);
             ImageView ButtonBack = FindViewById<ImageView>(Resource.Id.BtnBack);
-            ButtonBack.Click += (param0, param1) =>
+            ButtonBack.Click += (sender, e) =>
             {
                 Finish();
             };
@@ -94,7 +94,7 @@ namespace lorvetia.activity
             titleText.SetText(this.curentPageModel.NewspaperName, TextView.BufferType.Normal);
 
             ImageView jumpPage = FindViewById<ImageView>(Resource.Id.BtnJumpto_Image);
-            jumpPage.Click += (param0, param1) =>
+            jumpPage.Click += (sender, e) =>
             {
                 // This screen closes before the page view opens, so Back from there does not
                 // return here.
@@ -176,7 +176,7 @@ namespace lorvetia.activity
                 }
             };
 
-            Tv_XW.Click += (param0, param1) =>
+            Tv_XW.Click += (sender, e) =>
             {
                 papelist.Visibility = ViewStates.Gone;
                 newspaperlist.Visibility = ViewStates.Visible;
@@ -191,7 +191,7 @@ namespace lorvetia.activity
                 newspaperdatetime.Visibility = ViewStates.Gone;
             };
 
-            Tv_BM.Click += (param0, param1) =>
+            Tv_BM.Click += (sender, e) =>
             {
                 papelist.Visibility = ViewStates.Visible;
                 Tv_BM_Click.Visibility = ViewStates.Visible;
@@ -222,7 +222,7 @@ namespace lorvetia.activity
                 StartActivity(intent);
             };
 
-            Tv_BK.Click += (param0, param1) =>
+            Tv_BK.Click += (sender, e) =>
             {
                 Tv_BM_Click.Visibility = ViewStates.Gone;
                 Tv_XW_Click.Visibility = ViewStates.Gone;
@@ -233,7 +233,7 @@ namespace lorvetia.activity
                 newspaperdatetime.Visibility = ViewStates.Visible;
             };
 
-            datetime_submit.Click += (param0, param1) =>
+            datetime_submit.Click += (sender, e) =>
             {
                 // DatePicker months run from 0 to 11, hence the +1; the string has no zero
                 // padding, e.g. "2012-3-5".
@@ -253,7 +253,7 @@ namespace lorvetia.activity
                 }
             };
 
-            loadingButton.Click += (param0, param1) =>
+            loadingButton.Click += (sender, e) =>
             {
                 progBar.Visibility = ViewStates.Visible;
                 // The button is hidden while loading, so a second click cannot start another

@@ -79,7 +79,7 @@ namespace lorvetia.activity
             ImageView ButtonBack = FindViewById<ImageView>(Resource.Id.BtnBack);
             TextView SettingTitle = FindViewById<TextView>(Resource.Id.SettingTitle);
 
-            ButtonBack.Click += (param0, param1) =>
+            ButtonBack.Click += (sender, e) =>
             {
                 Finish();
             };
@@ -109,20 +109,20 @@ namespace lorvetia.activity
             // Rounds the default avatar's corners with a 10-pixel radius.
             Bitmap roundIcon = getRoundedCornerBitmap(icon_DF, 10);
             user_img.SetImageBitmap(roundIcon);
-            setSuggest.Click += (param0, param1) =>
+            setSuggest.Click += (sender, e) =>
             {
                 Finish();
                 Intent intent = new Intent(this, typeof(UserIntallActivity));
                 StartActivity(intent);
             };
 
-            Btn_UserInfoUpdate.Click += (param0, param1) =>
+            Btn_UserInfoUpdate.Click += (sender, e) =>
             {
                 Intent intent = new Intent(this, typeof(UserInfoUpdaterActivity));
                 StartActivity(intent);
             };
 
-            Btn_UserPwdUpdate.Click += (param0, param1) =>
+            Btn_UserPwdUpdate.Click += (sender, e) =>
             {
                 Intent intent = new Intent(this, typeof(UserPwdUpdaterActivity));
                 StartActivity(intent);
@@ -137,7 +137,7 @@ namespace lorvetia.activity
 
             ColorStateList textcolor = Ll_sc_Txt.TextColors;
             SC_count.SetText(rmkList.Count.ToString(), TextView.BufferType.Normal);
-            Ll_sc.Click += (param0, param1) =>
+            Ll_sc.Click += (sender, e) =>
             {
                 // Bookmarks are read again on each tab click so changes made elsewhere show up.
                 rmkList = readmarkDaoservice.GetReadMarkByUserId(userinfo.userid);
@@ -158,7 +158,7 @@ namespace lorvetia.activity
 
             };
 
-            Ll_xx.Click += (param0, param1) =>
+            Ll_xx.Click += (sender, e) =>
             {
                 img_user_one.Visibility = ViewStates.Gone;
                 Tv_KT.Visibility = ViewStates.Gone;
@@ -172,7 +172,7 @@ namespace lorvetia.activity
                 Lv_User.SetBackgroundColor(Color.White);
             };
 
-            Ll_dy.Click += (param0, param1) =>
+            Ll_dy.Click += (sender, e) =>
             {
                 // Set before the request; the subscription adapter replaces the list even when it is
                 // empty, so clicks never reach the previous tab's rows.
@@ -202,7 +202,7 @@ namespace lorvetia.activity
 
             TextView Tv_KTb = FindViewById<TextView>(Resource.Id.Tv_KTb);
 
-            Tv_KTb.Click += (param0, param1) =>
+            Tv_KTb.Click += (sender, e) =>
             {
                 Finish();
                 Intent intent = new Intent(this, typeof(PaperListActivity));

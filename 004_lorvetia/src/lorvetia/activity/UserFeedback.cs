@@ -36,13 +36,13 @@ namespace lorvetia.activity
             EditText fb_content = FindViewById<EditText>(Resource.Id.fb_content);
             EditText fd_lxfs = FindViewById<EditText>(Resource.Id.fd_lxfs);
             ImageView ButtonBack = FindViewById<ImageView>(Resource.Id.BtnBack);
-            ButtonBack.Click += (param0, param1) =>
+            ButtonBack.Click += (sender, e) =>
             {
                 Finish();
             };
             Button fb_anniu = FindViewById<Button>(Resource.Id.fb_anniu);
             appAPI appapi = new appAPI();
-            fb_anniu.Click += (param0, param1) =>
+            fb_anniu.Click += (sender, e) =>
             {
                 // Both fields are required before anything is sent.
                 if (string.IsNullOrEmpty(fb_content.Text))
