@@ -480,7 +480,6 @@ namespace lorvetia {
 		{
 			byte[] bytes = null;
 			string photo = string.Empty;
-			string photoUrlWX = string.Empty;
 			string patter = "http://img.example/.*?/cnmlfiles/.*?\\.jpg";
 			Regex regex = new Regex (patter);
 			Match m = regex.Match (content);
@@ -488,8 +487,7 @@ namespace lorvetia {
 			if (photo != null && photo.Length > 0) {
 				try {
 					WebClient client = new WebClient ();
-					photoUrlWX = photo;
-					byte[] tempBytes = client.DownloadData (photoUrlWX);
+					byte[] tempBytes = client.DownloadData (photo);
 					int sizes = tempBytes.Length / 1024;
 					if (tempBytes != null && sizes >= 32) {
 						Bitmap bitmap = BitmapFactory.DecodeByteArray (tempBytes, 0, tempBytes.Length);
@@ -502,13 +500,11 @@ namespace lorvetia {
 
 				} catch {
 					WebClient client = new WebClient ();
-					byte[] photobytes = client.DownloadData ("http://img.example/NewPic/dranorio90.png");
-					bytes = photobytes;
+					bytes = client.DownloadData ("http://img.example/NewPic/dranorio90.png");
 				}
 			} else {
 				WebClient client = new WebClient ();
-				byte[] photobytes = client.DownloadData ("http://img.example/NewPic/dranorio90.png");
-				bytes = photobytes;
+				bytes = client.DownloadData ("http://img.example/NewPic/dranorio90.png");
 			}
 			return bytes;
 		}
@@ -906,8 +902,7 @@ namespace lorvetia {
 		
 		public override bool OnTouchEvent (MotionEvent e)
 		{
-			MotionEventActions action = e.Action;
-			switch (action) {
+			switch (e.Action) {
 			case Android.Views.MotionEventActions.Down:
 				this.yFirst = e.GetY ();
 				break;
@@ -1054,8 +1049,7 @@ namespace lorvetia {
 		private string ClearHtmlTag (string txt)
 		{
 			
-			txt = Regex.Replace (txt, "<(.[^>]*)>", "", RegexOptions.IgnoreCase);
-			return txt;
+			return Regex.Replace (txt, "<(.[^>]*)>", "", RegexOptions.IgnoreCase);
 		}
 		private WebView BuildWebView (article model)
 		{

@@ -430,7 +430,7 @@ function hide() {
             newspaperlist.Adapter = PnAdater;
             newspaperlist.ItemClick += listItemClick = (sender, e) =>
             {
-                TorleVex.Model.article model = PnAdater.GetSubpaperByPosition(e.Position); 
+                TorleVex.Model.article model = PnAdater.GetArticleByPosition(e.Position); 
                 if (model.ArticleID != "0")
                 {
                     var intent = new Intent(this, typeof(ArticleActivity));

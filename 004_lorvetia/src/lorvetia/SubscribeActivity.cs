@@ -304,15 +304,15 @@ namespace lorvetia
           
         }
         /// <summary>
-        /// Marks the plan whose spid equals bid as selected and fills in its period, name and
+        /// Marks the plan with the given spid as selected and fills in its period, name and
         /// price. type picks the highlighted row and the period length.
         /// </summary>
-        void InitView(string bid, int type)//type 1本期 2十天  3包月 4全站
+        void InitView(string spid, int type)//type 1本期 2十天  3包月 4全站
         {
             foreach (var item in splist)
             {
                 // If several plans share an spid, the first one wins.
-                if (bid.Equals(item.spid))
+                if (spid.Equals(item.spid))
                 {
                     selectedSpNumber = item;
                     bookingkeys = item.bookingkeys;

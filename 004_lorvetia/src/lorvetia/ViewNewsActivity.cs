@@ -136,9 +136,7 @@ string notUploadHtml= @"
 			
 				if(!string.IsNullOrEmpty(url)&&!file.Exists)
 				{
-					WaitCallback worker=null;
-					if(worker==null)
-						worker=new WaitCallback(delegate(object state){
+					ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(object state){
 							 
 							try
 							{
@@ -154,9 +152,7 @@ string notUploadHtml= @"
 							}
 							RunOnUiThread(()=>{
 							});
-						});
-
-					 ThreadPool.QueueUserWorkItem(worker);
+						}));
 					
 				}  		
 			}

@@ -117,9 +117,7 @@ string notUploadHtml= @"
 
 			if(!string.IsNullOrEmpty(url)&&!file.Exists)
 			{
-				WaitCallback worker=null;
-				if(worker==null)
-				worker=new WaitCallback(delegate(object state){
+				ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(object state){
 				 
 					try
 					{
@@ -136,9 +134,7 @@ string notUploadHtml= @"
 					RunOnUiThread(()=>{
 							
 					});
-				});
-
-			 	ThreadPool.QueueUserWorkItem(worker);
+				}));
 				
 			}      	
 

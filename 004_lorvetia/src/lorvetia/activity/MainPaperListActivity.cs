@@ -98,8 +98,7 @@ namespace lorvetia.activity
             {
 
                 var t = new TextView(this);
-                var p = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, height);
-                t.LayoutParameters = p;
+                t.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, height);
                 t.Text = char26[i];//字符索引
 
                 t.SetPadding(10, 0, 10, 0);
@@ -132,10 +131,10 @@ namespace lorvetia.activity
             int index = (int)(y / mainact.height);
             if (index > -1 && index < mainact.char26.Length)
             {
-                string key = mainact.char26[index].ToString();
+                string key = mainact.char26[index];
                 if (mainact.selector.ContainsKey(key))
                 {
-                    int pos = (int)mainact.selector[key];
+                    int pos = mainact.selector[key];
                     // Selector holds data indices; list positions count header rows first, so they
                     // are shifted by the header count.
                     if (mainact.lv_paper.HeaderViewsCount > 0)

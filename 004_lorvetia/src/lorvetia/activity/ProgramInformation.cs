@@ -63,10 +63,9 @@ namespace lorvetia.activity
             else//如果为关于我们
             {
                 int startYear = 2013;
-                DateTime dateTime = DateTime.Now;
                 // Up to the start year the footer shows one year; later it shows a range, e.g.
                 // 2013 — 2016.
-                if (dateTime.Year <= startYear)
+                if (DateTime.Now.Year <= startYear)
                     footView.SetText("Copyright @ 2013 zalrebex All Rights Reserved", TextView.BufferType.Normal);
                 else
                     footView.SetText("Copyright @ 2013 — " + DateTime.Now.Year.ToString() + "zalrebex All Rights Reserved", TextView.BufferType.Normal);

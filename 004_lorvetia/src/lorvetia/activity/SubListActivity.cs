@@ -159,15 +159,15 @@ namespace lorvetia.activity
 
             newspaperlist.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) =>
             {
-                article nz = this.PnAdater.GetSubpaperByPosition(e.Position);
+                article selectedArticle = this.PnAdater.GetArticleByPosition(e.Position);
                 
                 // Rows with ArticleID "0" do not open an article.
-                if (nz.ArticleID != "0")
+                if (selectedArticle.ArticleID != "0")
                 {
                     Intent intent = new Intent(this, typeof(ArticleActivity));
-                    intent.PutExtra("articleid", nz.ArticleID);
+                    intent.PutExtra("articleid", selectedArticle.ArticleID);
                     // Articles marked "firstpage" are passed on as free to read.
-                    if (!string.IsNullOrEmpty(nz.HotPoint) && nz.HotPoint.Equals("firstpage"))
+                    if (!string.IsNullOrEmpty(selectedArticle.HotPoint) && selectedArticle.HotPoint.Equals("firstpage"))
                     {
                         intent.PutExtra("isfree", "yes");
                     }
@@ -212,10 +212,10 @@ namespace lorvetia.activity
 
             papelist.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) =>
             {
-                page db = this.ppAdater.GetSubpaperByPosition(e.Position);
+                page selectedPage = this.ppAdater.GetPageByPosition(e.Position);
 
                 Intent intent = new Intent(this, typeof(PageActivity));
-                intent.PutExtra("pageid", db.PageId);
+                intent.PutExtra("pageid", selectedPage.PageId);
                 intent.PutExtra("newspaperid", newspaperid);
                 intent.PutExtra("comefrom", "pagelist");
 
@@ -237,7 +237,7 @@ namespace lorvetia.activity
             {
                 // DatePicker months run from 0 to 11, hence the +1; the string has no zero
                 // padding, e.g. "2012-3-5".
-                string datetimestring = newspaper_datetime.Year + "-" + (Convert.ToInt32(newspaper_datetime.Month) + 1) + "-" + newspaper_datetime.DayOfMonth;
+                string datetimestring = newspaper_datetime.Year + "-" + (newspaper_datetime.Month + 1) + "-" + newspaper_datetime.DayOfMonth;
                 if (ppAPI.CheckIssue(newspaperid, Convert.ToDateTime(datetimestring)))
                 {
                     Toast.MakeText(this, "选择了" + datetimestring + "期", ToastLength.Short).Show();

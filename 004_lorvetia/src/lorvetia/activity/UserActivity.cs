@@ -107,8 +107,7 @@ namespace lorvetia.activity
 
             Bitmap icon_DF = BitmapFactory.DecodeResource(Resources, Resource.Drawable.icon_df);
             // Rounds the default avatar's corners with a 10-pixel radius.
-            Bitmap roundIcon = getRoundedCornerBitmap(icon_DF, 10);
-            user_img.SetImageBitmap(roundIcon);
+            user_img.SetImageBitmap(getRoundedCornerBitmap(icon_DF, 10));
             setSuggest.Click += (sender, e) =>
             {
                 Finish();
@@ -141,8 +140,7 @@ namespace lorvetia.activity
             {
                 // Bookmarks are read again on each tab click so changes made elsewhere show up.
                 rmkList = readmarkDaoservice.GetReadMarkByUserId(userinfo.userid);
-                List<ReadMark> rmkList1 = readmarkDaoservice.GetReadMarkByUserId(userinfo.userid);
-                SC_count.SetText(rmkList1.Count.ToString(), TextView.BufferType.Normal);
+                SC_count.SetText(readmarkDaoservice.GetReadMarkByUserId(userinfo.userid).Count.ToString(), TextView.BufferType.Normal);
                 img_user_one.Visibility = ViewStates.Gone;
                 Tv_KT.Visibility = ViewStates.Gone;
                 Ll_sc_Txt.SetTextColor(Color.White);
@@ -270,8 +268,7 @@ namespace lorvetia.activity
         /// </summary>
         void OkClicked(object sender, DialogClickEventArgs e)
         {
-            string url = nP_items.url;
-            var uri = Android.Net.Uri.Parse(url);  
+            var uri = Android.Net.Uri.Parse(nP_items.url);  
             var intent = new Intent(Intent.ActionView, uri);
             StartActivity(intent);
 

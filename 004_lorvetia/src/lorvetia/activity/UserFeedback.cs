@@ -62,13 +62,13 @@ namespace lorvetia.activity
                 ProgressDialog loadingdialog = ProgressDialog.Show(this, null, "加载中...", true);
                 new System.Threading.Thread(new System.Threading.ThreadStart(delegate
                 {
-                    bool b_items = appapi.Feedback(fd_lxfs.Text, fb_content.Text);
+                    bool isSuccess = appapi.Feedback(fd_lxfs.Text, fb_content.Text);
                     // Toasts and the dialog must be touched on the UI thread.
                     RunOnUiThread(() =>
                     {
                         // The dialog is dismissed whether the request succeeded or failed.
                         loadingdialog.Dismiss();
-                        if (b_items)
+                        if (isSuccess)
                         {
                             Toast.MakeText(this, "提交成功", ToastLength.Short).Show();
                         }

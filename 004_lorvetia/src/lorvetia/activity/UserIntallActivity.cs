@@ -41,11 +41,11 @@ namespace lorvetia.activity
             // Any IO error, such as a missing folder, is swallowed and the clean-up stops early.
             try
             {
-                string sdcardPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
+                string documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
                 Java.IO.File dataDir = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory.Path, "dranorio/cache_file");
 
                 // The count of 2 in the loop must match the length of this array.
-                string[] Dirs = { sdcardPath, dataDir.Path };
+                string[] Dirs = { documentsPath, dataDir.Path };
                 for (int i = 0; i < 2; i++)
                 {
                     string[] cachFiles = System.IO.Directory.GetFiles(Dirs[i]);
@@ -273,7 +273,7 @@ namespace lorvetia.activity
             tablerow_help.Click += (sender, e) =>
             {
                 Intent it = new Intent(this, typeof(ProgramInformation));
-                // Help and feedback open the same screen; the "row" extra, "0" or "1", chooses
+                // Help and "about us" open the same screen; the "row" extra, "0" or "1", chooses
                 // which content it shows.
                 it.PutExtra("row", "0");
                 StartActivity(it);

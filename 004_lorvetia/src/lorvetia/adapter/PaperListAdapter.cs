@@ -26,7 +26,7 @@ namespace lorvetia.adapter
 
 
         //根据位置获取报纸类型对象
-        public page GetSubpaperByPosition(int position)
+        public page GetPageByPosition(int position)
         {
 
             return PageList[position];

@@ -22,7 +22,7 @@ namespace lorvetia.adapter
         }
 
         //根据位置获取报纸新闻类型对象
-        public article GetSubpaperByPosition(int position)
+        public article GetArticleByPosition(int position)
         {
 
             return Article[position];

@@ -82,7 +82,7 @@ namespace lorvetia.adapter
         }
 
         /// <summary>
-        /// Headers are never clickable, so the list must ask IsEnabled for each row.
+        /// Returns false so the list asks IsEnabled for each row.
         /// </summary>
         public override bool AreAllItemsEnabled()
         {

@@ -160,7 +160,7 @@ namespace lorvetia.adapter
 		                                                     Resource.Drawable.ic_launcher, 604800000L);
 		            Tv_Name.SetText(item.NewspaperName,TextView.BufferType.Normal);
 		           	Tv_LastIssue.SetText("最新：" + item.Publisher,TextView.BufferType.Normal);
-	               int grade = Convert.ToInt32(item.Grade) / 2;
+	               int grade = item.Grade / 2;
 	                Ic_Star1.Visibility = ViewStates.Gone;
 	                Ic_Star2.Visibility = ViewStates.Gone;
 	                Ic_Star3.Visibility = ViewStates.Gone;

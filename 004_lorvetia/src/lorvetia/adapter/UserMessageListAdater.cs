@@ -45,9 +45,9 @@ namespace lorvetia.adapter
                 view = context.LayoutInflater.Inflate(Resource.Layout.MyListItemMessage, parent, false);
             }
             ImageView image = view.FindViewById(Resource.Id.img) as ImageView;
-            TextView time = view.FindViewById(Resource.Id.title) as TextView;
+            TextView title = view.FindViewById(Resource.Id.title) as TextView;
             TextView content = view.FindViewById(Resource.Id.content) as TextView;
-            time.SetText(item.title, TextView.BufferType.Normal);
+            title.SetText(item.title, TextView.BufferType.Normal);
             content.SetText(item.content, TextView.BufferType.Normal);
             UrlImageViewHelper.UrlImageViewHelper.SetUrlDrawable(image, item.img,
                                                      Resource.Drawable.ic_launcher, 604800000L);

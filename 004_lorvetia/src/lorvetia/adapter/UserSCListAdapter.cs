@@ -16,30 +16,30 @@ namespace lorvetia.adapter
     public class UserSCListAdapter : BaseAdapter<ReadMark>
     {
         Activity context;
-        public List<ReadMark> userMessagelist;
-        public UserSCListAdapter(Activity context, List<ReadMark> userMessagelist)
+        public List<ReadMark> readMarkList;
+        public UserSCListAdapter(Activity context, List<ReadMark> readMarkList)
         {
             this.context = context;
-            this.userMessagelist = userMessagelist;
+            this.readMarkList = readMarkList;
         }
 
         public ReadMark GetUserSCByPosition(int position)
         {
-            return userMessagelist[position];
+            return readMarkList[position];
         }
         public override int Count
         {
-            get { return userMessagelist.Count; }
+            get { return readMarkList.Count; }
         }
 
         public override ReadMark this[int position]
         {
-            get { return userMessagelist[position]; }
+            get { return readMarkList[position]; }
         }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            ReadMark item = userMessagelist[position];
+            ReadMark item = readMarkList[position];
             View view = convertView;
             if (convertView == null || !(convertView is LinearLayout))
             {
