@@ -28,9 +28,9 @@ namespace lorvetia
         private TextView tv_border_bz, tv_border_bj, tv_border_paper, tv_bz;
         private TextView tv_bj, tv_paper;
 
-        private Android.Graphics.Color color1 = new Android.Graphics.Color(55, 57, 60);
-        private Android.Graphics.Color color2 = new Android.Graphics.Color(250, 250, 250);
-        private Android.Graphics.Color color3 = new Android.Graphics.Color(248, 131, 29);
+        private Android.Graphics.Color tabTextColor = new Android.Graphics.Color(55, 57, 60);
+        private Android.Graphics.Color tabBorderColor = new Android.Graphics.Color(250, 250, 250);
+        private Android.Graphics.Color selectedTabTextColor = new Android.Graphics.Color(248, 131, 29);
 
         List<hotnews> htnList = new List<hotnews>();
         List<object> myList = new List<object>();
@@ -320,35 +320,35 @@ namespace lorvetia
 
             tv_bj.Click += (sender, e) =>
             {
-                tv_bz.SetTextColor(color1);
-                tv_border_bz.SetBackgroundColor(color2);
-                tv_bj.SetTextColor(color3);
+                tv_bz.SetTextColor(tabTextColor);
+                tv_border_bz.SetBackgroundColor(tabBorderColor);
+                tv_bj.SetTextColor(selectedTabTextColor);
                 tv_border_bj.SetBackgroundResource(Resource.Drawable.border);
-                tv_paper.SetTextColor(color1);
-                tv_border_paper.SetBackgroundColor(color2);
+                tv_paper.SetTextColor(tabTextColor);
+                tv_border_paper.SetBackgroundColor(tabBorderColor);
                 Horizon.SetCurrentScreen(1, false);
                 ShowIndexBJ();
             };
 
             tv_bz.Click += (sender, e) =>
             {
-                tv_bj.SetTextColor(color1);
-                tv_border_bj.SetBackgroundColor(color2);
-                tv_bz.SetTextColor(color3);
+                tv_bj.SetTextColor(tabTextColor);
+                tv_border_bj.SetBackgroundColor(tabBorderColor);
+                tv_bz.SetTextColor(selectedTabTextColor);
                 tv_border_bz.SetBackgroundResource(Resource.Drawable.border);
-                tv_paper.SetTextColor(color1);
-                tv_border_paper.SetBackgroundColor(color2);
+                tv_paper.SetTextColor(tabTextColor);
+                tv_border_paper.SetBackgroundColor(tabBorderColor);
                 Horizon.SetCurrentScreen(0, false);
                 GetHostList();
             };
 
             tv_paper.Click += (sender, e) =>
             {
-                tv_bz.SetTextColor(color1);
-                tv_border_bz.SetBackgroundColor(color2);
-                tv_bj.SetTextColor(color1);
-                tv_border_bj.SetBackgroundColor(color2);
-                tv_paper.SetTextColor(color3);
+                tv_bz.SetTextColor(tabTextColor);
+                tv_border_bz.SetBackgroundColor(tabBorderColor);
+                tv_bj.SetTextColor(tabTextColor);
+                tv_border_bj.SetBackgroundColor(tabBorderColor);
+                tv_paper.SetTextColor(selectedTabTextColor);
                 tv_border_paper.SetBackgroundResource(Resource.Drawable.border);
                 Horizon.SetCurrentScreen(2, false);
                 ShowIndexPaper();
@@ -582,32 +582,32 @@ namespace lorvetia
 
             if (screen == 0)
             {
-                tv_bj.SetTextColor(color1);
-                tv_border_bj.SetBackgroundColor(color2);
-                tv_bz.SetTextColor(color3);
+                tv_bj.SetTextColor(tabTextColor);
+                tv_border_bj.SetBackgroundColor(tabBorderColor);
+                tv_bz.SetTextColor(selectedTabTextColor);
                 tv_border_bz.SetBackgroundResource(Resource.Drawable.border);
-                tv_paper.SetTextColor(color1);
-                tv_border_paper.SetBackgroundColor(color2);
+                tv_paper.SetTextColor(tabTextColor);
+                tv_border_paper.SetBackgroundColor(tabBorderColor);
                 GetHostList();
             }
             else if (screen == 1)
             {
                 
-                tv_bj.SetTextColor(color3);
+                tv_bj.SetTextColor(selectedTabTextColor);
                 tv_border_bj.SetBackgroundResource(Resource.Drawable.border);
-                tv_bz.SetTextColor(color1);
-                tv_border_bz.SetBackgroundColor(color2);
-                tv_paper.SetTextColor(color1);
-                tv_border_paper.SetBackgroundColor(color2);
+                tv_bz.SetTextColor(tabTextColor);
+                tv_border_bz.SetBackgroundColor(tabBorderColor);
+                tv_paper.SetTextColor(tabTextColor);
+                tv_border_paper.SetBackgroundColor(tabBorderColor);
                 ShowIndexBJ();
             }
             else if (screen == 2)
             {
-                tv_bz.SetTextColor(color1);
-                tv_border_bz.SetBackgroundColor(color2);
-                tv_bj.SetTextColor(color1);
-                tv_border_bj.SetBackgroundColor(color2);
-                tv_paper.SetTextColor(color3);
+                tv_bz.SetTextColor(tabTextColor);
+                tv_border_bz.SetBackgroundColor(tabBorderColor);
+                tv_bj.SetTextColor(tabTextColor);
+                tv_border_bj.SetBackgroundColor(tabBorderColor);
+                tv_paper.SetTextColor(selectedTabTextColor);
                 tv_border_paper.SetBackgroundResource(Resource.Drawable.border);
                 ShowIndexPaper();
                 

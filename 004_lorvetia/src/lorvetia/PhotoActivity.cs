@@ -52,7 +52,7 @@ namespace lorvetia
 			LayoutInflater inflater = (LayoutInflater)GetSystemService(LayoutInflaterService);
 			SetContentView (Resource.Layout.photolayout);			
 			
-			Button button1= FindViewById<Button> (Resource.Id.btnsearch);
+			Button takePhotoButton= FindViewById<Button> (Resource.Id.btnsearch);
 			File dir = new File (Android.OS.Environment.ExternalStorageDirectory.Path, "dranorio");
 			if (!dir.Exists ()) {
 				dir.Mkdirs ();
@@ -68,7 +68,7 @@ namespace lorvetia
 
 			}
 			
-			button1.Click+= delegate {
+			takePhotoButton.Click+= delegate {
 				// _file is cleared before the camera starts; OpenCamera sets it again only when a
 				// camera app exists.
 				_file=null;
@@ -170,8 +170,8 @@ namespace lorvetia
 			// The capture intent is only started when some activity can handle it; otherwise
 			// nothing happens.
 			Intent intent = new Intent ("android.media.action.IMAGE_CAPTURE");
-			IList<ResolveInfo> list1 = base.PackageManager.QueryIntentActivities (intent, PackageInfoFlags.MatchDefaultOnly);
-			if (list1 != null && list1.Count > 0) {
+			IList<ResolveInfo> cameraActivities = base.PackageManager.QueryIntentActivities (intent, PackageInfoFlags.MatchDefaultOnly);
+			if (cameraActivities != null && cameraActivities.Count > 0) {
 				File dir = new File (Android.OS.Environment.ExternalStorageDirectory.Path, "dranorio");
 				if (!dir.Exists ()) {
 					dir.Mkdirs ();
