@@ -25,7 +25,7 @@ namespace lorvetia.adapter
         }
 
 
-        //根据位置获取报纸类型对象
+        //根据位置获取版面对象
         public page GetPageByPosition(int position)
         {
 
